@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using static GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg;
+
+public class DeepLink : MonoBehaviour
+{
+    #region 私有字段
+    /// <summary>
+    /// Declared but never read or written in this class.
+    /// </summary>
+    private static Uri m_TargetUri;
+    private static Uri m_AppLinkUri;
+    #endregion
+
+    #region 私有方法
+
+    /// <summary>
+    /// 应用启动时会调用
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void Start()
+    {
+    }
+    #endregion
+    #region 公有方法
+
+    /// <summary>
+    /// 获取AppLink链接
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static Uri AppLink()
+    {
+        // Builds a new Uri on every call from a fixed string; the static fields above are never
+        // assigned here.
+        return new Uri(I7eqLQeJpC(52384));
+    }
+    #endregion
+}

@@ -1,0 +1,217 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Protocols;
+using Google.Protobuf.Collections;
+using GVe3tOxQWIY1jPrICML;
+using UnityEngine.Events;
+using System.Runtime.CompilerServices;
+public static class LevelManager
+{
+    static List<string> s_levelIdList;
+    static string s_currentLevel;
+
+    static UnityAction<PlayerInfo> s_playerInfoListener;
+    static System.Comparison<Level> s_levelComparison;
+
+    public static List<string> LevelIdList
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get { return s_levelIdList; }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set { s_levelIdList = value; }
+    }
+
+    public static string CurrrentLevel
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get { return s_currentLevel; }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            s_currentLevel = value;
+            // Each assignment is written to PlayerPrefs at once, so Init can restore it.
+            PlayerPrefs.SetString(a1xcU7xIeKav46cHAHg.I7eqLQeJpC(58374), value);
+        }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static void Init()
+    {
+        s_currentLevel = PlayerPrefs.GetString(a1xcU7xIeKav46cHAHg.I7eqLQeJpC(58374), string.Empty);
+        PlayerManager.PlayerInfoEvent playerInfoEvent = PlayerManager.OnPlayerInfoEvent;
+        // The delegate is cached so every Init passes the same instance.
+        if (s_playerInfoListener == null)
+            s_playerInfoListener = new UnityAction<PlayerInfo>(OnPlayerInfoChanged);
+        playerInfoEvent.AddListener(s_playerInfoListener);
+        // The cached ids are rebuilt from the profile and kept in step by OnPlayerInfoChanged.
+        LevelIdList.Clear();
+        PlayerInfo m = PlayerManager.GetPlayerInfo();
+        for (int N = 0; N < m.levelList.Count; N++)
+            LevelIdList.Add(m.levelList[N].id);
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static void OnPlayerInfoChanged(PlayerInfo m)
+    {
+        LevelIdList.Clear();
+        for (int N = 0; N < m.levelList.Count; N++)
+            LevelIdList.Add(m.levelList[N].id);
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static void SaveLevel(string vowelless)
+    {
+        PlayerInfo m = PlayerManager.GetPlayerInfo();
+        // A level already finished is not added or saved again, but the current level still moves
+        // to the next one.
+        if (!LevelIdList.Contains(vowelless))
+        {
+            Level level = new Level();
+            // Every newly finished level is stored with a score of 1.
+            level.score = 1;
+            level.id = vowelless;
+            level.scene = a1xcU7xIeKav46cHAHg.I7eqLQeJpC(57324);
+            m.levelList.Add(level);
+            List<Level> levels = new List<Level>();
+            levels.AddRange(m.levelList);
+            Sort(levels);
+            // Levels are ordered by mission index, so the new level is last only when it is the
+            // furthest one finished; only then is the analytics user level raised, 1-based.
+            if (levels[levels.Count - 1].id == vowelless)
+                GameAnalytics.SetUserLevel(MissionManager.GetMission(vowelless) + 1);
+            // The profile's list is rewritten in sorted order, so GetFinishHighestLevel can scan
+            // from the end.
+            m.levelList.Clear();
+            m.levelList.Add(levels);
+            PlayerManager.SavePlayerInfo(m);
+            LevelIdList.Add(vowelless);
+        }
+        int index = MissionManager.GetMission(vowelless);
+        index++;
+        // After the last mission the next level wraps to the first.
+        if (index >= MissionManager.MissionKey.Count)
+            index = 0;
+        CurrrentLevel = MissionManager.GetVowelless(index);
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static void Sort(List<Level> levels)
+    {
+        if (s_levelComparison == null)
+            s_levelComparison = new System.Comparison<Level>(CompareLevels);
+        levels.Sort(s_levelComparison);
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static int GetFinishHighestLevel()
+    {
+        PlayerInfo m = PlayerManager.GetPlayerInfo();
+        RepeatedField<Level> levels = m.levelList;
+        int highest = -1;
+        // Scans from the end and skips ids with no mission (-1). Returns -1 when no finished level
+        // maps to a mission.
+        for (int index = levels.Count - 1; index >= 0; index--)
+        {
+            highest = MissionManager.GetMission(levels[index].id);
+            if (highest != -1)
+                break;
+        }
+        return highest;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static void LoadLevel(string vowelless = "")
+    {
+        int index = 0;
+        if (vowelless == string.Empty)
+        {
+            index = MissionManager.GetMission(CurrrentLevel);
+            // When the stored current level is unknown, play resumes after the highest finished
+            // level. With none finished, -1 + 1 gives 0.
+            if (index == -1)
+            {
+                index = GetFinishHighestLevel();
+                index++;
+                // Past the last mission, the last one is replayed rather than wrapping.
+                if (index >= MissionManager.MissionKey.Count)
+                {
+                    index = MissionManager.MissionKey.Count - 1;
+                    CurrrentLevel = MissionManager.GetVowelless(index);
+                }
+            }
+            if (index >= MissionManager.MissionKey.Count)
+            {
+                index = 0;
+                CurrrentLevel = MissionManager.GetVowelless(index);
+            }
+        }
+        else
+        {
+            index = MissionManager.GetMission(vowelless);
+            CurrrentLevel = vowelless;
+        }
+        UIManager.ShowUI(UIInfo.GamingPanel);
+        // This relies on ShowUI having made the gaming panel the current controller.
+        GamingPanel gamingPanel = ((Component)UIManager.Instance.m_currentController).GetComponent<GamingPanel>();
+        gamingPanel.GetData(index);
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static int GetChapter(string vowelless)
+    {
+        int index = MissionManager.GetMission(vowelless);
+        // Integer division truncates toward zero, so indices 0 to 9 and an unknown id (-1) all
+        // give chapter 1.
+        int chapter = index / 10 + 1;
+        return chapter;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static int GetFinishLevelInChapter(string vowelless)
+    {
+        int startIndex, endIndex;
+        int mission = MissionManager.GetMission(vowelless);
+        GetStartAndEndIndex(vowelless, out startIndex, out endIndex);
+        // This is the 1-based position within the chapter. Mission 23 gives 4.
+        return mission - startIndex + 1;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static int GetLevelCountInChapter(string vowelless)
+    {
+        int startIndex, endIndex;
+        GetStartAndEndIndex(vowelless, out startIndex, out endIndex);
+        return endIndex - startIndex + 1;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static void GetStartAndEndIndex(string vowelless, out int startIndex, out int endIndex)
+    {
+        int index = MissionManager.GetMission(vowelless);
+        // Chapters hold ten missions. Mission 23 gives chapter 3, ending at 29 and starting at 20.
+        int chapter = index / 10 + 1;
+        endIndex = chapter * 10 - 1;
+        startIndex = endIndex + 1 - 10;
+        // A final chapter that is not full ends at the last mission. With 25 missions, mission 23
+        // gives indices 20 to 24.
+        if (endIndex + 1 < MissionManager.MissionKey.Count)
+            return;
+        endIndex = MissionManager.MissionKey.Count - 1;
+        int previousChapter = chapter - 1;
+        if (previousChapter < 0)
+            startIndex = 0;
+        else
+            startIndex = previousChapter * 10;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static LevelManager()
+    {
+        CZ4Tbrx8bEurb0MFjSC.ziOBWtxZJXqVvM08yta.JUBygvEzgkseO();
+        s_levelIdList = new List<string>();
+        s_currentLevel = string.Empty;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static int CompareLevels(Level a, Level b)
+    {
+        // Sorts in ascending mission order, so ids with no mission (-1) come first.
+        int missionA = MissionManager.GetMission(a.id);
+        int missionB = MissionManager.GetMission(b.id);
+        if (missionA > missionB)
+            return 1;
+        if (missionA != missionB)
+            return -1;
+        return 0;
+    }
+}

@@ -1,0 +1,127 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.Events;
+using UnityEngine;
+using UnityEngine.UI;
+using AudienceNetwork;
+
+public class RewardedVideoAdManager : MonoBehaviour
+{
+    private RewardedVideoAd rewardedVideoAd;
+    public bool isLoaded;
+
+    private bool adClosed;
+
+    private float nextAdTime;
+    private float retryInterval = 15f;
+
+    
+
+    /// <summary>
+    /// Each call creates a new ad object with fresh handlers and starts a load; the previous object
+    /// is not disposed here.
+    /// </summary>
+    public void LoadRewardedVideo()
+    {
+        Debug.Log("Loading RewardedVideo ad.");
+        rewardedVideoAd = new RewardedVideoAd("YOUR_REWARDED_VIDEO_PLACEMENT_ID");
+        rewardedVideoAd.RewardedVideoAdDidLoad =  delegate () {
+					Debug.Log("RewardedVideo ad loaded.");
+					isLoaded = true;
+                    adClosed = false ;
+                    Debug.Log("RewardedVideo ad ready.");
+                    // A successful load restarts the Update timer, so the next reload comes
+                    // retryInterval seconds later.
+                    nextAdTime = Time.realtimeSinceStartup;
+				};
+        rewardedVideoAd.RewardedVideoAdDidFailWithError = delegate (string error) {
+					Debug.Log("RewardedVideo ad failed to load: " + error);
+                    Debug.Log("RewardedVideo ad reload scheduled.");
+                    // After a failed load a new load starts 30 seconds later; Update may start its
+                    // own load before then.
+                    StartCoroutine(delayedTime());
+				};
+        rewardedVideoAd.RewardedVideoAdDidClose = delegate () {
+            // Close disposes the shown ad and loads a new one right away.
+            UpLoadRewardedVideo();
+            adClosed = true;
+            AdManager.CloseAd();
+            Debug.Log("RewardedVideo ad closed.");
+            if (rewardedVideoAd != null)
+            {
+                rewardedVideoAd.Dispose();
+            }
+            LoadRewardedVideo();
+        };
+        rewardedVideoAd.rewardedVideoAdActivityDestroyed =  delegate () {
+                    if (!adClosed)
+                    {
+                        Debug.Log("RewardedVideo ad activity destroyed.");
+                        Debug.Log("RewardedVideo ad activity destroyed before close.");
+                    }
+				};
+        rewardedVideoAd.RewardedVideoAdWillLogImpression = delegate () {
+					Debug.Log("RewardedVideo ad logged impression.");
+				};
+        rewardedVideoAd.RewardedVideoAdDidClick = delegate () {
+					Debug.Log("RewardedVideo ad clicked.");
+				};
+        rewardedVideoAd.Register(gameObject);
+        rewardedVideoAd.LoadAd();
+    }
+
+    /** 展示广告 */
+    public bool ShowRewardedVideo()
+    {
+        // Returns false without showing when no ad is loaded; isLoaded is cleared so one load is
+        // shown at most once.
+        bool result = isLoaded;
+        if (!isLoaded)
+        {
+            Debug.Log("Rewarded video has not ready for display.");
+        }
+        else
+        {
+            rewardedVideoAd.Show();
+            isLoaded = false;
+        }
+        return result;
+
+    }
+
+    IEnumerator delayedTime()
+    {
+        yield return new WaitForSeconds(30f);
+        LoadRewardedVideo();
+    }
+    //当销毁
+    void OnDestroy()
+    {
+        DestroyVideo();
+        Debug.Log("Destroying RewardedVideo");
+    }
+    //停止广告，清除
+    void DestroyVideo()
+    {
+        if (rewardedVideoAd != null)
+        {
+            rewardedVideoAd.Dispose();
+        }
+    }
+
+    void UpLoadRewardedVideo()
+    {
+
+    }
+
+    void Update()
+    {
+        // Reloads whenever more than 15 seconds pass since the last load or reload, even if an ad
+        // is already loaded.
+        if(Time.realtimeSinceStartup - nextAdTime > retryInterval)
+        {
+            nextAdTime = Time.realtimeSinceStartup;
+            LoadRewardedVideo();
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+using System.Runtime.CompilerServices;
+
+public class WatchVideoHintPopup : UIControllerBase
+{
+    Transform allTr;
+    Text desText;
+    Button okBn;
+    Button cancelBn;
+    Toggle hintTog;
+
+    Action okFunc;
+    Action<bool> tipsFunc;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public WatchVideoHintPopup() : base() { }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public override void Create()
+    {
+        base.Create();
+
+        // Children are found by name under "AllBack"; renaming any of them in the prefab makes
+        // Create fail.
+        allTr = transform.Find("AllBack");
+        desText = allTr.Find("DesText").GetComponent<Text>();
+        okBn = allTr.Find("OKBn").GetComponent<Button>();
+        cancelBn = allTr.Find("CancelBn").GetComponent<Button>();
+        hintTog = allTr.Find("Toggle").GetComponent<Toggle>();
+
+        RegisterBnClickEvent();
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void RegisterBnClickEvent()
+    {
+        okBn.onClick.AddListener(OkFunc);
+        cancelBn.onClick.AddListener(CancelFunc);
+        hintTog.onValueChanged.AddListener(HintFunc);
+    }
+
+    /// <summary>
+    /// Must run after Create, because it writes to desText. Each call replaces the earlier
+    /// callbacks.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void GetData(string str, Action action1, Action<bool> action2)
+    {
+        desText.text = str;
+        okFunc = action1;
+        tipsFunc = action2;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void OkFunc()
+    {
+        // The popup closes before okFunc runs, so the callback can open another UI. A null okFunc
+        // makes OK only close.
+        UIManager.CloseUI(panelInfo);
+        if (null != okFunc)
+        {
+            okFunc();
+        }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void CancelFunc()
+    {
+        UIManager.CloseUI(panelInfo);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void HintFunc(bool a)
+    {
+        // No null check here, so GetData must have supplied tipsFunc before the toggle can change.
+        tipsFunc(a);
+    }
+
+}

@@ -1,0 +1,113 @@
+using GVe3tOxQWIY1jPrICML;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using aC8THQeRajuAlthxCybz;
+using Configs;
+using UnityEngine;
+using UnityEngine.Video;
+
+namespace aC8THQeRajuAlthxGD1
+{
+    internal partial class WKRNUkehGIdDeOoFI3f
+    {
+        /// <summary>
+        /// 普罗莫信息
+        /// </summary>
+        private static PromotionInfo promotionInfo;
+        /// <summary>
+        /// 当前的广告计划
+        /// </summary>
+        private static Dictionary<string, GameIntro> adList;
+        private static bool isInitAudio;
+        private static int fileBufferSize = 1024 * 1024;
+        // 视频播放组件
+        private static VideoPlayer videoPlayer;
+        private static AudioSource audioSource;
+        public static bool GetIsInitAudio()
+        {
+            return isInitAudio;
+        }
+
+        public static void InitPromotionInfo()
+        {
+            // Runs at most once per true flag, since the flag is cleared here.
+            if (isInitAudio)
+            {
+                isInitAudio = false;
+                PlayerPrefs.GetInt(StringHelper.I7eqLQeJpC(54932), 0);
+            }
+        }
+
+        public static GameIntro[] GetAllAd()
+        {
+            return adList.Values.ToArray();
+        }
+
+        public static GameIntro LoadVideo()
+        {
+            foreach (var item in adList)
+            {
+                // An entry is due only once adInterval seconds have passed since adLastTime, e.g.
+                // last shown 10:00:00 with interval 300 is due after 10:05:00.
+                if (DateTime.Now > item.Value.adLastTime.AddSeconds(item.Value.adInterval))
+                {
+                    // Entries without a video URL are skipped and never prepared.
+                    if (!string.IsNullOrEmpty(item.Value.video))
+                    {
+                        // Only one player is shared, so the first due ad with a video starts
+                        // preparing and null is returned; a later call returns that ad once
+                        // isPrepared is true.
+                        if (!videoPlayer.isPrepared)
+                        {
+                            videoPlayer.url = item.Value.video;
+                            videoPlayer.Prepare();
+                            return null;
+                        }
+                        return item.Value;
+                    }
+                }
+            }
+            // 没有可以播放的视频广告
+            return null;
+        }
+
+        public static void AdPanel(object info)
+        {
+            // 设置Ad最新的时间，下次播放需要n秒之后
+            ((GameIntro)info).adLastTime = DateTime.Now;
+            UnityEngine.PlayerPrefs.SetString(((GameIntro)info).id + StringHelper.I7eqLQeJpC(54968), ((GameIntro)info).adLastTime.ToString());
+            UIManager.ShowUI(UIInfo.AdPanel);
+            AdPanel panel = UIManager.GetController(UIInfo.AdPanel) as AdPanel;
+            if (panel != null)
+            {
+                // 设置此时信息
+                panel.SetAd((GameIntro)info, videoPlayer);
+            }
+        }
+
+        /// <summary>
+        /// The player and its audio source must exist before the promotion data coroutine runs,
+        /// since LoadVideo and AdPanel use them.
+        /// </summary>
+        public static IEnumerator InitPromotion(object localPromotionPath, object wwwPromotionPath, object language)
+        {
+            adList = new Dictionary<string, GameIntro>();
+            videoPlayer = Manager.AddComponent<VideoPlayer>();
+            videoPlayer.playOnAwake = false;
+            videoPlayer.source = VideoSource.Url;
+            videoPlayer.renderMode = VideoRenderMode.RenderTexture;
+            audioSource = Manager.AddComponent<AudioSource>();
+            videoPlayer.audioOutputMode = VideoAudioOutputMode.AudioSource;
+            videoPlayer.controlledAudioTrackCount = 1;
+            videoPlayer.SetTargetAudioSource(0, audioSource);
+
+            yield return Manager.StartCoroutine(jl81XJ24lV(localPromotionPath, wwwPromotionPath, language));
+
+            // Read only after loading finishes, so GetIsInitAudio stays false while the coroutine
+            // is still running.
+            isInitAudio = PlayerPrefs.GetInt(StringHelper.I7eqLQeJpC(54932), 0) != 0;
+        }
+    }
+}
