@@ -301,9 +301,9 @@ namespace Protocols {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      // ErrorNone is treated as the unset value and is never written. A reply with ErrorNone and
+      // NoError is treated as the unset value and is never written. A reply with NoError and
       // no playerInfo is therefore zero bytes long.
-      if (errorCode != global::Protocols.Error.ErrorNone) hash ^= errorCode.GetHashCode();
+      if (errorCode != global::Protocols.Error.NoError) hash ^= errorCode.GetHashCode();
       if (playerInfo_ != null) hash ^= playerInfo.GetHashCode();
       return hash;
     }
@@ -315,9 +315,9 @@ namespace Protocols {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      // An errorCode of ErrorNone is left off the wire entirely, and the reader's field simply
+      // An errorCode of NoError is left off the wire entirely, and the reader's field simply
       // keeps its default.
-      if (errorCode != global::Protocols.Error.ErrorNone) {
+      if (errorCode != global::Protocols.Error.NoError) {
         output.WriteRawTag(8);
         output.WriteEnum((int) errorCode);
       }
@@ -330,7 +330,7 @@ namespace Protocols {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (errorCode != global::Protocols.Error.ErrorNone) {
+      if (errorCode != global::Protocols.Error.NoError) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) errorCode);
       }
       if (playerInfo_ != null) {
@@ -344,7 +344,7 @@ namespace Protocols {
       if (other == null) {
         return;
       }
-      if (other.errorCode != global::Protocols.Error.ErrorNone) {
+      if (other.errorCode != global::Protocols.Error.NoError) {
         errorCode = other.errorCode;
       }
       if (other.playerInfo_ != null) {
@@ -679,7 +679,7 @@ namespace Protocols {
       int hash = 1;
       if (playerId != 0L) hash ^= playerId.GetHashCode();
       if (sessionToken.Length != 0) hash ^= sessionToken.GetHashCode();
-      if (scoreType != global::Protocols.ScoreCycle.ScoreCycleNone) hash ^= scoreType.GetHashCode();
+      if (scoreType != global::Protocols.ScoreCycle.ScoreGlobal) hash ^= scoreType.GetHashCode();
       return hash;
     }
 
@@ -698,9 +698,9 @@ namespace Protocols {
         output.WriteRawTag(18);
         output.WriteString(sessionToken);
       }
-      // ScoreCycleNone counts as unset and is never sent. A request that leaves scoreType
-      // untouched reaches the other side as ScoreCycleNone.
-      if (scoreType != global::Protocols.ScoreCycle.ScoreCycleNone) {
+      // ScoreGlobal counts as unset and is never sent. A request that leaves scoreType
+      // untouched reaches the other side as ScoreGlobal.
+      if (scoreType != global::Protocols.ScoreCycle.ScoreGlobal) {
         output.WriteRawTag(24);
         output.WriteEnum((int) scoreType);
       }
@@ -715,7 +715,7 @@ namespace Protocols {
       if (sessionToken.Length != 0) {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(sessionToken);
       }
-      if (scoreType != global::Protocols.ScoreCycle.ScoreCycleNone) {
+      if (scoreType != global::Protocols.ScoreCycle.ScoreGlobal) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) scoreType);
       }
       return size;
@@ -732,7 +732,7 @@ namespace Protocols {
       if (other.sessionToken.Length != 0) {
         sessionToken = other.sessionToken;
       }
-      if (other.scoreType != global::Protocols.ScoreCycle.ScoreCycleNone) {
+      if (other.scoreType != global::Protocols.ScoreCycle.ScoreGlobal) {
         scoreType = other.scoreType;
       }
     }
@@ -862,7 +862,7 @@ namespace Protocols {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      if (errorCode != global::Protocols.Error.ErrorNone) hash ^= errorCode.GetHashCode();
+      if (errorCode != global::Protocols.Error.NoError) hash ^= errorCode.GetHashCode();
       // The list always feeds the hash, even when it is empty, unlike the scalar fields.
       hash ^= list_.GetHashCode();
       if (thresholdScore != 0) hash ^= thresholdScore.GetHashCode();
@@ -876,7 +876,7 @@ namespace Protocols {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (errorCode != global::Protocols.Error.ErrorNone) {
+      if (errorCode != global::Protocols.Error.NoError) {
         output.WriteRawTag(8);
         output.WriteEnum((int) errorCode);
       }
@@ -894,7 +894,7 @@ namespace Protocols {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (errorCode != global::Protocols.Error.ErrorNone) {
+      if (errorCode != global::Protocols.Error.NoError) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) errorCode);
       }
       // List size includes one tag byte and a length prefix per entry, matching what list_.WriteTo
@@ -911,7 +911,7 @@ namespace Protocols {
       if (other == null) {
         return;
       }
-      if (other.errorCode != global::Protocols.Error.ErrorNone) {
+      if (other.errorCode != global::Protocols.Error.NoError) {
         errorCode = other.errorCode;
       }
       // Merging appends every entry of the other reply's list and never removes duplicates, so
