@@ -35,6 +35,10 @@ public static class AdManager
     /// 暂存BGM大小
     /// </summary>
     static float savedBgmVolume;
+    public const string FB_bannerADId_Android = "test-banner-android";
+    public const string FB_bannerADId_IOS = "test-banner-ios";
+    public const float ADBannerValidTime = 3600f;
+    public const float ADInterstitialValidTime = 3600f;
 
     /// <summary>
     /// Must run before any other member, because the three managers are only created here. The
@@ -104,10 +108,10 @@ public static class AdManager
                 }
                 // Own promotions come first. Third-party networks are tried only when no intro is
                 // available: Audience Network first, then AdMob.
-                GameIntro intro = GameIntroHelper.GetNextIntro();
+                GameIntro intro = aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.LoadVideo();
                 if (intro != null)
                 {
-                    GameIntroHelper.ShowIntro(intro);
+                    aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.AdPanel(intro);
                 }
                 else
                 {

@@ -39,7 +39,7 @@ public class GameMain : MonoBehaviour
 
         gameObject.AddComponent<ExitGame>();
 
-        Network.Init("192.168.1.21", 20400);
+        Network.Init(System.Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "127.0.0.1", int.TryParse(System.Environment.GetEnvironmentVariable("GAME_SERVER_PORT"), out int port) ? port : 20400);
 
         AdManager.Init(gameObject, 60f);
         AdManager.LoadAd(AdType.Interstitial);
@@ -50,7 +50,7 @@ public class GameMain : MonoBehaviour
         PlayerManager.Init(GameMode.Levels);
         LevelManager.Init();
 
-        yield return aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.GK1105XMbU(Application.persistentDataPath + GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(70028), "mission", Market.Language);
+        yield return aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.InitPromotion(Application.persistentDataPath + GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(70028), "mission", Market.Language);
 
         UnityEngine.Purchasing.CodelessIAPStoreListener.Instance.Init();
 
@@ -117,10 +117,10 @@ public class GameMain : MonoBehaviour
 
     static void OnLogoClicked()
     {
-        GameIntro script = aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.ybE1PgcGOq();
+        GameIntro script = aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.LoadVideo();
         if (script != null)
         {
-            aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.j6r13iCvnh(script);
+            aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.AdPanel(script);
         }
         else
         {

@@ -1,4 +1,4 @@
-using Protocol;
+using Protocols;
 using UnityEngine;
 
 /// <summary>

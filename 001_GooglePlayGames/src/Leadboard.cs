@@ -93,7 +93,7 @@ public static class Leadboard
             var error = ack.errorCode;
             switch (error)
             {
-                case Error.Success:
+                case Error.NoError:
                     // Replaces that cycle's earlier list. Other error codes leave it unchanged.
                     TopRank[scoreCycle] = ack.list;
                     // Listeners run before thresholdScore is set, so they still read the previous
@@ -101,7 +101,7 @@ public static class Leadboard
                     OnTopRankUpdate.Invoke(scoreCycle);
                     thresholdScore = ack.thresholdScore;
                     break;
-                case Error.TokenIllegal:
+                case Error.InvalidSession:
                     // Logs in again but does not resend this request.
                     LoginHelper.Login(null);
                     break;

@@ -129,7 +129,7 @@ public static class LoginHelper
         {
             case AccountType.Guest:
                 break;
-            case AccountType.Google:
+            case AccountType.GooglePlay:
                 UIManager.ShowUI(UIInfo.UILockPanel);
                 GooglePlayGames.PlayGamesPlatform.Activate();
                 if (!Social.localUser.authenticated)
@@ -147,13 +147,13 @@ public static class LoginHelper
                         UIManager.CloseUI(UIInfo.UILockPanel);
                         UnityEngine.Debug.Log("授权成功 " + Social.localUser.id);
 
-                        Login(Social.localUser.id, string.Empty, AccountType.Google, action);
+                        Login(Social.localUser.id, string.Empty, AccountType.GooglePlay, action);
                     });
                 }
                 else
                 {
                     UIManager.CloseUI(UIInfo.UILockPanel);
-                    Login(Social.localUser.id, string.Empty, AccountType.Google, action);
+                    Login(Social.localUser.id, string.Empty, AccountType.GooglePlay, action);
                 }
                 break;
             case AccountType.Facebook:
@@ -222,9 +222,9 @@ public static class LoginHelper
             req_pre_login,
             (ackPreLogin) =>
             {
-                if (ackPreLogin.errorCode != Error.Success)
+                if (ackPreLogin.errorCode != Error.NoError)
                 {
-                    if (ackPreLogin.errorCode == Error.AccountTypeMismatch)
+                    if (ackPreLogin.errorCode == Error.WrongLoginInfo)
                     {
                         UnityEngine.Debug.Log("账户类型不匹配，无名氏转换账号中...");
                     }
@@ -237,7 +237,7 @@ public static class LoginHelper
                 {
                     ReqLogin reqLogin = new ReqLogin();
 
-                    if (ackPreLogin.accountType == AccountType.Guest || ackPreLogin.accountType == AccountType.None)
+                    if (ackPreLogin.accountType == AccountType.Guest || ackPreLogin.accountType == AccountType.Test)
                     {
                         account = ackPreLogin.guestId;
 
@@ -256,7 +256,7 @@ public static class LoginHelper
                         {
                             UnityEngine.Debug.Log("Network Login error " + a.errorCode);
 
-                            if (a.errorCode == Error.Success)
+                            if (a.errorCode == Error.NoError)
                             {
                                 UnityEngine.Debug.Log("Network login success");
 
@@ -279,7 +279,7 @@ public static class LoginHelper
                                 {
                                     LoginState = true;
 
-                                    if ((accountType == AccountType.Google || accountType == AccountType.GameCenter) && Social.localUser.authenticated)
+                                    if ((accountType == AccountType.GooglePlay || accountType == AccountType.GameCenter) && Social.localUser.authenticated)
                                     {
                                         CurrentAccountName = Social.localUser.userName;
                                     }
@@ -374,7 +374,7 @@ public static class LoginHelper
 
         switch (accountType)
         {
-            case AccountType.Google:
+            case AccountType.GooglePlay:
                 UIManager.ShowUI(UIInfo.UILockPanel);
                 GooglePlayGames.PlayGamesPlatform.Activate();
                 if (!Social.localUser.authenticated)
@@ -392,12 +392,12 @@ public static class LoginHelper
                         UIManager.CloseUI(UIInfo.UILockPanel);
                         UnityEngine.Debug.Log("授权成功 " + Social.localUser.id);
 
-                        RequestAccountUpgrade(Social.localUser.id, string.Empty, AccountType.Google, CurrentAccount);
+                        RequestAccountUpgrade(Social.localUser.id, string.Empty, AccountType.GooglePlay, CurrentAccount);
                     });
                 }
                 else
                 {
-                    RequestAccountUpgrade(Social.localUser.id, string.Empty, AccountType.Google, CurrentAccount);
+                    RequestAccountUpgrade(Social.localUser.id, string.Empty, AccountType.GooglePlay, CurrentAccount);
                     UIManager.CloseUI(UIInfo.UILockPanel);
                 }
                 break;
@@ -449,7 +449,7 @@ public static class LoginHelper
 
                 switch (ack.error_code)
                 {
-                    case Error.Success:
+                    case Error.NoError:
                         {
                             ReqAccountUpgrade account_upgrade = new ReqAccountUpgrade();
 
@@ -474,11 +474,11 @@ public static class LoginHelper
 
                                 switch (ackAccountUpgrade.error_code)
                                 {
-                                    case Error.Success:
+                                    case Error.NoError:
                                         {
                                             UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString("id_upgrade_52"), null);
 
-                                            if (accountType == AccountType.Google)
+                                            if (accountType == AccountType.GooglePlay)
                                             {
                                                 CurrentAccountName = Social.localUser.userName;
                                             }
@@ -495,7 +495,7 @@ public static class LoginHelper
                                             CurrentAccountType = accountType;
                                         }
                                         break;
-                                    case Error.AccountAlreadyRegisted:
+                                    case Error.AccountExist:
                                         {
                                             UIManager.ShowPopup(PopupType.ChoosePopup, string.Format(StringManager.GetString("id_hint_text_14"), accountType.ToString()), switchToRegisteredAccount);
                                         }
@@ -506,12 +506,12 @@ public static class LoginHelper
                             );
                         }
                         break;
-                    case Error.AccountAlreadyRegisted:
+                    case Error.AccountExist:
                         {
                             UIManager.ShowPopup(PopupType.ChoosePopup, string.Format(StringManager.GetString("id_hint_text_14"), accountType.ToString()), switchToRegisteredAccount);
                         }
                         break;
-                    case Error.SessionExpired:
+                    case Error.InvalidSession:
                         {
                             LoginHelper.Login(() =>
                             {

@@ -1,4 +1,5 @@
 using System;
+using Google.Protobuf;
 using UnityEngine;
 using Protocols;
 using Configs;
@@ -83,19 +84,19 @@ public static class PlayerManager
     public static void Init(GameMode mode)
     {
         LoginHelper.OnLoginEvent.AddListener(OnLogin);
-        locationCode = PlayerPrefs.GetString(LookupTable.StringTable.I7eqLQeJpC(54108), LookupTable.StringTable.I7eqLQeJpC(54136));
+        locationCode = PlayerPrefs.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54108), GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54136));
         gameMode = mode;
     }
 
     private static void OnLogin(Protocols.Error error)
     {
-        if (error == Protocols.Error.Success)
+        if (error == Protocols.Error.NoError)
         {
             ReqPlayerInfo();
             if (gameMode == GameMode.Endless)
             {
-                Leadboard.ReqRankList(Protocols.ScoreCycle.SPECIAL, false);
-                Leadboard.ReqRankList(Protocols.ScoreCycle.SPECIAL, false);
+                Leadboard.ReqRankList(Protocols.ScoreCycle.ScoreDaily, false);
+                Leadboard.ReqRankList(Protocols.ScoreCycle.ScoreDaily, false);
             }
         }
     }
@@ -107,7 +108,7 @@ public static class PlayerManager
             // The profile is re-read and its item list scanned on every access.
             foreach (var i in GetPlayerInfo().itemList)
             {
-                if (i.id == LookupTable.StringTable.I7eqLQeJpC(54144))
+                if (i.id == GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54144))
                 {
                     return true;
                 }
@@ -122,7 +123,7 @@ public static class PlayerManager
     /// </summary>
     public static int HighestScore
     {
-        get { return PlayerPrefs.GetInt(LookupTable.StringTable.I7eqLQeJpC(54174), 0); }
+        get { return PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54174), 0); }
     }
 
     /// <summary>
@@ -142,7 +143,7 @@ public static class PlayerManager
     /// <summary>
     /// PlayerPrefs is written only when the value actually changes.
     /// </summary>
-    public static string LocationCode { get { return locationCode; } set { if (locationCode != value) { locationCode = value; PlayerPrefs.SetString(LookupTable.StringTable.I7eqLQeJpC(54108), value); } } }
+    public static string LocationCode { get { return locationCode; } set { if (locationCode != value) { locationCode = value; PlayerPrefs.SetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54108), value); } } }
 
     public static void StartGame()
     {
@@ -185,7 +186,7 @@ public static class PlayerManager
             {
                 info.rateNotice = true;
                 SavePlayerInfo(info);
-                UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(LookupTable.StringTable.I7eqLQeJpC(54202)), OnRateConfirmed, OnRateDeclined, ChoosePopupType.Rate);
+                UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54202)), OnRateConfirmed, OnRateDeclined, ChoosePopupType.Rate);
                 return;
             }
             else
@@ -200,7 +201,7 @@ public static class PlayerManager
                     {
                         info.shareNotice = true;
                         SavePlayerInfo(info);
-                        UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(LookupTable.StringTable.I7eqLQeJpC(54232)), OnShareConfirmed, OnShareDeclined, ChoosePopupType.Share);
+                        UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54232)), OnShareConfirmed, OnShareDeclined, ChoosePopupType.Share);
                         return;
                     }
                 }
@@ -248,20 +249,20 @@ public static class PlayerManager
     {
         BuyPromptContext context = new BuyPromptContext();
         context.callback = callback;
-        UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(LookupTable.StringTable.I7eqLQeJpC(54264)), context.OpenShopOrBuyAd, context.InvokeCallback, ChoosePopupType.Buy);
+        UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54264)), context.OpenShopOrBuyAd, context.InvokeCallback, ChoosePopupType.Buy);
     }
 
     public static void UpLoadScore(int score = 0)
     {
         // 分数
-        int current_score = PlayerPrefs.GetInt(LookupTable.StringTable.I7eqLQeJpC(54174), 0);
+        int current_score = PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54174), 0);
         DateTime now = DateTime.UtcNow;
         // The local best only ever increases, and its time is recorded together with it.
         if (score > current_score)
         {
             // 本地提交新高分
-            PlayerPrefs.SetInt(LookupTable.StringTable.I7eqLQeJpC(54174), score);
-            PlayerPrefs.SetString(LookupTable.StringTable.I7eqLQeJpC(54294), now.ToString());
+            PlayerPrefs.SetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54174), score);
+            PlayerPrefs.SetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54294), now.ToString());
         }
 
         int new_score;
@@ -271,8 +272,8 @@ public static class PlayerManager
         // stamped with the current UTC time.
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
-            new_score = PlayerPrefs.GetInt(LookupTable.StringTable.I7eqLQeJpC(54174), 0);
-            score_time = Utility.Timestamp(Convert.ToDateTime(PlayerPrefs.GetString(LookupTable.StringTable.I7eqLQeJpC(54294), now.ToString())));
+            new_score = PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54174), 0);
+            score_time = Utility.Timestamp(Convert.ToDateTime(PlayerPrefs.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54294), now.ToString())));
         }
         else
         {
@@ -283,7 +284,7 @@ public static class PlayerManager
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
             // 玩家分数比较高，已在服务器榜单上
-            if (PlayerPrefs.GetInt(LookupTable.StringTable.I7eqLQeJpC(54330)) > Leadboard.thresholdScore)
+            if (PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54330)) > Leadboard.thresholdScore)
             {
                 ReqUploadScore reqUpload = new ReqUploadScore();
 
@@ -300,35 +301,35 @@ public static class PlayerManager
         else
         {
             // Offline, the player gets a hint instead of an upload.
-            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(LookupTable.StringTable.I7eqLQeJpC(54356)), null, null);
+            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54356)), null, null);
         }
     }
 
     private static void OnUploadScoreAck(AckUploadScore ack)
     {
-        Debug.Log(LookupTable.StringTable.I7eqLQeJpC(54480) + ack.errorCode);
+        Debug.Log(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54480) + ack.errorCode);
         Protocols.Error error = ack.errorCode;
-        if (error == Protocols.Error.Success)
+        if (error == Protocols.Error.NoError)
         {
-            PlayerPrefs.SetInt(LookupTable.StringTable.I7eqLQeJpC(54330), 0);
-            PlayerPrefs.SetString(LookupTable.StringTable.I7eqLQeJpC(54536), null);
+            PlayerPrefs.SetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54330), 0);
+            PlayerPrefs.SetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54536), null);
             bool globalRank = false;
             bool dailyRank = false;
             // A rank of 0 or more means the score placed on that board, so its list is refreshed.
             if (ack.globalRank >= 0)
             {
                 globalRank = true;
-                Leadboard.ReqRankList(Protocols.ScoreCycle.ALL, true);
+                Leadboard.ReqRankList(Protocols.ScoreCycle.ScoreGlobal, true);
             }
             if (ack.dailyRank >= 0)
             {
                 dailyRank = true;
-                Leadboard.ReqRankList(Protocols.ScoreCycle.SPECIAL, true);
+                Leadboard.ReqRankList(Protocols.ScoreCycle.ScoreDaily, true);
             }
             gameResult.globalRank = globalRank;
             gameResult.dailyRank = dailyRank;
         }
-        else if (error == Protocols.Error.SessionExpired)
+        else if (error == Protocols.Error.InvalidSession)
         {
             // After a re-login the score upload is not repeated, unlike SetName, which retries
             // through RetrySetName.
@@ -349,7 +350,7 @@ public static class PlayerManager
 
     private static void OnShareConfirmed()
     {
-        ShareKit.Share(ShareType.AppLink, StringManager.GetString(LookupTable.StringTable.I7eqLQeJpC(54446)), string.Empty);
+        ShareKit.Share(ShareType.AppLink, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54446)), string.Empty);
         gameResultCallback(gameResult);
     }
 
@@ -379,7 +380,7 @@ public static class PlayerManager
         PlayerInfo info;
 
         // 若本地无信息则初始化，本地最新玩家信息在本地CacheData中
-        if (string.IsNullOrEmpty(PlayerPrefs.GetString(LookupTable.StringTable.I7eqLQeJpC(54422))))
+        if (string.IsNullOrEmpty(PlayerPrefs.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54422))))
         {
             info = new PlayerInfo();
             info.gold = (int)ConfigManager.GetConstConfig().InitGold;
@@ -387,7 +388,7 @@ public static class PlayerManager
         }
 
         // 从二进制读玩家信息
-        using (var ms = new System.IO.MemoryStream(Convert.FromBase64String(PlayerPrefs.GetString(LookupTable.StringTable.I7eqLQeJpC(54422)))))
+        using (var ms = new System.IO.MemoryStream(Convert.FromBase64String(PlayerPrefs.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54422)))))
         {
             info = PlayerInfo.Parser.ParseDelimitedFrom(ms);
         }
@@ -403,7 +404,7 @@ public static class PlayerManager
             // base64 because PlayerPrefs stores strings.
             info.WriteDelimitedTo(ms);
             //序列化PlayerInfo并保存
-            PlayerPrefs.SetString(LookupTable.StringTable.I7eqLQeJpC(54422), Convert.ToBase64String(ms.GetBuffer()));
+            PlayerPrefs.SetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54422), Convert.ToBase64String(ms.GetBuffer()));
             // Every save notifies listeners, including saves made in the middle of a round.
             OnPlayerInfoEvent.Invoke(info);
         }
@@ -441,8 +442,8 @@ public static class PlayerManager
         }
 
         // 从存档中取最高分数
-        current_info.highestScore = PlayerPrefs.GetInt(LookupTable.StringTable.I7eqLQeJpC(54174), 0);
-        current_info.scoreTime = Utility.Timestamp(Convert.ToDateTime(PlayerPrefs.GetString(LookupTable.StringTable.I7eqLQeJpC(54294), DateTime.UtcNow.ToString())));
+        current_info.highestScore = PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54174), 0);
+        current_info.scoreTime = Utility.Timestamp(Convert.ToDateTime(PlayerPrefs.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54294), DateTime.UtcNow.ToString())));
         req.playerInfo = current_info;
         // The last argument is true only when no follow-up action was given.
         Network.RequestAndReceive<ReqSyncPlayerInfo, AckSyncPlayerInfo>(req, d.OnSyncPlayerInfoAck, d.action == null);
@@ -500,21 +501,21 @@ public static class PlayerManager
 
         internal void OnSetNameAck(AckSetName ack)
         {
-            Debug.Log(LookupTable.StringTable.I7eqLQeJpC(69246) + ack.errorCode);
+            Debug.Log(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(69246) + ack.errorCode);
             Protocols.Error error = ack.errorCode;
             // The local name changes only after the server accepts it.
-            if (error == Protocols.Error.Success)
+            if (error == Protocols.Error.NoError)
             {
                 PlayerInfo info = GetPlayerInfo();
                 info.name = name;
                 SavePlayerInfo(info);
                 playerName = name;
             }
-            else if (error == Protocols.Error.SessionExpired)
+            else if (error == Protocols.Error.InvalidSession)
             {
                 LoginHelper.Login(RetrySetName);
             }
-            // Raised for every reply, including SessionExpired, so listeners may see a failure
+            // Raised for every reply, including InvalidSession, so listeners may see a failure
             // before the retried request succeeds.
             OnChangeName.Invoke(ack.errorCode);
         }
@@ -531,8 +532,8 @@ public static class PlayerManager
 
         internal void OnSyncPlayerInfoAck(AckSyncPlayerInfo ack)
         {
-            Debug.Log(LookupTable.StringTable.I7eqLQeJpC(69294) + ack.errorCode);
-            if (ack.errorCode == Protocols.Error.Success)
+            Debug.Log(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(69294) + ack.errorCode);
+            if (ack.errorCode == Protocols.Error.NoError)
             {
                 // The server copy replaces the local profile in full.
                 SavePlayerInfo(ack.playerInfo);

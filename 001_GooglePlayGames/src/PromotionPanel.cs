@@ -42,7 +42,7 @@ public class PromotionPanel : UIControllerBase
     void InitGames()
     {
         // One button per intro entry, in config order; an empty array creates none.
-        GameIntro[] intros = Configs.Promotion.gameIntro;
+        GameIntro[] intros = aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.GetAllAd();
         intoBtns = new GameObject[intros.Length];
         for (int i = 0; i < intros.Length; i++)
         {

@@ -210,7 +210,7 @@ public class RankPanel : UIControllerBase
         {
             text.color = Utility.UIColor(Palette.White);
             image.color = Utility.UIColor(Palette.Black);
-            RequestRankList(ScoreCycle.SCAll);
+            RequestRankList(ScoreCycle.ScoreGlobal);
         }
         else
         {
@@ -228,7 +228,7 @@ public class RankPanel : UIControllerBase
         {
             text.color = Utility.UIColor(Palette.White);
             image.color = Utility.UIColor(Palette.Black);
-            RequestRankList(ScoreCycle.SCFriend);
+            RequestRankList(ScoreCycle.ScoreDaily);
         }
         else
         {
@@ -256,7 +256,7 @@ public class RankPanel : UIControllerBase
     {
         // After a successful rename, the name hint is hidden and the own-entry name refreshed. Any
         // other error leaves the panel unchanged.
-        if (error == Error.OK)
+        if (error == Error.NoError)
         {
             NameText.gameObject.SetActive(false);
         }

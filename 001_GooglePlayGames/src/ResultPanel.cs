@@ -75,7 +75,7 @@ public class ResultPanel : UIControllerBase
 
     private void OnFadeOutComplete()
     {
-        UIManager.CloseUI(ResultPanel.panelInfo, null);
+        UIManager.CloseUI(panelInfo, null);
         // The delegate is created once and cached in a static field, so later closes reuse the
         // same instance.
         if (ResultPanel.startNextLevelAction != null)

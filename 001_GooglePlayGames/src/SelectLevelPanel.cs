@@ -1,4 +1,3 @@
-using CustomUI;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

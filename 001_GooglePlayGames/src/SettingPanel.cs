@@ -136,15 +136,15 @@ public partial class SettingPanel : UIControllerBase
         _shareButton.onClick.AddListener(PostToShareClicked);
         _bindGoogleButton.onClick.AddListener(() =>
         {
-            BindAccount(AccountType.GOOGLE);
+            BindAccount(AccountType.GooglePlay);
         });
         _bindAppleButton.onClick.AddListener(() =>
         {
-            BindAccount(AccountType.APPLE);
+            BindAccount(AccountType.GameCenter);
         });
         _bindFacebookButton.onClick.AddListener(() =>
         {
-            BindAccount(AccountType.FACEBOOK);
+            BindAccount(AccountType.Facebook);
         });
         _settingsBody.GetComponent<Button>().SetDefaultClickSound().onClick.AddListener(delegate () { _settingsBody.gameObject.SetActive(false); });
         _languageSwitchButton.onClick.AddListener(LevelsLanguageSwitch);

@@ -83,7 +83,7 @@ public partial class SettingPanel
     /// </summary>
     private void BindAccount(AccountType accountType)
     {
-        if (LoginHelper.CurrentAccountType == AccountType.DEVICE)
+        if (LoginHelper.CurrentAccountType == AccountType.Guest)
         {
             LoginHelper.AccountUpgrade(accountType, false);
         }
@@ -148,7 +148,7 @@ public partial class SettingPanel
         {
             // A device account shows the device and visitor icons, and the account button opens
             // the binding panel instead of the login button.
-            case AccountType.DEVICE:
+            case AccountType.Guest:
                 _deviceObj.SetActive(true);
                 _FacebookObj.SetActive(false);
                 _AppleObj.SetActive(false);
@@ -163,12 +163,12 @@ public partial class SettingPanel
                 break;
             // Provider accounts show only their own icon, the account name and the login toggle;
             // the account button itself gets no click listener.
-            case AccountType.GOOGLE:
-            case AccountType.APPLE:
-            case AccountType.FACEBOOK:
-                _GoogleObj.SetActive(account == AccountType.GOOGLE);
-                _AppleObj.SetActive(account == AccountType.APPLE);
-                _FacebookObj.SetActive(account == AccountType.FACEBOOK);
+            case AccountType.GooglePlay:
+            case AccountType.GameCenter:
+            case AccountType.Facebook:
+                _GoogleObj.SetActive(account == AccountType.GooglePlay);
+                _AppleObj.SetActive(account == AccountType.GameCenter);
+                _FacebookObj.SetActive(account == AccountType.Facebook);
                 _deviceObj.SetActive(false);
                 _visitorObj.SetActive(false);
                 _accountTypeText.gameObject.SetActive(false);

@@ -370,17 +370,17 @@ public class ShopPanel : UIControllerBase
         UnityEngine.Debug.LogError("submitOrder:" + shopConfig.ItemID);
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            req.platform = PaymentPlatform.AppStore;
+            req.platform = PaymentPlatform.Apple;
         }
         else if (Application.platform == RuntimePlatform.Android)
         {
-            req.platform = PaymentPlatform.GooglePlay;
+            req.platform = PaymentPlatform.Google;
         }
         Network.RequestAndReceive<ReqSubmitOrder, AckSubmitOrder>(req, delegate (AckSubmitOrder ack)
         {
             // If the server no longer knows the player, it logs in again and resends the same
             // order. The same pattern is used in BuyCurrency and ValidateReceipt.
-            if (ack.errorCode == Error.PlayerNotFound)
+            if (ack.errorCode == Error.InvalidAccount)
             {
                 LoginHelper.Login(delegate
                 {
@@ -390,7 +390,7 @@ public class ShopPanel : UIControllerBase
             }
             // The server must register the order as Pending before the store flow starts. The
             // order ID is saved so that OnPurchaseComplete and ValidateReceipt can send it back.
-            if (ack.orderState == OrderState.Pending)
+            if (ack.orderState == OrderState.NewOrder)
             {
                 if (restrore)
                 {
@@ -425,11 +425,11 @@ public class ShopPanel : UIControllerBase
         Network.RequestAndReceive<ReqBuyItem, AckBuyItem>(reqBuyItem, delegate (AckBuyItem ack)
         {
             UnityEngine.Debug.Log("订单失败" + ack.errorCode);
-            if (ack.errorCode == Error.Succeed)
+            if (ack.errorCode == Error.NoError)
             {
                 UnityEngine.Debug.Log("购买成功");
             }
-            else if (ack.errorCode == Error.PlayerNotFound)
+            else if (ack.errorCode == Error.InvalidAccount)
             {
                 LoginHelper.Login(delegate
                 {
@@ -444,11 +444,11 @@ public class ShopPanel : UIControllerBase
         ReqValidateReceipt reqValidateReceipt = new ReqValidateReceipt();
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            reqValidateReceipt.platform = PaymentPlatform.AppStore;
+            reqValidateReceipt.platform = PaymentPlatform.Apple;
         }
         else if (Application.platform == RuntimePlatform.Android)
         {
-            reqValidateReceipt.platform = PaymentPlatform.GooglePlay;
+            reqValidateReceipt.platform = PaymentPlatform.Google;
         }
         reqValidateReceipt.receiptData = receipt;
         reqValidateReceipt.orderId = PlayerPrefs.GetString(ORDER_ID_KEY);
@@ -470,7 +470,7 @@ public class ShopPanel : UIControllerBase
             {
                 return;
             }
-            if (ack.errorCode == Error.PlayerNotFound)
+            if (ack.errorCode == Error.InvalidAccount)
             {
                 UnityEngine.Debug.LogError(ack.errorCode.ToString());
                 LoginHelper.Login(delegate
@@ -481,7 +481,7 @@ public class ShopPanel : UIControllerBase
             }
             // Gold comes from the server reply, which overwrites the local value instead of adding
             // to it.
-            if (ack.orderState == OrderState.Succeed)
+            if (ack.orderState == OrderState.SuccessOrder)
             {
                 UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString("OrderSuccess"), null, null);
                 UnityEngine.Debug.Log("direct play hard to say" + ack.gold);
@@ -492,7 +492,7 @@ public class ShopPanel : UIControllerBase
                 {
                     var item = new Item();
                     item.id = "RemoveAd";
-                    item.type = ItemType.Normal;
+                    item.type = ItemType.RemoveAd;
                     playerInfo.itemList.Add(item);
                     PlayerManager.SavePlayerInfo(playerInfo);
                     //更新界面信息
@@ -503,7 +503,7 @@ public class ShopPanel : UIControllerBase
                 }
                 AudioManager.PlaySound(AudioManager.Buy, false);
             }
-            else if (ack.orderState == OrderState.Repeated)
+            else if (ack.orderState == OrderState.OldOrder)
             {
                 UIManager.ShowPopup(PopupType.ErrorPopup, StringManager.GetString("OrderExpired"), () =>
                 {
@@ -517,7 +517,7 @@ public class ShopPanel : UIControllerBase
                     UIManager.CloseUI(UIInfo.ErrorPopup);
                 });
             }
-            // These keys are cleared after any answer except PlayerNotFound, which returns early.
+            // These keys are cleared after any answer except InvalidAccount, which returns early.
             // The saved order ends even when the result is Repeated or an error.
             PlayerPrefs.SetString(RECEIPT_KEY, string.Empty);
             PlayerPrefs.SetString(ORDER_ID_KEY, string.Empty);

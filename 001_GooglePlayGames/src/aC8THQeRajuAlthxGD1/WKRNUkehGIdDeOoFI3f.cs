@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using aC8THQeRajuAlthxCybz;
 using Configs;
 using UnityEngine;
 using UnityEngine.Video;
@@ -36,7 +35,7 @@ namespace aC8THQeRajuAlthxGD1
             if (isInitAudio)
             {
                 isInitAudio = false;
-                PlayerPrefs.GetInt(StringHelper.I7eqLQeJpC(54932), 0);
+                PlayerPrefs.GetInt(a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54932), 0);
             }
         }
 
@@ -77,7 +76,7 @@ namespace aC8THQeRajuAlthxGD1
         {
             // 设置Ad最新的时间，下次播放需要n秒之后
             ((GameIntro)info).adLastTime = DateTime.Now;
-            UnityEngine.PlayerPrefs.SetString(((GameIntro)info).id + StringHelper.I7eqLQeJpC(54968), ((GameIntro)info).adLastTime.ToString());
+            UnityEngine.PlayerPrefs.SetString(((GameIntro)info).id + a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54968), ((GameIntro)info).adLastTime.ToString());
             UIManager.ShowUI(UIInfo.AdPanel);
             AdPanel panel = UIManager.GetController(UIInfo.AdPanel) as AdPanel;
             if (panel != null)
@@ -107,7 +106,7 @@ namespace aC8THQeRajuAlthxGD1
 
             // Read only after loading finishes, so GetIsInitAudio stays false while the coroutine
             // is still running.
-            isInitAudio = PlayerPrefs.GetInt(StringHelper.I7eqLQeJpC(54932), 0) != 0;
+            isInitAudio = PlayerPrefs.GetInt(a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54932), 0) != 0;
         }
     }
 }

@@ -1,0 +1,9 @@
+/// <summary>
+/// The default UI sounds set with UIManager.SetDefaultSound.
+/// </summary>
+public enum DefaultSound
+{
+    Click,
+    Toggle,
+    Popup
+}

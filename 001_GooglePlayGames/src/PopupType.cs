@@ -1,0 +1,10 @@
+/// <summary>
+/// The kinds of popup UIManager.ShowPopup opens.
+/// </summary>
+public enum PopupType
+{
+    HintPopup,
+    ChoosePopup,
+    ErrorPopup,
+    ConditionIndirect
+}

@@ -1,0 +1,18 @@
+// Stand-in for the game engine (UnityEngine): AsyncOperation, a yieldable operation finished on a later frame.
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        internal bool m_isDone;
+
+        public virtual bool isDone
+        {
+            get { return m_isDone; }
+        }
+
+        public float progress
+        {
+            get { return isDone ? 1f : 0f; }
+        }
+    }
+}

@@ -1,0 +1,62 @@
+// Stand-in for the game engine (UnityEngine): Component, a part attached to a GameObject.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject m_gameObject;
+
+        public GameObject gameObject
+        {
+            get { return m_gameObject; }
+        }
+
+        public Transform transform
+        {
+            get { return m_gameObject == null ? null : m_gameObject.transform; }
+        }
+
+        public override string name
+        {
+            get { return m_gameObject == null ? "" : m_gameObject.name; }
+            set
+            {
+                if (m_gameObject != null)
+                {
+                    m_gameObject.name = value;
+                }
+            }
+        }
+
+        public T GetComponent<T>()
+        {
+            return m_gameObject.GetComponent<T>();
+        }
+
+        public Component GetComponent(System.Type type)
+        {
+            return m_gameObject.GetComponent(type);
+        }
+
+        public T[] GetComponents<T>()
+        {
+            return m_gameObject.GetComponents<T>();
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            return m_gameObject.GetComponentInChildren<T>();
+        }
+
+        public T[] GetComponentsInChildren<T>()
+        {
+            return m_gameObject.GetComponentsInChildren<T>();
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            return m_gameObject.GetComponentsInChildren<T>(includeInactive);
+        }
+    }
+}

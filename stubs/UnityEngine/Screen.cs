@@ -1,0 +1,16 @@
+// Stand-in for the game engine (UnityEngine): Screen, a fixed 1080 x 1920 portrait screen.
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        public static int width
+        {
+            get { return 1080; }
+        }
+
+        public static int height
+        {
+            get { return 1920; }
+        }
+    }
+}

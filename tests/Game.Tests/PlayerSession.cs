@@ -1,0 +1,88 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace Game.Tests
+{
+    // Drives the built programs as a user would: a stand-in GameServer on a free loopback port and Player processes, each with
+    // its own persistent folder, fed typed commands.
+    public sealed class PlayerSession : IDisposable
+    {
+        static readonly string Bin = AppContext.BaseDirectory;
+        readonly Process server;
+        public readonly int Port;
+        public readonly string Persistent = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
+        public readonly StringBuilder ServerLog = new StringBuilder();
+
+        public PlayerSession()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = Start("GameServer.dll", Port.ToString(), null);
+            var ready = new ManualResetEventSlim();
+            server.OutputDataReceived += (s, e) =>
+            {
+                lock (ServerLog) ServerLog.AppendLine(e.Data);
+                if (e.Data != null && e.Data.Contains("listening")) ready.Set();
+            };
+            server.BeginOutputReadLine();
+            Assert(ready.Wait(TimeSpan.FromSeconds(30)), "the server did not start");
+        }
+
+        static Process Start(string dll, string args, Action<ProcessStartInfo> setup)
+        {
+            var info = new ProcessStartInfo("dotnet", "\"" + Path.Combine(Bin, dll) + "\" " + args)
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                UseShellExecute = false,
+                StandardOutputEncoding = Encoding.UTF8,
+                WorkingDirectory = Bin,
+            };
+            setup?.Invoke(info);
+            return Process.Start(info);
+        }
+
+        // Runs one Player with these commands (a quit is added) and gives back what it printed.
+        public string Play(string persistent = null, string platform = null, params string[] commands)
+        {
+            var player = Start("Player.dll", string.Empty, info =>
+            {
+                info.Environment["UNITY_PERSISTENT_DATA_PATH"] = persistent ?? Persistent;
+                info.Environment["GAME_SERVER_PORT"] = Port.ToString();
+                info.Environment["GAME_SERVER_HOST"] = "127.0.0.1";
+                if (platform != null) info.Environment["UNITY_PLATFORM"] = platform;
+            });
+            var output = new StringBuilder();
+            player.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            player.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            player.BeginOutputReadLine();
+            player.BeginErrorReadLine();
+            foreach (var command in commands) player.StandardInput.WriteLine(command);
+            player.StandardInput.WriteLine("quit");
+            player.StandardInput.Close();
+            if (!player.WaitForExit(180000)) player.Kill(true);
+            player.WaitForExit();
+            lock (output) return output.ToString();
+        }
+
+        static void Assert(bool ok, string message)
+        {
+            if (!ok) throw new InvalidOperationException(message);
+        }
+
+        public void Dispose()
+        {
+            try { server.Kill(true); } catch (InvalidOperationException) { }
+            server.Dispose();
+            try { Directory.Delete(Persistent, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+    }
+}
