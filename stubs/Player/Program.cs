@@ -37,6 +37,10 @@ public static class Program
                 Console.WriteLine("[Player] " + e.Message);
             }
         }
+        if (!EngineHost.QuitRequested)
+        {
+            Application.Quit();
+        }
         Console.WriteLine("[Player] quit");
         return 0;
     }
