@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, IPointerUpHandler, IPointerDownHandler
 {
     private GameObject obj;
-    private Dictionary<int, GameObject> dicObj;
+    private Dictionary<int, GameObject> dicObj = new Dictionary<int, GameObject>();
     private string tex;
     private GamingPanel gp;
     private DropArea da;

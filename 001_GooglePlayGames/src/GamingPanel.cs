@@ -79,7 +79,7 @@ public class GamingPanel : UIControllerBase
     List<List<GameObject>> deferredLineList = new List<List<GameObject>>();
     List<int> solvedIndexList = new List<int>();
     string levelId;
-    int currentLevel;
+    int currentLevel = -1;
     List<int> hintIndexList = new List<int>();
     List<string> hintWordList = new List<string>();
     List<string> hintedWordList = new List<string>();

@@ -402,6 +402,20 @@ public static class LoginHelper
                 }
                 break;
 
+            case AccountType.GameCenter:
+                UIManager.ShowUI(UIInfo.UILockPanel);
+                Social.localUser.Authenticate((success) =>
+                {
+                    UIManager.CloseUI(UIInfo.UILockPanel);
+                    if (!success)
+                    {
+                        UIManager.ShowPopup(PopupType.HintPopup, string.Format(StringManager.GetString("id_hint_text_15"), StringManager.GetString("id_hint_text_17")), null);
+                        return;
+                    }
+                    RequestAccountUpgrade(Social.localUser.id, string.Empty, AccountType.GameCenter, CurrentAccount);
+                });
+                break;
+
             case AccountType.Facebook:
                 if (!FB.IsInitialized)
                 {

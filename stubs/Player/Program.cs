@@ -47,7 +47,7 @@ public static class Program
 
     // The startup scene: the root with GameMain and the children it looks up, the canvas with the tips layer and the debug
     // overlay, the event system, and the parts nothing else starts.
-    static void BuildStartupScene()
+    public static void BuildStartupScene()
     {
         var root = new GameObject("GameMain");
         new GameObject("FPS").transform.SetParent(root.transform, false);
@@ -58,7 +58,9 @@ public static class Program
 
         var canvas = new GameObject("Canvas");
         canvas.AddComponent<Canvas>();
+        // A screen-space canvas: its centre sits at the screen's centre, so world positions are screen pixels.
         ((RectTransform)canvas.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+        canvas.transform.position = new Vector3(Screen.width / 2, Screen.height / 2, 0);
         var tips = new GameObject("Tips");
         tips.transform.SetParent(canvas.transform, false);
         tips.AddComponent<HintPopup>();

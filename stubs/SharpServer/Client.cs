@@ -138,6 +138,11 @@ namespace SharpServer
 
         private bool closed;
 
+        /// <summary>
+        /// True once Closed was reported for this connection (it is reported once).
+        /// </summary>
+        private bool reported;
+
         internal Peer(Client client, TcpClient tcp)
         {
             this.client = client;
@@ -197,6 +202,10 @@ namespace SharpServer
                                 if (pending.Count == 0)
                                 {
                                     Close();
+                                    // Reported now, in order with this reply, so a request made on a later frame connects
+                                    // anew instead of going to this closed peer.
+                                    reported = true;
+                                    client.OnClosed();
                                 }
                             }
                         }
@@ -206,11 +215,17 @@ namespace SharpServer
             catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
             {
             }
+            bool report;
             lock (pending)
             {
                 Close();
+                report = !reported;
+                reported = true;
             }
-            client.OnClosed();
+            if (report)
+            {
+                client.OnClosed();
+            }
         }
 
         private void Close()

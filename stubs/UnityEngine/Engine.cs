@@ -131,6 +131,9 @@ namespace UnityEngine
                 }
             }
 
+            // Destroys asked for during the frame are done before the end-of-frame coroutines resume, as the engine does
+            // them before rendering; the ones those coroutines ask for are done after them.
+            ProcessDestroys();
             s_inEndOfFrame = true;
             foreach (Coroutine co in s_coroutines.ToArray())
             {
