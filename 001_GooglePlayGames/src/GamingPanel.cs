@@ -90,7 +90,7 @@ public class GamingPanel : UIControllerBase
     string hintedPrefix;
     BackgroundConfig bgConfig;
     float countdownEnd;
-    bool watchVideoReady;
+    bool watchVideoReady = true;
     bool countdownRunning;
     ConstConfig constConfig;
     Vector3 topBarPos;
