@@ -1,7 +1,7 @@
 namespace UnityEngineExt
 {
     /// <summary>
-    /// Where assets are loaded from. Only the choice is kept: every load here goes through
+    /// Where assets are loaded from. The choice is not kept: every load here goes through
     /// Resources.
     /// </summary>
     public static class AssetManager
@@ -12,14 +12,11 @@ namespace UnityEngineExt
             Resources
         }
 
-        private static Source s_source;
-
         /// <summary>
-        /// Records the source; the four bundle settings (all null in GameMain) are not used.
+        /// Does nothing: the source and the four bundle settings (all null in GameMain) are not used.
         /// </summary>
         public static void Init(Source source, object a, object b, object c, object d)
         {
-            s_source = source;
         }
     }
 }

@@ -6,7 +6,7 @@ using Configs;
 using DG.Tweening;
 
 /// <summary>
-/// Lists the other games from Configs.Promotion.gameIntro as buttons under move/mask and closes
+/// Lists the other games from the promotion list (WKRNUkehGIdDeOoFI3f.GetAllAd) as buttons under move/mask and closes
 /// itself through UIManager.
 /// </summary>
 public class PromotionPanel : UIControllerBase

@@ -55,26 +55,15 @@ public static class Utility
     }
 
     /// <summary>
-    /// Parses "#RRGGBB", "#RRGGBBAA" or "r,g,b[,a]" with channels 0-255.
+    /// Parses "#RRGGBB" (opaque).
     /// </summary>
     public static Color StringToColor(string hex)
     {
-        hex = hex.Trim();
-        if (hex.StartsWith("#"))
-        {
-            string digits = hex.Substring(1);
-            float r = int.Parse(digits.Substring(0, 2), NumberStyles.HexNumber);
-            float g = int.Parse(digits.Substring(2, 2), NumberStyles.HexNumber);
-            float b = int.Parse(digits.Substring(4, 2), NumberStyles.HexNumber);
-            float a = digits.Length >= 8 ? int.Parse(digits.Substring(6, 2), NumberStyles.HexNumber) : 255;
-            return new Color(r / 255f, g / 255f, b / 255f, a / 255f);
-        }
-        string[] parts = hex.Split(',');
-        float alpha = parts.Length > 3 ? float.Parse(parts[3], CultureInfo.InvariantCulture) : 255;
-        return new Color(float.Parse(parts[0], CultureInfo.InvariantCulture) / 255f,
-            float.Parse(parts[1], CultureInfo.InvariantCulture) / 255f,
-            float.Parse(parts[2], CultureInfo.InvariantCulture) / 255f,
-            alpha / 255f);
+        string digits = hex.Trim().Substring(1);
+        float r = int.Parse(digits.Substring(0, 2), NumberStyles.HexNumber);
+        float g = int.Parse(digits.Substring(2, 2), NumberStyles.HexNumber);
+        float b = int.Parse(digits.Substring(4, 2), NumberStyles.HexNumber);
+        return new Color(r / 255f, g / 255f, b / 255f, 1f);
     }
 
     public static void SetRectTransformSize(RectTransform rt, Vector2 size)
@@ -167,25 +156,16 @@ public static class Utility
     }
 
     /// <summary>
-    /// A countdown as text: "mm:ss", with "h:" in front from one hour on. The seconds are
-    /// rounded up, so 125.3 gives "02:06" and the label never shows 00:00 while time remains.
+    /// A countdown as text: "mm:ss", with "h:" in front from one hour on (the game always shows
+    /// minutes and seconds). The seconds are rounded up, so 125.3 gives "02:06" and the label never
+    /// shows 00:00 while time remains.
     /// </summary>
     public static string GetTimeStr(float seconds, bool showMinutes, bool showSeconds)
     {
         int total = (int)Math.Ceiling(seconds);
         int hours = total / 3600;
-        int minutes = total / 60 % 60;
-        int secs = total % 60;
         string text = hours > 0 ? hours + ":" : string.Empty;
-        if (showMinutes)
-        {
-            text += minutes.ToString("00");
-        }
-        if (showSeconds)
-        {
-            text += (showMinutes ? ":" : string.Empty) + secs.ToString("00");
-        }
-        return text;
+        return text + (total / 60 % 60).ToString("00") + ":" + (total % 60).ToString("00");
     }
 
     /// <summary>

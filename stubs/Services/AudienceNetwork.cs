@@ -73,8 +73,7 @@ namespace AudienceNetwork
         public Action InterstitialAdDidClose;
         public Action interstitialAdActivityDestroyed;
 
-        private bool m_Loaded;
-        private bool m_Disposed;
+        private readonly FullScreenAd m_Ad = new FullScreenAd();
 
         public InterstitialAd(string placementId)
         {
@@ -86,45 +85,17 @@ namespace AudienceNetwork
 
         public void LoadAd()
         {
-            ServiceRunner.NextFrame(() =>
-            {
-                if (!m_Disposed)
-                {
-                    m_Loaded = true;
-                    if (InterstitialAdDidLoad != null)
-                    {
-                        InterstitialAdDidLoad();
-                    }
-                }
-            });
+            m_Ad.Load(() => InterstitialAdDidLoad);
         }
 
         public bool Show()
         {
-            if (!m_Loaded || m_Disposed)
-            {
-                return false;
-            }
-            m_Loaded = false;
-            Console.WriteLine("[Ads] show interstitial (Audience Network)");
-            if (InterstitialAdWillLogImpression != null)
-            {
-                InterstitialAdWillLogImpression();
-            }
-            // The close comes on the next frame: the game stores its after-ad callback only after Show returns.
-            ServiceRunner.NextFrame(() =>
-            {
-                if (!m_Disposed && InterstitialAdDidClose != null)
-                {
-                    InterstitialAdDidClose();
-                }
-            });
-            return true;
+            return m_Ad.Show("interstitial (Audience Network)", InterstitialAdWillLogImpression, () => InterstitialAdDidClose);
         }
 
         public void Dispose()
         {
-            m_Disposed = true;
+            m_Ad.m_Disposed = true;
         }
     }
 
@@ -137,8 +108,7 @@ namespace AudienceNetwork
         public Action RewardedVideoAdWillLogImpression;
         public Action RewardedVideoAdDidClick;
 
-        private bool m_Loaded;
-        private bool m_Disposed;
+        private readonly FullScreenAd m_Ad = new FullScreenAd();
 
         public RewardedVideoAd(string placementId)
         {
@@ -150,45 +120,67 @@ namespace AudienceNetwork
 
         public void LoadAd()
         {
+            m_Ad.Load(() => RewardedVideoAdDidLoad);
+        }
+
+        // Watched to the end.
+        public bool Show()
+        {
+            return m_Ad.Show("rewarded video", RewardedVideoAdWillLogImpression, () => RewardedVideoAdDidClose);
+        }
+
+        public void Dispose()
+        {
+            m_Ad.m_Disposed = true;
+        }
+    }
+
+    /// <summary>
+    /// The load and show of a full-screen ad; the callbacks are read when they are due.
+    /// </summary>
+    internal class FullScreenAd
+    {
+        private bool m_Loaded;
+        internal bool m_Disposed;
+
+        internal void Load(Func<Action> didLoad)
+        {
             ServiceRunner.NextFrame(() =>
             {
                 if (!m_Disposed)
                 {
                     m_Loaded = true;
-                    if (RewardedVideoAdDidLoad != null)
+                    Action callback = didLoad();
+                    if (callback != null)
                     {
-                        RewardedVideoAdDidLoad();
+                        callback();
                     }
                 }
             });
         }
 
-        public bool Show()
+        internal bool Show(string what, Action willLogImpression, Func<Action> didClose)
         {
             if (!m_Loaded || m_Disposed)
             {
                 return false;
             }
             m_Loaded = false;
-            Console.WriteLine("[Ads] show rewarded video");
-            if (RewardedVideoAdWillLogImpression != null)
+            Console.WriteLine("[Ads] show " + what);
+            if (willLogImpression != null)
             {
-                RewardedVideoAdWillLogImpression();
+                willLogImpression();
             }
-            // Watched to the end; the close comes on the next frame, after the game has stored its reward callback.
+            // The close comes on the next frame: the game stores its after-ad callback only after Show returns.
             ServiceRunner.NextFrame(() =>
             {
-                if (!m_Disposed && RewardedVideoAdDidClose != null)
+                Action callback = didClose();
+                if (!m_Disposed && callback != null)
                 {
-                    RewardedVideoAdDidClose();
+                    callback();
                 }
             });
             return true;
-        }
-
-        public void Dispose()
-        {
-            m_Disposed = true;
         }
     }
 }

@@ -43,8 +43,6 @@ namespace UnityEngine.Purchasing
         public ProductMetadata metadata { get; internal set; }
 
         public string receipt { get; internal set; }
-
-        public string transactionID { get; internal set; }
     }
 
     public class ProductCollection
@@ -180,7 +178,6 @@ namespace UnityEngine.Purchasing
             {
                 definition = product.definition,
                 metadata = product.metadata,
-                transactionID = transactionId,
                 receipt = JsonSerializer.Serialize(receipt),
             };
         }

@@ -69,7 +69,6 @@ namespace UnityEngine
             map[st] = ct;
             ct.m_localPosition = st.m_localPosition;
             ct.m_localScale = st.m_localScale;
-            ct.m_localRotation = st.m_localRotation;
             ct.m_localEulerAngles = st.m_localEulerAngles;
             ct.m_sizeDelta = st.m_sizeDelta;
             foreach (Component c in source.m_components)

@@ -1,6 +1,4 @@
 // Stand-in for the game engine (UnityEngine): Component, a part attached to a GameObject.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -34,29 +32,9 @@ namespace UnityEngine
             return m_gameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(System.Type type)
-        {
-            return m_gameObject.GetComponent(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return m_gameObject.GetComponents<T>();
-        }
-
         public T GetComponentInChildren<T>()
         {
             return m_gameObject.GetComponentInChildren<T>();
-        }
-
-        public T[] GetComponentsInChildren<T>()
-        {
-            return m_gameObject.GetComponentsInChildren<T>();
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            return m_gameObject.GetComponentsInChildren<T>(includeInactive);
         }
     }
 }

@@ -313,15 +313,9 @@ namespace UnityEngine
             foreach (Component c in go.m_components.ToArray())
             {
                 MonoBehaviour mb = c as MonoBehaviour;
-                if (mb == null)
+                if (mb != null)
                 {
-                    continue;
-                }
-                StopCoroutines(mb);
-                if (mb.m_onEnableCalled)
-                {
-                    mb.m_onEnableCalled = false;
-                    Send(mb, "OnDisable");
+                    Disable(mb);
                 }
             }
             foreach (Transform child in go.transform.m_children.ToArray())
@@ -330,6 +324,17 @@ namespace UnityEngine
                 {
                     Deactivate(child.m_gameObject);
                 }
+            }
+        }
+
+        // Its coroutines stop, and OnDisable runs if OnEnable did.
+        private static void Disable(MonoBehaviour mb)
+        {
+            StopCoroutines(mb);
+            if (mb.m_onEnableCalled)
+            {
+                mb.m_onEnableCalled = false;
+                Send(mb, "OnDisable");
             }
         }
 
@@ -423,12 +428,7 @@ namespace UnityEngine
             MonoBehaviour mb = c as MonoBehaviour;
             if (mb != null && !mb.m_destroyed)
             {
-                StopCoroutines(mb);
-                if (mb.m_onEnableCalled)
-                {
-                    mb.m_onEnableCalled = false;
-                    Send(mb, "OnDisable");
-                }
+                Disable(mb);
                 if (mb.m_awoken)
                 {
                     Send(mb, "OnDestroy");
@@ -588,25 +588,6 @@ namespace UnityEngine
             public override void Post(SendOrPostCallback d, object state)
             {
                 m_queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
-            }
-
-            public override void Send(SendOrPostCallback d, object state)
-            {
-                if (Thread.CurrentThread.ManagedThreadId == s_mainThreadId)
-                {
-                    d(state);
-                    return;
-                }
-                using (ManualResetEventSlim done = new ManualResetEventSlim())
-                {
-                    Post(s => { try { d(s); } finally { done.Set(); } }, state);
-                    done.Wait();
-                }
-            }
-
-            public override SynchronizationContext CreateCopy()
-            {
-                return this;
             }
 
             internal void Pump()

@@ -50,16 +50,6 @@ namespace UnityEngine
             Engine.Frame();
         }
 
-        // Frames until that much simulated time has passed.
-        public static void Run(float seconds)
-        {
-            int frames = (int)Math.Ceiling(seconds * 60 - 1e-4);
-            for (int i = 0; i < frames; i++)
-            {
-                Engine.Frame();
-            }
-        }
-
         // Input.GetKeyDown(key) is true during the next frame.
         public static void PressKey(KeyCode key)
         {

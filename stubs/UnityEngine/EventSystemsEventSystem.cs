@@ -27,19 +27,12 @@ namespace UnityEngine.EventSystems
         }
     }
 
-    public class BaseEventData
-    {
-        public BaseEventData(EventSystem eventSystem)
-        {
-        }
-    }
-
     /// <summary>
     /// One pointer's event; the host fills it in when it dispatches a drag.
     /// </summary>
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem)
+        public PointerEventData(EventSystem eventSystem)
         {
         }
 
@@ -96,11 +89,7 @@ namespace UnityEngine.EventSystems
         void OnDrop(PointerEventData eventData);
     }
 
-    public class BaseInputModule : MonoBehaviour
-    {
-    }
-
-    public class TouchInputModule : BaseInputModule
+    public class TouchInputModule : MonoBehaviour
     {
         private bool m_ForceModuleActive;
 

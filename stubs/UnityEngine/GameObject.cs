@@ -12,10 +12,6 @@ namespace UnityEngine
         internal bool m_dontDestroyOnLoad;
         private readonly RectTransform m_transform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -119,18 +115,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in m_components)
-            {
-                if (type.IsInstanceOfType(c) && !c.m_destroyed)
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
         public T[] GetComponents<T>()
         {
             List<T> list = new List<T>();
@@ -172,33 +156,6 @@ namespace UnityEngine
                 }
             }
             return default(T);
-        }
-
-        public T[] GetComponentsInChildren<T>()
-        {
-            return GetComponentsInChildren<T>(false);
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            List<T> list = new List<T>();
-            if (includeInactive || activeInHierarchy)
-            {
-                CollectInChildren(this, includeInactive, list);
-            }
-            return list.ToArray();
-        }
-
-        private static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> list)
-        {
-            list.AddRange(go.GetComponents<T>());
-            foreach (Transform child in go.m_transform.m_children)
-            {
-                if (includeInactive || child.m_gameObject.m_activeSelf)
-                {
-                    CollectInChildren(child.m_gameObject, includeInactive, list);
-                }
-            }
         }
 
         public static GameObject Find(string name)

@@ -1,14 +1,8 @@
 // Stand-in for the game engine (UnityEngine): Mathf helpers.
-using System;
-
 namespace UnityEngine
 {
     public static class Mathf
     {
-        public const float PI = (float)Math.PI;
-        public const float Deg2Rad = PI / 180f;
-        public const float Rad2Deg = 180f / PI;
-
         public static int Clamp(int value, int min, int max)
         {
             return value < min ? min : (value > max ? max : value);
@@ -29,59 +23,9 @@ namespace UnityEngine
             return a + (b - a) * Clamp01(t);
         }
 
-        public static float LerpUnclamped(float a, float b, float t)
-        {
-            return a + (b - a) * t;
-        }
-
         public static int Max(int a, int b)
         {
             return a > b ? a : b;
-        }
-
-        public static float Max(float a, float b)
-        {
-            return a > b ? a : b;
-        }
-
-        public static int Min(int a, int b)
-        {
-            return a < b ? a : b;
-        }
-
-        public static float Min(float a, float b)
-        {
-            return a < b ? a : b;
-        }
-
-        public static float Abs(float f)
-        {
-            return Math.Abs(f);
-        }
-
-        public static float Sin(float f)
-        {
-            return (float)Math.Sin(f);
-        }
-
-        public static float Cos(float f)
-        {
-            return (float)Math.Cos(f);
-        }
-
-        public static float Sqrt(float f)
-        {
-            return (float)Math.Sqrt(f);
-        }
-
-        public static int RoundToInt(float f)
-        {
-            return (int)Math.Round(f, MidpointRounding.ToEven);
-        }
-
-        public static int FloorToInt(float f)
-        {
-            return (int)Math.Floor(f);
         }
     }
 }

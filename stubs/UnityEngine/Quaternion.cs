@@ -23,25 +23,6 @@ namespace UnityEngine
             get { return new Quaternion(0, 0, 0, 1); }
         }
 
-        // Rotation about z, then x, then y (the engine's order).
-        public static Quaternion Euler(float ex, float ey, float ez)
-        {
-            double hx = ex * Math.PI / 360, hy = ey * Math.PI / 360, hz = ez * Math.PI / 360;
-            double cx = Math.Cos(hx), sx = Math.Sin(hx);
-            double cy = Math.Cos(hy), sy = Math.Sin(hy);
-            double cz = Math.Cos(hz), sz = Math.Sin(hz);
-            return new Quaternion(
-                (float)(cy * sx * cz + sy * cx * sz),
-                (float)(sy * cx * cz - cy * sx * sz),
-                (float)(cy * cx * sz - sy * sx * cz),
-                (float)(cy * cx * cz + sy * sx * sz));
-        }
-
-        public static Quaternion Euler(Vector3 euler)
-        {
-            return Euler(euler.x, euler.y, euler.z);
-        }
-
         public Vector3 eulerAngles
         {
             get

@@ -20,10 +20,5 @@ namespace UnityEngine
         {
             get { return new Vector2(width, height); }
         }
-
-        public Vector2 center
-        {
-            get { return new Vector2(x + width / 2, y + height / 2); }
-        }
     }
 }

@@ -87,15 +87,10 @@ namespace UnityEngine
             {
                 asset = ViewParser.Parse(file, name);
             }
-            else if (ext == ".bytes")
-            {
-                byte[] bytes = File.ReadAllBytes(file);
-                asset = new TextAsset(Encoding.UTF8.GetString(bytes), bytes);
-            }
             else if (Array.IndexOf(s_textExtensions, ext) >= 0)
             {
                 string text = File.ReadAllText(file, Encoding.UTF8);
-                asset = new TextAsset(text, File.ReadAllBytes(file));
+                asset = new TextAsset(text);
             }
             else if (Array.IndexOf(s_imageExtensions, ext) >= 0)
             {

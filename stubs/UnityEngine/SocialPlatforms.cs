@@ -4,15 +4,12 @@ using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine.SocialPlatforms
 {
-    public interface IUserProfile
+    public interface ILocalUser
     {
         string id { get; }
 
         string userName { get; }
-    }
 
-    public interface ILocalUser : IUserProfile
-    {
         bool authenticated { get; }
 
         void Authenticate(Action<bool> callback);

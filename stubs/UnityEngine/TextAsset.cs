@@ -1,37 +1,18 @@
-// Stand-in for the game engine (UnityEngine): TextAsset, a text or bytes file loaded from Resources.
-using System.Text;
-
+// Stand-in for the game engine (UnityEngine): TextAsset, a text file loaded from Resources.
 namespace UnityEngine
 {
     public class TextAsset : Object
     {
         private readonly string m_text;
-        private readonly byte[] m_bytes;
 
-        public TextAsset() : this("")
-        {
-        }
-
-        public TextAsset(string text)
-        {
-            m_text = text ?? "";
-            m_bytes = Encoding.UTF8.GetBytes(m_text);
-        }
-
-        internal TextAsset(string text, byte[] bytes)
+        internal TextAsset(string text)
         {
             m_text = text;
-            m_bytes = bytes;
         }
 
         public string text
         {
             get { return m_text; }
-        }
-
-        public byte[] bytes
-        {
-            get { return m_bytes; }
         }
 
         public override string ToString()

@@ -10,7 +10,6 @@ namespace UnityEngine
         internal readonly List<Transform> m_children = new List<Transform>();
         internal Vector3 m_localPosition;
         internal Vector3 m_localScale = Vector3.one;
-        internal Quaternion m_localRotation = Quaternion.identity;
         internal Vector3 m_localEulerAngles;
 
         internal Transform()
@@ -58,31 +57,16 @@ namespace UnityEngine
             set { m_localScale = value; }
         }
 
-        public Quaternion localRotation
-        {
-            get { return m_localRotation; }
-            set
-            {
-                m_localRotation = value;
-                m_localEulerAngles = value.eulerAngles;
-            }
-        }
-
-        // Rotations do not add up parent to child here: rotation is the local one.
+        // Rotations do not add up parent to child here: setting rotation sets the local angles.
         public Quaternion rotation
         {
-            get { return localRotation; }
-            set { localRotation = value; }
+            set { m_localEulerAngles = value.eulerAngles; }
         }
 
         public Vector3 localEulerAngles
         {
             get { return m_localEulerAngles; }
-            set
-            {
-                m_localEulerAngles = value;
-                m_localRotation = Quaternion.Euler(value.x, value.y, value.z);
-            }
+            set { m_localEulerAngles = value; }
         }
 
         public Vector3 TransformPoint(Vector3 point)
@@ -93,11 +77,6 @@ namespace UnityEngine
         public Transform GetChild(int index)
         {
             return m_children[index];
-        }
-
-        public int GetSiblingIndex()
-        {
-            return m_parent == null ? Engine.s_roots.IndexOf(m_gameObject) : m_parent.m_children.IndexOf(this);
         }
 
         public void SetSiblingIndex(int index)
@@ -117,11 +96,6 @@ namespace UnityEngine
                 index = list.Count;
             }
             list.Insert(index, this);
-        }
-
-        public void SetParent(Transform p)
-        {
-            SetParent(p, true);
         }
 
         public void SetParent(Transform p, bool worldPositionStays)

@@ -34,22 +34,6 @@ namespace UnityEngine
             get { return new Vector3(1, 1, 1); }
         }
 
-        public float magnitude
-        {
-            get { return (float)Math.Sqrt(x * x + y * y + z * z); }
-        }
-
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-        }
-
-        public static float Distance(Vector3 a, Vector3 b)
-        {
-            return (a - b).magnitude;
-        }
-
         public static Vector3 operator +(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);

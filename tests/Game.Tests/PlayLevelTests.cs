@@ -176,6 +176,7 @@ namespace Game.Tests
         }
     }
     // Chapter arithmetic over the mission table (Levels0: 26 missions, so chapter 3 is a short one of six).
+    [Collection("Player")]
     public class ChapterTests
     {
         [Fact]

@@ -85,4 +85,15 @@ namespace Game.Tests
             try { Directory.Delete(Persistent, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
         }
     }
+
+    // The engine reads its persistent folder once per process, so the tests that run game code in this process share one,
+    // fresh for each run.
+    static class InProcessEngine
+    {
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void UseAFreshPersistentFolder()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N")));
+        }
+    }
 }

@@ -53,7 +53,6 @@ namespace Game.Tests
         {
             using (var s = new PlayerSession())
             {
-                Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", s.Persistent);
                 Environment.SetEnvironmentVariable("GAME_SERVER_PORT", s.Port.ToString());
                 Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1");
                 var console = Console.Out;
@@ -73,7 +72,7 @@ namespace Game.Tests
                     finally
                     {
                         CodelessIAPStoreListener.PayForTests = false;
-                        foreach (var name in new[] { "UNITY_INTERNET", "UNITY_PERSISTENT_DATA_PATH", "GAME_SERVER_PORT", "GAME_SERVER_HOST" })
+                        foreach (var name in new[] { "UNITY_INTERNET", "GAME_SERVER_PORT", "GAME_SERVER_HOST" })
                         {
                             Environment.SetEnvironmentVariable(name, null);
                         }
