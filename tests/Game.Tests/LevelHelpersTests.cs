@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Game.Tests.PlayerSession;
 
 namespace Game.Tests
 {
@@ -20,23 +21,7 @@ namespace Game.Tests
         const string HintAsk = "Canvas/HintCostGoldPopup/Image/";
         const string VideoAsk = "Canvas/WatchVideoHintPopup/AllBack/";
         const string Tips = "Canvas/Tips/GoldTips(Clone)/Text ";
-        const string Tray = "Canvas/GamingPanel/62430/62450";
         const string Line = "63142(Clone)/63196(Clone)/56984 ";
-
-        static string Drag(string vowel, int slot)
-        {
-            return "drag Canvas/GamingPanel/Option/" + vowel + " " + Tray + " " + slot;
-        }
-
-        static string[] Screens(string output)
-        {
-            return output.Split("> show").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
-        }
-
-        static string TrayLetters(string screen)
-        {
-            return string.Concat(Regex.Matches(screen, Regex.Escape(Tray) + "/[^ ]+ \"(\\w)\"").Select(m => m.Groups[1].Value));
-        }
 
         static int Reward(string screen)
         {
@@ -99,13 +84,9 @@ namespace Game.Tests
             using (var s = new PlayerSession())
             {
                 // Five gold, level bt already cleared and being played again.
-                Directory.CreateDirectory(s.Persistent);
                 var info = new Protocols.PlayerInfo { gold = 5 };
                 info.levelList.Add(new Protocols.Level { id = "bt", score = 1 });
-                var ms = new MemoryStream();
-                Google.Protobuf.MessageExtensions.WriteDelimitedTo(info, ms);
-                File.WriteAllText(Path.Combine(s.Persistent, "PlayerPrefs.txt"),
-                    "54422\tstring\t" + System.Convert.ToBase64String(ms.ToArray()) + "\n58374\tstring\tbt\n");
+                Seed(s.Persistent, info, "bt");
                 var output = s.Play(null, null, "wait 12", "click Canvas/MainPanel/ButtonPlay", "wait 9",
                     Hint, "click " + HintAsk + "ButtonOK", "show", "wait 1", Hint, "wait 1", "show", "click " + HintAsk + "ButtonOK",
                     "show", "wait 1", Extras, "show", "wait 1",

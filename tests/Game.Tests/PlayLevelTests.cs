@@ -1,37 +1,18 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Game.Tests.PlayerSession;
 
 namespace Game.Tests
 {
     [Collection("Player")]
     public class PlayLevelTests
     {
-        const string Tray = "Canvas/GamingPanel/62430/62450";
-        const string Option = "Canvas/GamingPanel/Option/";
         const string Refresh = "click Canvas/GamingPanel/62430/62776/62822";
         const string HelpTip = "Canvas/GamingPanel/62430/62776/62930 ";
         const string ExtraCount = "Canvas/GamingPanel/62430/62776/62802 ";
-
-        static string Drag(string vowel, int slot)
-        {
-            return "drag " + Option + vowel + " " + Tray + " " + slot;
-        }
-
-        // The screens printed by the run's "show" commands, in order.
-        static string[] Screens(string output)
-        {
-            return output.Split("> show").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
-        }
-
-        // The letters of the tray tiles, in their order on screen.
-        static string TrayLetters(string screen)
-        {
-            return string.Concat(Regex.Matches(screen, Regex.Escape(Tray) + "/[^ ]+ \"(\\w)\"").Select(m => m.Groups[1].Value));
-        }
 
         // Level 1 (bt: BAT BET BIT BUT, extras BAIT ...) played by dragging vowels from the tray.
         static readonly string[] FinishLevelOne =
@@ -90,20 +71,6 @@ namespace Game.Tests
                 Assert.Contains("btn(Clone)/UnlockRow/lb_level \"Chapter 3\"", kept[1]);
                 Assert.Equal("CT", TrayLetters(kept[2]));
             }
-        }
-
-        // A stored profile (PlayerPrefs key 54422: a length-delimited PlayerInfo in base64) and current level (58374).
-        static void Seed(string persistent, Protocols.PlayerInfo info, string currentLevel)
-        {
-            Directory.CreateDirectory(persistent);
-            var ms = new MemoryStream();
-            Google.Protobuf.MessageExtensions.WriteDelimitedTo(info, ms);
-            var prefs = "54422\tstring\t" + Convert.ToBase64String(ms.ToArray()) + "\n";
-            if (currentLevel != null)
-            {
-                prefs += "58374\tstring\t" + currentLevel + "\n";
-            }
-            File.WriteAllText(Path.Combine(persistent, "PlayerPrefs.txt"), prefs);
         }
 
         [Fact]

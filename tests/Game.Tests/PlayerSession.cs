@@ -1,9 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace Game.Tests
@@ -71,6 +73,40 @@ namespace Game.Tests
             if (!player.WaitForExit(180000)) player.Kill(true);
             player.WaitForExit();
             lock (output) return output.ToString();
+        }
+
+        // The screens printed by a run's "show" commands, in order.
+        public static string[] Screens(string output)
+        {
+            return output.Split("> show").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
+        }
+
+        // Levels are played by dragging vowels from the option tray into the tray of consonant tiles.
+        public const string Tray = "Canvas/GamingPanel/62430/62450";
+
+        public static string Drag(string vowel, int slot)
+        {
+            return "drag Canvas/GamingPanel/Option/" + vowel + " " + Tray + " " + slot;
+        }
+
+        // The letters of the tray tiles, in their order on screen.
+        public static string TrayLetters(string screen)
+        {
+            return string.Concat(Regex.Matches(screen, Regex.Escape(Tray) + "/[^ ]+ \"(\\w)\"").Select(m => m.Groups[1].Value));
+        }
+
+        // A stored profile (PlayerPrefs key 54422: a length-delimited PlayerInfo in base64) and current level (58374).
+        public static void Seed(string persistent, Protocols.PlayerInfo info, string currentLevel)
+        {
+            Directory.CreateDirectory(persistent);
+            var ms = new MemoryStream();
+            Google.Protobuf.MessageExtensions.WriteDelimitedTo(info, ms);
+            var prefs = "54422\tstring\t" + Convert.ToBase64String(ms.ToArray()) + "\n";
+            if (currentLevel != null)
+            {
+                prefs += "58374\tstring\t" + currentLevel + "\n";
+            }
+            File.WriteAllText(Path.Combine(persistent, "PlayerPrefs.txt"), prefs);
         }
 
         static void Assert(bool ok, string message)
