@@ -55,11 +55,6 @@ namespace UnityEngine
             Set(key, "int", value.ToString(CultureInfo.InvariantCulture));
         }
 
-        public static float GetFloat(string key)
-        {
-            return GetFloat(key, 0f);
-        }
-
         public static float GetFloat(string key, float defaultValue)
         {
             string v = Get(key, "float");
