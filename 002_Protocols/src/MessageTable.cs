@@ -13,6 +13,7 @@ namespace Protocols
         /// Stays null until the first Get call builds it.
         /// </summary>
         private static Dictionary<System.Type, MessageDesc> map;
+        private static readonly object mapLock = new object();
         /// <summary>
         /// Every request shares its number with its reply, so the number alone cannot tell
         /// direction; the type decides which side is meant.
@@ -53,14 +54,17 @@ namespace Protocols
 
         public static Dictionary<System.Type, MessageDesc> Get()
         {
-            // Lazy build without a lock: two threads calling first at once could both build or see
-            // a half-filled map.
-            if (map == null)
+            // Built once under a lock, so two threads calling first at once neither build it twice
+            // nor see a half-filled map.
+            lock (mapLock)
             {
-                map = new Dictionary<System.Type, MessageDesc>();
-                Init();
+                if (map == null)
+                {
+                    map = new Dictionary<System.Type, MessageDesc>();
+                    Init();
+                }
+                return map;
             }
-            return map;
         }
     }
 }
