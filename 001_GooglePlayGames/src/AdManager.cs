@@ -157,9 +157,11 @@ public static class AdManager
         AudioManager.BackgroundMusicVolume = savedBgmVolume;
         if (onAdClosed != null)
         {
-            onAdClosed();
-            // Cleared after the call so one close runs the callback at most once.
+            // Cleared before the call so one close runs the callback at most once, and a callback
+            // that plays another ad keeps the one that ad stores.
+            System.Action action = onAdClosed;
             onAdClosed = null;
+            action();
         }
     }
     /// <summary>

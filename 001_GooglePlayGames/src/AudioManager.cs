@@ -102,9 +102,10 @@ public static class AudioManager
             }
 
             m_BGMSource.Stop();
-            // Restores the level the fade began from, so the next clip plays at the user's music
-            // volume rather than at zero.
-            m_BGMSource.volume = volume;
+            // Restores the user's music volume, not the level this fade began from, which an
+            // earlier fade still running may have lowered; the next clip plays at that volume
+            // rather than at zero.
+            m_BGMSource.volume = PlayerPrefs.GetFloat(I7eqLQeJpC(52024), 1);
         }
 
         // If the path does not resolve to an AudioClip, the cast yields null and Play has no clip

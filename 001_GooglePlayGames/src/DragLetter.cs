@@ -170,7 +170,7 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
             case "O":
                 AudioManager.PlaySound(AudioManager.O);
                 break;
-            case "UT":
+            case "U":
                 AudioManager.PlaySound(AudioManager.U);
                 break;
             default: break;

@@ -228,6 +228,7 @@ public static class LoginHelper
                     {
                         UnityEngine.Debug.Log("账户类型不匹配，无名氏转换账号中...");
                     }
+                    OnLoginEvent.Invoke(ackPreLogin.errorCode);
                     return;
                 }
 
