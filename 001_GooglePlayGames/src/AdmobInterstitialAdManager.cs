@@ -27,6 +27,11 @@ public class AdmobInterstitialAdManager : MonoBehaviour
             string adUnitId = "unexpected_platform";
         #endif
 
+        // 先销毁旧的实例，旧广告及其回调不会残留
+        if (this.interstitial != null)
+        {
+            this.interstitial.Destroy();
+        }
         // 创建新的 interstitial 实例
         this.interstitial = new InterstitialAd(adUnitId);
 

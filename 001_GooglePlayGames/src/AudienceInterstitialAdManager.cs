@@ -10,6 +10,7 @@ public class AudienceInterstitialAdManager : MonoBehaviour
 {
     private InterstitialAd interstitialAd;
     private bool isLoaded;
+    private bool isShowing;
     private bool didClose;
     private float lastAdLoadedTime;
     private float adLoadCooldown = 30.0f;
@@ -17,6 +18,13 @@ public class AudienceInterstitialAdManager : MonoBehaviour
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void LoadInterstitial()
     {
+        // The ad this one replaces is disposed first, so no old ad object or its callbacks stay
+        // behind, and nothing counts as loaded until the new one is.
+        if (this.interstitialAd != null)
+        {
+            this.interstitialAd.Dispose();
+        }
+        isLoaded = false;
         // Create the interstitial unit with a placement ID (generate your own on the Facebook app settings).
         var uid = "YOUR_PLACEMENT_ID";
         this.interstitialAd = new InterstitialAd(uid);
@@ -46,6 +54,7 @@ public class AudienceInterstitialAdManager : MonoBehaviour
         };
         interstitialAd.InterstitialAdDidClose = delegate () {
             Debug.Log("Interstitial ad closed.");
+            isShowing = false;
             // The game's ad manager is told before the ad is disposed and the next load begins.
             AdManager.CloseAd();
             didClose = true;
@@ -58,6 +67,7 @@ public class AudienceInterstitialAdManager : MonoBehaviour
         };
         interstitialAd.interstitialAdActivityDestroyed = delegate ()
         {
+            isShowing = false;
             // Only logs when the ad activity goes away without a close callback first.
             if (!didClose)
             {
@@ -77,6 +87,7 @@ public class AudienceInterstitialAdManager : MonoBehaviour
         if (isLoaded)
         {
             interstitialAd.Show();
+            isShowing = true;
         }
         else
         {
@@ -109,9 +120,10 @@ public class AudienceInterstitialAdManager : MonoBehaviour
      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     void Update()
     {
-        // Reloads once adLoadCooldown (30 s) has passed since the last load or reload; with
-        // lastAdLoadedTime starting at 0, the first frame after 30 s of real time triggers this.
-        if (Time.realtimeSinceStartup - lastAdLoadedTime > adLoadCooldown)
+        // Reloads once adLoadCooldown (30 s) has passed since the last load or reload, unless an
+        // ad is ready or on screen; with lastAdLoadedTime starting at 0, the first such frame after
+        // 30 s of real time triggers this.
+        if (!isLoaded && !isShowing && Time.realtimeSinceStartup - lastAdLoadedTime > adLoadCooldown)
         {
             LoadInterstitial(); // Reload interstitial
             // Resetting here restarts the 30 s timer even if the new load never succeeds.

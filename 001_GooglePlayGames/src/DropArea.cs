@@ -482,7 +482,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
             int index = SelectIndex;
             // If the selected slot no longer exists, for example an index of -1 or an outdated
             // one, the tile is discarded instead of being placed.
-            if (PositionPoint.Count > index)
+            if (index >= 0 && PositionPoint.Count > index)
             {
                 dropItem.transform.DOMove(PositionPoint[index], 0.2f).OnComplete(ItemDropped);
             }

@@ -468,6 +468,11 @@ public class GamingPanel : UIControllerBase
 
     void FlyAnswer(string answer, List<GameObject> charList, List<Vector3> posList)
     {
+        // Hint fades are stopped first, so none overwrites the colours the fly-in sets.
+        for (int i = 0; i < hintTweenList.Count; i++)
+        {
+            hintTweenList[i].Kill(false);
+        }
         AudioManager.PlaySound(AudioManager.Correct, false);
         for (int i = 0; i < answer.Length; i++)
         {
@@ -697,8 +702,9 @@ public class GamingPanel : UIControllerBase
         vowels.Add(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(52134));
 
         List<int> vowelIndexList = new List<int>();
-        // If the word has no vowel, or no vowel lies beyond the prefix, nothing is added and the
-        // existing prefix is drawn again.
+        // If no vowel lies beyond the prefix, nothing is added and the existing prefix is drawn
+        // again. A word without any vowel counts its last letter as its only vowel, so it is shown
+        // whole.
         int highlightIndex = 0;
         for (int i = 0; i < word.Length; i++)
         {
@@ -706,6 +712,10 @@ public class GamingPanel : UIControllerBase
             {
                 vowelIndexList.Add(i);
             }
+        }
+        if (vowelIndexList.Count == 0)
+        {
+            vowelIndexList.Add(word.Length - 1);
         }
 
         for (int i = 0; i < vowelIndexList.Count; i++)

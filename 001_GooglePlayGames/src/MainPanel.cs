@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
@@ -139,17 +140,17 @@ public class MainPanel : UIControllerBase
 
         string lastPlayTime = PlayerPrefs.GetString(LastLoginRewardKey);
 
-        // On the very first run there is no stamp yet, so one is stored and no reward is given.
-        if (string.IsNullOrEmpty(lastPlayTime))
+        // On the very first run there is no stamp yet, so one is stored and no reward is given;
+        // a stamp that does not read as a date is replaced the same way. The stamp is written and
+        // read in the invariant culture, so a change of the device's culture keeps it readable.
+        DateTime b;
+        if (string.IsNullOrEmpty(lastPlayTime) || !DateTime.TryParse(lastPlayTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out b))
         {
-            PlayerPrefs.SetString(LastLoginRewardKey, DateTime.Now.ToString());
+            PlayerPrefs.SetString(LastLoginRewardKey, DateTime.Now.ToString(CultureInfo.InvariantCulture));
             yield break;
         }
 
         DateTime a = DateTime.Now;
-        // The stamp is written with DateTime.ToString and read with Convert.ToDateTime, both in
-        // the current culture, so the two formats must match.
-        DateTime b = Convert.ToDateTime(lastPlayTime);
         TimeSpan ts1 = a - b;
 
         // Reward only when the stored stamp is in the past and on an earlier calendar date, so a
@@ -182,7 +183,7 @@ public class MainPanel : UIControllerBase
 
         // The stamp is rewritten only after the popup is shown, so the reward fires at most once
         // per calendar day.
-        PlayerPrefs.SetString(LastLoginRewardKey, DateTime.Now.ToString());
+        PlayerPrefs.SetString(LastLoginRewardKey, DateTime.Now.ToString(CultureInfo.InvariantCulture));
     }
 
     private static void OnShop()

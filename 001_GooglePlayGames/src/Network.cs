@@ -39,8 +39,10 @@ public static class Network
                     {
                         Debug.Log("[SharpServer] 连接关闭");
                         // Clearing the peer makes the next request go through Connect again
-                        // instead of using a closed peer.
+                        // instead of using a closed peer; requests still waiting for a connect
+                        // that failed are dropped.
                         s_peer = null;
+                        s_connectedCallback = null;
                         break;
                     }
                     case PeerEventType.Connected:
@@ -53,7 +55,9 @@ public static class Network
                             Debug.Log("[SharpServer] 连接成功，启动客户端管线");
                             // Runs only on a first connect; a reconnect after a drop finds
                             // IsRetrying true and skips it, so queued requests are not resent.
-                            s_connectedCallback();
+                            Action connected = s_connectedCallback;
+                            s_connectedCallback = null;
+                            connected();
                         }
 
                         break;
@@ -68,17 +72,16 @@ public static class Network
     }
 
     /// <summary>
-    /// Does nothing when the device reports no network, so the stored callback is not replaced and
-    /// the pending request is dropped.
+    /// Does nothing when the device reports no network, so the request is not queued and is
+    /// dropped.
     /// </summary>
     private static void Connect(object a)
     {
         // 先尝试一次，如果没网不需要等待
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            // Holds one callback at a time; a second request made before connecting replaces the
-            // first.
-            s_connectedCallback = (Action) a;
+            // Every request made before the connection is up is queued here and sent once it is.
+            s_connectedCallback += (Action) a;
             s_client.Connect(s_ip, s_port, 3, 3);
         }
     }

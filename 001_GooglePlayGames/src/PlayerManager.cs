@@ -95,7 +95,7 @@ public static class PlayerManager
             ReqPlayerInfo();
             if (gameMode == GameMode.Endless)
             {
-                Leadboard.ReqRankList(Protocols.ScoreCycle.ScoreDaily, false);
+                Leadboard.ReqRankList(Protocols.ScoreCycle.ScoreGlobal, false);
                 Leadboard.ReqRankList(Protocols.ScoreCycle.ScoreDaily, false);
             }
         }

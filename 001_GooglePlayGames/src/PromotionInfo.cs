@@ -104,7 +104,7 @@ public class PromotionInfo {
     public PromotionFile[] files;
 
     public static PromotionInfo Load(string filename) {
-        var text = File.ReadAllText(filename);
+        var text = File.Exists(filename) ? File.ReadAllText(filename) : null;
         if (text == null) {
             Debug.LogError("PromotionInfo:Load file not found");
             return null;

@@ -68,7 +68,12 @@ public class RankPanel : UIControllerBase
         Leadboard.OnTopRankUpdate.AddListener(OnTopRankUpdate);
         PlayerManager.OnChangeName.AddListener(OnChangeName);
         // Listeners are attached before switching to the global tab, so the rank update that
-        // switch requests reaches OnTopRankUpdate.
+        // switch requests reaches OnTopRankUpdate. A tab still on from the last showing changes no
+        // value, so its ranking is requested here.
+        if (EntireBtn.isOn)
+        {
+            EntireButtonEvent(true);
+        }
         EntireBtn.isOn = true;
     }
 
@@ -99,7 +104,7 @@ public class RankPanel : UIControllerBase
         UIManager.CloseUI(UIInfo.UILockPanel, null);
         var topRank = Leadboard.TopRank[scoreCycle];
 
-        if (Leadboard.TopRank.Count == 0)
+        if (topRank.Count == 0)
         {
             MyRankInfo.transform.parent.gameObject.SetActive(false);
         }

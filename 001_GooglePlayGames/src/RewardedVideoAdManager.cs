@@ -9,6 +9,7 @@ public class RewardedVideoAdManager : MonoBehaviour
 {
     private RewardedVideoAd rewardedVideoAd;
     public bool isLoaded;
+    private bool isShowing;
 
     private bool adClosed;
 
@@ -18,12 +19,14 @@ public class RewardedVideoAdManager : MonoBehaviour
     
 
     /// <summary>
-    /// Each call creates a new ad object with fresh handlers and starts a load; the previous object
-    /// is not disposed here.
+    /// Each call disposes the previous ad object, creates a new one with fresh handlers and starts
+    /// a load; nothing counts as loaded until the new one is.
     /// </summary>
     public void LoadRewardedVideo()
     {
         Debug.Log("Loading RewardedVideo ad.");
+        DestroyVideo();
+        isLoaded = false;
         rewardedVideoAd = new RewardedVideoAd("YOUR_REWARDED_VIDEO_PLACEMENT_ID");
         rewardedVideoAd.RewardedVideoAdDidLoad =  delegate () {
 					Debug.Log("RewardedVideo ad loaded.");
@@ -43,6 +46,7 @@ public class RewardedVideoAdManager : MonoBehaviour
 				};
         rewardedVideoAd.RewardedVideoAdDidClose = delegate () {
             // Close disposes the shown ad and loads a new one right away.
+            isShowing = false;
             UpLoadRewardedVideo();
             adClosed = true;
             AdManager.CloseAd();
@@ -54,6 +58,7 @@ public class RewardedVideoAdManager : MonoBehaviour
             LoadRewardedVideo();
         };
         rewardedVideoAd.rewardedVideoAdActivityDestroyed =  delegate () {
+                    isShowing = false;
                     if (!adClosed)
                     {
                         Debug.Log("RewardedVideo ad activity destroyed.");
@@ -83,6 +88,7 @@ public class RewardedVideoAdManager : MonoBehaviour
         else
         {
             rewardedVideoAd.Show();
+            isShowing = true;
             isLoaded = false;
         }
         return result;
@@ -116,9 +122,9 @@ public class RewardedVideoAdManager : MonoBehaviour
 
     void Update()
     {
-        // Reloads whenever more than 15 seconds pass since the last load or reload, even if an ad
-        // is already loaded.
-        if(Time.realtimeSinceStartup - nextAdTime > retryInterval)
+        // Reloads whenever more than 15 seconds pass since the last load or reload, unless an ad
+        // is loaded or on screen.
+        if(!isLoaded && !isShowing && Time.realtimeSinceStartup - nextAdTime > retryInterval)
         {
             nextAdTime = Time.realtimeSinceStartup;
             LoadRewardedVideo();

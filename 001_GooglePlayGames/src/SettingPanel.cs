@@ -72,7 +72,7 @@ public partial class SettingPanel : UIControllerBase
         _languageSwitchButton = _settingPanel.Find("Setting/LevelsLanguage").GetComponent<Button>().SetDefaultClickSound();
         _languageSwitchText = _languageSwitchButton.transform.Find("Value").GetComponent<Text>();
 
-        _accountText = _accountButton.transform.Find("Setting/Account").GetComponent<Text>();
+        _accountText = _accountButton.transform.Find("Account").GetComponent<Text>();
         _accountNameText = _accountButton.transform.Find("Value").GetComponent<Text>();
         _accountTypeText = _accountButton.transform.Find("TypeText").GetComponent<Text>();
 

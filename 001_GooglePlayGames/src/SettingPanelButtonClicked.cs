@@ -125,7 +125,7 @@ public partial class SettingPanel
 
     private static void OnLoginSuccess()
     {
-        UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString("Text.FailedToChangeLogoutAccountType"), null, null, ChoosePopupType.Normal);
+        UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString("Text.LoginIn"), null, null, ChoosePopupType.Normal);
     }
 
     private string GetLoginStateText()

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -48,20 +49,31 @@ namespace Game.Tests
                 var first = s.Play(null, null, "wait 12", "show");
                 Assert.Contains("Canvas/MainPanel/ButtonPlay", first);
                 Assert.DoesNotContain("RewardPopup2", first);
-                Assert.Equal(DateTime.Today, Convert.ToDateTime(GetPref(s, RewardStamp)).Date);
+                Assert.Equal(DateTime.Today, Convert.ToDateTime(GetPref(s, RewardStamp), CultureInfo.InvariantCulture).Date);
 
-                SetPref(s, RewardStamp, DateTime.Now.AddDays(-1).ToString());
-                var second = s.Play(null, null,
-                    "wait 12", "show", "click Canvas/RewardPopup2/Claim", "wait 5",
-                    "click GameMain/57332", "wait 1", "click GameMain/57332", "wait 1.5", "show",
-                    "wait 5", "show", "click Canvas/AdPanel/Button Close", "wait 1", "show",
-                    "click GameMain/57332", "wait 1",
-                    "click Canvas/Debug/Image", "click Canvas/Debug/Image", "click Canvas/Debug/Panel/DebugBtn", "wait 1",
-                    "key Escape", "wait 1", "show", "click Canvas/ChoosePopup/BG/ButtonOK", "show");
+                // The next day the device runs in another culture (Korean dates and times carry words).
+                SetPref(s, RewardStamp, DateTime.Now.AddDays(-1).ToString(CultureInfo.InvariantCulture));
+                string culture = Environment.GetEnvironmentVariable("LC_ALL");
+                Environment.SetEnvironmentVariable("LC_ALL", "ko_KR.UTF-8");
+                string second;
+                try
+                {
+                    second = s.Play(null, null,
+                        "wait 12", "show", "click Canvas/RewardPopup2/Claim", "wait 5",
+                        "click GameMain/57332", "wait 1", "click GameMain/57332", "wait 1.5", "show",
+                        "wait 5", "show", "click Canvas/AdPanel/Button Close", "wait 1", "show",
+                        "click GameMain/57332", "wait 1",
+                        "click Canvas/Debug/Image", "click Canvas/Debug/Image", "click Canvas/Debug/Panel/DebugBtn", "wait 1",
+                        "key Escape", "wait 1", "show", "click Canvas/ChoosePopup/BG/ButtonOK", "show");
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("LC_ALL", culture);
+                }
                 Assert.Contains("Canvas/RewardPopup2/Description \"Daily login reward\"", second);
                 int reward = int.Parse(Regex.Match(second, "RewardPopup2/CountText \"\\+(\\d+)\"").Groups[1].Value);
                 Assert.InRange(reward, 10, 30);
-                Assert.Equal(DateTime.Today, Convert.ToDateTime(GetPref(s, RewardStamp)).Date);
+                Assert.Equal(DateTime.Today, Convert.ToDateTime(GetPref(s, RewardStamp), CultureInfo.InvariantCulture).Date);
 
                 // The first logo click prepares the video, the second shows it with a 5..1 countdown on the close button.
                 var shows = Regex.Split(second, "> show").Skip(1).ToArray();
@@ -87,14 +99,15 @@ namespace Game.Tests
                 Assert.Equal(200 + reward + 10000, info.gold);
                 Assert.Single(info.levelList, l => l.id == "cp" && l.scene == "Cheat");
 
-                // Same day: no reward. The ad shown more than its 120 s interval ago is due again. The promotion list.
-                SetPref(s, RewardStamp, DateTime.Today.ToString());
+                // Same day, back in the first culture: the stamp still reads and gives no reward. The ad shown more than its
+                // 120 s interval ago is due again. The promotion list.
                 SetPref(s, AdStamp, DateTime.Now.AddSeconds(-130).ToString());
                 var third = s.Play(null, null,
                     "wait 12", "click Canvas/MainPanel/Back/ButtonGameModes/ButtonSpin", "wait 1", "show",
                     "click Canvas/PromotionPanel/move/mask/IntoBtn(Clone)", "click Canvas/PromotionPanel/move/close",
                     "click GameMain/57332", "wait 1", "click GameMain/57332", "wait 1.5", "show");
                 Assert.DoesNotContain("RewardPopup2", third);
+                Assert.DoesNotContain("Exception", third);
                 Assert.Contains("IntoBtn(Clone)/btnName \"Word Hunt\"", third);
                 Assert.Contains("IntoBtn(Clone)/brief \"Join matching numbers with lines.\"", third);
                 Assert.Contains("details?id=com.example.wordhunt", third);

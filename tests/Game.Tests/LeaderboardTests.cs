@@ -63,6 +63,13 @@ namespace Game.Tests
                 Assert.Contains(Rows + "Player_Name \"Bob\"", parts[1]);
                 Assert.Contains(Bar + "Player_Name \"Bob\"", parts[1]);
                 Assert.DoesNotContain(Popup, parts[1]);
+
+                // Both boards asked for before the connection is up are requested; the board is asked for again when the
+                // panel, left on the global tab, opens after the ten-minute interval.
+                int before = Regex.Matches(s.ServerLog.ToString(), "ReqGetTopRank -> NoError").Count;
+                s.Play(a, null, "wait 15", Rank, "click Canvas/RankPanel/Toggles/好友排名", "wait 3",
+                    "click Canvas/RankPanel/Title/ExitButton", "wait 601", Rank, "wait 3");
+                Assert.Equal(before + 3, Regex.Matches(s.ServerLog.ToString(), "ReqGetTopRank -> NoError").Count);
             }
         }
 

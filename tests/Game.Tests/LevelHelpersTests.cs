@@ -36,7 +36,7 @@ namespace Game.Tests
                 var output = s.Play(null, null, "wait 12", "click Canvas/MainPanel/ButtonPlay", "wait 9",
                     Hint, "wait 1", "show", "click " + HintAsk + "ButtonCancel", "wait 1", "show",
                     Hint, "click " + HintAsk + "Toggle", "click " + HintAsk + "ButtonOK", "wait 1", Hint, "wait 1", "show",
-                    Refresh, "wait 1", Drag("A", 1), "wait 3", Drag("A", 1), Drag("I", 2), "wait 4", Drag("O", 1), "wait 1", "show",
+                    Refresh, "wait 1", Drag("A", 1), Drag("I", 2), "wait 4", Drag("O", 1), "wait 1", "show",
                     Refresh, "wait 1", "show", Extras, "wait 1", "show", "click Canvas/RewardPopup1",
                     Snap, "wait 2", "key SysReq", "wait 1",
                     Video, "wait 1", "show", "click " + VideoAsk + "OKBn", "wait 1", "show",
@@ -49,13 +49,13 @@ namespace Game.Tests
                 Assert.Contains(HintAsk + "Toggle [toggle off]", screens[0]);
                 Assert.DoesNotContain(HintAsk, screens[1]);
                 Assert.Contains(Coins + "\"200\"", screens[1]);
-                // Confirmed with "do not show again", then a hint without asking: 25 gold each. The vowels the hint
-                // looks for are hidden-string tokens, so no letter of the answer line is revealed.
-                Assert.Contains(Coins + "\"150\"", screens[2]);
+                // Confirmed with "do not show again": 25 gold. The vowels the hint looks for are hidden-string tokens, so
+                // BAT counts as a word without vowels and shows whole; the next hint, without asking, completes it free.
+                Assert.Contains(Coins + "\"175\"", screens[2]);
                 Assert.DoesNotContain(HintAsk, screens[2]);
-                Assert.DoesNotContain(Line, screens[2]);
+                Assert.Contains(Line + "\"T\"", screens[2]);
                 Assert.Contains("63356\tint\t1", File.ReadAllText(Path.Combine(s.Persistent, "PlayerPrefs.txt")));
-                // BAT found, BAIT found as an extra word, an O left in the tray; new tiles keep BAT.
+                // BAT spelled again, BAIT found as an extra word, an O left in the tray; new tiles keep BAT.
                 Assert.Contains(Line + "\"A\"", screens[3]);
                 Assert.Equal("BOT", TrayLetters(screens[3]));
                 Assert.Equal("BT", TrayLetters(screens[4]));
@@ -72,7 +72,7 @@ namespace Game.Tests
                 int reward = Reward(screens[7]);
                 Assert.InRange(reward, 20, 40);
                 Assert.Matches(Regex.Escape(Countdown) + "\"0[45]:\\d\\d\"", screens[7]);
-                Assert.Contains(Coins + "\"" + (150 + reward) + "\"", screens[8]);
+                Assert.Contains(Coins + "\"" + (175 + reward) + "\"", screens[8]);
                 Assert.Contains(Tips + "\"50358\"", screens[8]);
                 Assert.DoesNotContain("Canvas/RewardPopup2", screens[8]);
             }

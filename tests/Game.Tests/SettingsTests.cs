@@ -47,7 +47,7 @@ namespace Game.Tests
                 Assert.Contains("[GameServer] ReqPreAccountUpgrade -> NoError", s.ServerLog.ToString());
                 Assert.Contains("[GameServer] ReqAccountUpgrade -> NoError", s.ServerLog.ToString());
                 Assert.Contains("GoldTips(Clone)/Text \"账号绑定成功。\"", after);
-                Assert.Contains(Account + "/Setting/Account \"已登录\"", after);
+                Assert.Contains(Account + "/Account \"已登录\"", after);
                 Assert.Contains(Account + "/Value \"LocalUser\"", after);
                 Assert.Contains("login_account\tstring\tlocal-user-1", Prefs(s.Persistent));
             }
@@ -95,20 +95,22 @@ namespace Game.Tests
                 Assert.Contains("Canvas/ChoosePopup/Message/Text \"This GooglePlay account is already registered. Switch to it?\"", output);
                 Assert.Contains("[GameServer] ReqPreAccountUpgrade -> AccountExist", s.ServerLog.ToString());
                 Assert.Contains("GoldTips(Clone)/Text \"Switched account.\"", output);
-                Assert.Contains(Account + "/Setting/Account \"Logged in\"", output);
+                Assert.Contains(Account + "/Account \"Logged in\"", output);
                 var prefs = Prefs(second);
                 Assert.Contains("login_account\tstring\tlocal-user-1", prefs);
                 Assert.Contains("login_account_type\tint\t100", prefs);
                 Assert.Contains("login_state\tint\t1", prefs);
 
-                // After a restart the bound account logs in by itself; its login button logs out, then in again.
-                var again = s.Play(second, null, "wait 12", Open, "wait 1", "show", "click " + Account + "/LoginButton", "show",
-                    "click " + Account + "/LoginButton", "wait 6", "show");
+                // After a restart the bound account logs in by itself; its login button logs out, then in again, which the
+                // hint confirms.
+                var again = s.Play(second, null, new[] { "wait 12", Open, "wait 1", "show", "click " + Account + "/LoginButton", "show",
+                    "click " + Account + "/LoginButton" }.Concat(Watch(24)).ToArray());
                 var shows = again.Split("> show").Skip(1).ToArray();
                 Assert.Contains("账户信息 local-user-1--GooglePlay", again);
-                Assert.Contains(Account + "/Setting/Account \"Logged in\"", shows[0]);
-                Assert.Contains(Account + "/Setting/Account \"Logged out\"", shows[1]);
-                Assert.Contains(Account + "/Setting/Account \"Logged in\"", shows[2]);
+                Assert.Contains(Account + "/Account \"Logged in\"", shows[0]);
+                Assert.Contains(Account + "/Account \"Logged out\"", shows[1]);
+                Assert.Contains(Account + "/Account \"Logged in\"", shows.Last());
+                Assert.Contains("GoldTips(Clone)/Text \"Logged in\"", again);
                 Assert.Equal(2, again.Split("Network login success").Length - 1);
             }
         }

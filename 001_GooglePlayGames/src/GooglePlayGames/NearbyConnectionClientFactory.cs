@@ -13,6 +13,7 @@ namespace GooglePlayGames
 			{
 				Logger.d("NearbyConnectionClientFactory used from within Editor, creating Dummy");
 				callback(new DummyNearbyConnectionClient());
+				return;
 			}
 			Logger.d("NearbyConnectionClientFactory - Create Native");
 			NativeNearbyConnectionClientFactory.Create(callback);

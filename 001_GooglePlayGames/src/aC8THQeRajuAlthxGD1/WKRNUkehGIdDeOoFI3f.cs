@@ -57,8 +57,8 @@ namespace aC8THQeRajuAlthxGD1
                     {
                         // Only one player is shared, so the first due ad with a video starts
                         // preparing and null is returned; a later call returns that ad once
-                        // isPrepared is true.
-                        if (!videoPlayer.isPrepared)
+                        // isPrepared is true for its own video.
+                        if (!videoPlayer.isPrepared || videoPlayer.url != item.Value.video)
                         {
                             videoPlayer.url = item.Value.video;
                             videoPlayer.Prepare();
