@@ -535,10 +535,9 @@ public static class PlayerManager
             Debug.Log(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(69294) + ack.errorCode);
             if (ack.errorCode == Protocols.Error.NoError)
             {
-                // The server copy replaces the local profile in full.
+                // The server copy replaces the local profile in full; saving it notifies listeners.
                 SavePlayerInfo(ack.playerInfo);
                 playerName = ack.playerInfo.name;
-                OnPlayerInfoEvent.Invoke(ack.playerInfo);
                 if (action != null)
                 {
                     action();
