@@ -108,10 +108,10 @@ public static class AdManager
                 }
                 // Own promotions come first. Third-party networks are tried only when no intro is
                 // available: Audience Network first, then AdMob.
-                GameIntro intro = aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.LoadVideo();
+                GameIntro intro = PromotionManager.LoadVideo();
                 if (intro != null)
                 {
-                    aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.AdPanel(intro);
+                    PromotionManager.ShowAdPanel(intro);
                 }
                 else
                 {

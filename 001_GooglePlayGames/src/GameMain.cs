@@ -50,7 +50,7 @@ public class GameMain : MonoBehaviour
         PlayerManager.Init(GameMode.Levels);
         LevelManager.Init();
 
-        yield return aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.InitPromotion(Application.persistentDataPath + GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(70028), "mission", Market.Language);
+        yield return PromotionManager.InitPromotion(Application.persistentDataPath + GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(70028), "mission", Market.Language);
 
         UnityEngine.Purchasing.CodelessIAPStoreListener.Instance.Init();
 
@@ -117,10 +117,10 @@ public class GameMain : MonoBehaviour
 
     static void OnLogoClicked()
     {
-        GameIntro script = aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.LoadVideo();
-        if (script != null)
+        GameIntro intro = PromotionManager.LoadVideo();
+        if (intro != null)
         {
-            aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.AdPanel(script);
+            PromotionManager.ShowAdPanel(intro);
         }
         else
         {

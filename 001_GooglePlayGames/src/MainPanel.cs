@@ -84,11 +84,11 @@ public class MainPanel : UIControllerBase
         else if (PlayerManager.GameMode == GameMode.VS)
             btnRank.transform.parent.gameObject.SetActive(true);
 
-        if (aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.GetAllAd().Length > 0)
+        if (PromotionManager.GetAllAd().Length > 0)
         {
             btnPromotion.transform.parent.gameObject.SetActive(true);
             // The new mark is only updated while at least one promotion exists.
-            trNewMark.gameObject.SetActive(aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.GetIsInitAudio());
+            trNewMark.gameObject.SetActive(PromotionManager.HasNewPromotion());
         }
         else
         {

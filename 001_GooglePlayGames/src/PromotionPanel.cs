@@ -6,7 +6,7 @@ using Configs;
 using DG.Tweening;
 
 /// <summary>
-/// Lists the other games from the promotion list (WKRNUkehGIdDeOoFI3f.GetAllAd) as buttons under move/mask and closes
+/// Lists the other games from the promotion list (PromotionManager.GetAllAd) as buttons under move/mask and closes
 /// itself through UIManager.
 /// </summary>
 public class PromotionPanel : UIControllerBase
@@ -42,7 +42,7 @@ public class PromotionPanel : UIControllerBase
     void InitGames()
     {
         // One button per intro entry, in config order; an empty array creates none.
-        GameIntro[] intros = aC8THQeRajuAlthxGD1.WKRNUkehGIdDeOoFI3f.GetAllAd();
+        GameIntro[] intros = PromotionManager.GetAllAd();
         intoBtns = new GameObject[intros.Length];
         for (int i = 0; i < intros.Length; i++)
         {
