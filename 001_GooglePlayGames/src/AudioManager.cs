@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngineExt;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using static GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg;
+using static LookupTable.StringTable;
 
 //音频播放控制
 public static class AudioManager
@@ -12,29 +12,29 @@ public static class AudioManager
     /// <summary>
     /// Every clip path below is built from this prefix once, during static initialisation.
     /// </summary>
-    private static string m_AudioDir = I7eqLQeJpC(52084);//路径需要变更就去这里改
+    private static string m_AudioDir = GetString(52084);//路径需要变更就去这里改
 
     #region shortname
-    public static string A = m_AudioDir + I7eqLQeJpC(52116);
-    public static string E = m_AudioDir + I7eqLQeJpC(52122);
-    public static string I = m_AudioDir + I7eqLQeJpC(19754);
-    public static string O = m_AudioDir + I7eqLQeJpC(52128);
-    public static string U = m_AudioDir + I7eqLQeJpC(52134);
-    public static string Coin = m_AudioDir + I7eqLQeJpC(52140);
-    public static string Correct = m_AudioDir + I7eqLQeJpC(52152);
-    public static string LevelClear = m_AudioDir + I7eqLQeJpC(52170);
-    public static string Start = m_AudioDir + I7eqLQeJpC(52194);
-    public static string Buy = m_AudioDir + I7eqLQeJpC(52208);
-    public static string Star = m_AudioDir + I7eqLQeJpC(52218);
-    public static string Switch = m_AudioDir + I7eqLQeJpC(52230);
-    public static string Throw = m_AudioDir + I7eqLQeJpC(52246);
-    public static string Wrong = m_AudioDir + I7eqLQeJpC(52260);
-    public static string Hint = m_AudioDir + I7eqLQeJpC(52274);
-    public static string Snapshot = m_AudioDir + I7eqLQeJpC(52286);
-    public static string Popup = m_AudioDir + I7eqLQeJpC(52306);
-    public static string Result = m_AudioDir + I7eqLQeJpC(52320);
-    public static string ChapterClear = m_AudioDir + I7eqLQeJpC(52336);
-    public static string Progress = m_AudioDir + I7eqLQeJpC(52364);
+    public static string A = m_AudioDir + GetString(52116);
+    public static string E = m_AudioDir + GetString(52122);
+    public static string I = m_AudioDir + GetString(19754);
+    public static string O = m_AudioDir + GetString(52128);
+    public static string U = m_AudioDir + GetString(52134);
+    public static string Coin = m_AudioDir + GetString(52140);
+    public static string Correct = m_AudioDir + GetString(52152);
+    public static string LevelClear = m_AudioDir + GetString(52170);
+    public static string Start = m_AudioDir + GetString(52194);
+    public static string Buy = m_AudioDir + GetString(52208);
+    public static string Star = m_AudioDir + GetString(52218);
+    public static string Switch = m_AudioDir + GetString(52230);
+    public static string Throw = m_AudioDir + GetString(52246);
+    public static string Wrong = m_AudioDir + GetString(52260);
+    public static string Hint = m_AudioDir + GetString(52274);
+    public static string Snapshot = m_AudioDir + GetString(52286);
+    public static string Popup = m_AudioDir + GetString(52306);
+    public static string Result = m_AudioDir + GetString(52320);
+    public static string ChapterClear = m_AudioDir + GetString(52336);
+    public static string Progress = m_AudioDir + GetString(52364);
     #endregion
 
     //初始化
@@ -46,11 +46,11 @@ public static class AudioManager
         m_SoundPool = new AudioSourcePool(20, false, Manager.GO);
         m_BGMSource = Manager.AddComponent<AudioSource>();
         m_BGMSource.spatialBlend = 0;
-        m_BGMSource.volume = PlayerPrefs.GetFloat(I7eqLQeJpC(52024), 1);
+        m_BGMSource.volume = PlayerPrefs.GetFloat(GetString(52024), 1);
         // Music ignores the listener volume so that SoundEffectVolume, which sets
         // AudioListener.volume, scales only effects and never the music.
         m_BGMSource.ignoreListenerVolume = true;
-        AudioListener.volume = PlayerPrefs.GetFloat(I7eqLQeJpC(52058),1);
+        AudioListener.volume = PlayerPrefs.GetFloat(GetString(52058),1);
     }
 
     //播放音效
@@ -105,7 +105,7 @@ public static class AudioManager
             // Restores the user's music volume, not the level this fade began from, which an
             // earlier fade still running may have lowered; the next clip plays at that volume
             // rather than at zero.
-            m_BGMSource.volume = PlayerPrefs.GetFloat(I7eqLQeJpC(52024), 1);
+            m_BGMSource.volume = PlayerPrefs.GetFloat(GetString(52024), 1);
         }
 
         // If the path does not resolve to an AudioClip, the cast yields null and Play has no clip
@@ -128,7 +128,7 @@ public static class AudioManager
             // reach PlayerPrefs.
             value = Mathf.Clamp01(value);
             m_BGMSource.volume = value;
-            PlayerPrefs.SetFloat(I7eqLQeJpC(52024), value);
+            PlayerPrefs.SetFloat(GetString(52024), value);
         }
     }
 
@@ -145,7 +145,7 @@ public static class AudioManager
             // launch.
             value = Mathf.Clamp01(value);
             AudioListener.volume = value;
-            PlayerPrefs.SetFloat(I7eqLQeJpC(52058), value);
+            PlayerPrefs.SetFloat(GetString(52058), value);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using static GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg;
+using static LookupTable.StringTable;
 
 public class DeepLink : MonoBehaviour
 {
@@ -33,7 +33,7 @@ public class DeepLink : MonoBehaviour
     {
         // Builds a new Uri on every call from a fixed string; the static fields above are never
         // assigned here.
-        return new Uri(I7eqLQeJpC(52384));
+        return new Uri(GetString(52384));
     }
     #endregion
 }

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using static GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg;
+using static LookupTable.StringTable;
 
 /// <summary>
 /// 友盟
@@ -12,7 +12,7 @@ public class GameAnalytics
     {
         // Init must run before any other call, since every event here needs the started session;
         // the channel is passed through unchanged.
-        Umeng.Analytics.StartWithAppKeyAndChannelId(I7eqLQeJpC(52460), channel);
+        Umeng.Analytics.StartWithAppKeyAndChannelId(GetString(52460), channel);
         // Turns off both SDK logging and log encryption.
         Umeng.Analytics.SetLogEnabled(false);
         Umeng.Analytics.SetLogEncryptEnabled(false);
@@ -80,7 +80,7 @@ public class GameAnalytics
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void ShareScreen()
     {
-        Umeng.Analytics.Event(I7eqLQeJpC(52512));
+        Umeng.Analytics.Event(GetString(52512));
     }
 
     /// <summary>
@@ -89,7 +89,7 @@ public class GameAnalytics
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void ShareGame()
     {
-        Umeng.Analytics.Event(I7eqLQeJpC(52538));
+        Umeng.Analytics.Event(GetString(52538));
     }
 
     /// <summary>

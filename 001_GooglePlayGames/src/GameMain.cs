@@ -11,7 +11,7 @@ public class GameMain : MonoBehaviour
     {
         // The load starts before the fixed two-second wait, so the resource keeps loading during
         // the wait; yielding on the request afterwards returns at once if it has already finished.
-        ResourceRequest request = Resources.LoadAsync(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(60716));
+        ResourceRequest request = Resources.LoadAsync(LookupTable.StringTable.GetString(60716));
         yield return new WaitForSeconds(2f);
         yield return request;
 
@@ -50,7 +50,7 @@ public class GameMain : MonoBehaviour
         PlayerManager.Init(GameMode.Levels);
         LevelManager.Init();
 
-        yield return PromotionManager.InitPromotion(Application.persistentDataPath + GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(70028), "mission", Market.Language);
+        yield return PromotionManager.InitPromotion(Application.persistentDataPath + LookupTable.StringTable.GetString(70028), "mission", Market.Language);
 
         UnityEngine.Purchasing.CodelessIAPStoreListener.Instance.Init();
 
@@ -79,7 +79,7 @@ public class GameMain : MonoBehaviour
 
     void BindLogoButton()
     {
-        Transform LogoOpenGame = transform.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(57332));
+        Transform LogoOpenGame = transform.Find(LookupTable.StringTable.GetString(57332));
         Button tmpBtn = LogoOpenGame.GetComponent<Button>();
         tmpBtn.onClick.AddListener(OnLogoClicked);
         Application.targetFrameRate = 120;
@@ -90,7 +90,7 @@ public class GameMain : MonoBehaviour
         // SysReq is the key code Unity uses for the Print Screen key.
         if (Input.GetKeyDown(KeyCode.SysReq))
         {
-            ShareKit.Snapshot(string.Format(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(57364), Screen.width, Screen.height));
+            ShareKit.Snapshot(string.Format(LookupTable.StringTable.GetString(57364), Screen.width, Screen.height));
         }
 
     }
@@ -100,9 +100,9 @@ public class GameMain : MonoBehaviour
     {
         // The Replace branch runs only when the match is found past index zero; a match at index
         // zero falls through and loads the path unchanged.
-        if (((string)a).IndexOf(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(57384)) > 0)
+        if (((string)a).IndexOf(LookupTable.StringTable.GetString(57384)) > 0)
         {
-            a = ((string)a).Replace(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(57400), string.Empty);
+            a = ((string)a).Replace(LookupTable.StringTable.GetString(57400), string.Empty);
             // Resources.Load gives null for a missing asset, and the cast keeps it null, so
             // reading text then throws.
             TextAsset tmp = Resources.Load((string)a) as TextAsset;
@@ -124,7 +124,7 @@ public class GameMain : MonoBehaviour
         }
         else
         {
-            Debug.LogError(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(50180));
+            Debug.LogError(LookupTable.StringTable.GetString(50180));
         }
     }
 }

@@ -106,50 +106,50 @@ public class GamingPanel : UIControllerBase
     {
         // The fitter is switched on before base.Create, so the background is already fitted by the
         // time the base class builds the rest of the panel.
-        AspectRatioFitter asr = transform.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(57982)).GetComponent<AspectRatioFitter>();
+        AspectRatioFitter asr = transform.Find(LookupTable.StringTable.GetString(57982)).GetComponent<AspectRatioFitter>();
         asr.enabled = true;
 
         base.Create();
 
-        this.goTop = transform.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62430));
-        this.goDropArea = goTop.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62450));
-        this.btnBack = GUIExt.SetDefaultClickSound(goTop.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(58530)).GetComponent<UnityEngine.UI.Button>());
-        this.goAnswerBoard = goTop.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62492));
-        this.goSingleColumn = goAnswerBoard.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62516));
-        this.goTwoColumns = goAnswerBoard.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62542));
-        this.goLeftColumn = goTwoColumns.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62568));
-        this.goRightColumn = goTwoColumns.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62590));
-        this.goThreeColumns = goAnswerBoard.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62614));
-        this.goThreeLeft = goThreeColumns.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62568));
-        this.goThreeMiddle = goThreeColumns.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62640));
-        this.goThreeRight = goThreeColumns.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62590));
+        this.goTop = transform.Find(LookupTable.StringTable.GetString(62430));
+        this.goDropArea = goTop.Find(LookupTable.StringTable.GetString(62450));
+        this.btnBack = GUIExt.SetDefaultClickSound(goTop.Find(LookupTable.StringTable.GetString(58530)).GetComponent<UnityEngine.UI.Button>());
+        this.goAnswerBoard = goTop.Find(LookupTable.StringTable.GetString(62492));
+        this.goSingleColumn = goAnswerBoard.Find(LookupTable.StringTable.GetString(62516));
+        this.goTwoColumns = goAnswerBoard.Find(LookupTable.StringTable.GetString(62542));
+        this.goLeftColumn = goTwoColumns.Find(LookupTable.StringTable.GetString(62568));
+        this.goRightColumn = goTwoColumns.Find(LookupTable.StringTable.GetString(62590));
+        this.goThreeColumns = goAnswerBoard.Find(LookupTable.StringTable.GetString(62614));
+        this.goThreeLeft = goThreeColumns.Find(LookupTable.StringTable.GetString(62568));
+        this.goThreeMiddle = goThreeColumns.Find(LookupTable.StringTable.GetString(62640));
+        this.goThreeRight = goThreeColumns.Find(LookupTable.StringTable.GetString(62590));
 
-        this.goTopBar = goTop.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62666));
-        this.txtLevel = goTopBar.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62690)).GetComponent<UnityEngine.UI.Text>();
-        this.txtCoins = goTopBar.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62704)).GetComponent<UnityEngine.UI.Text>();
-        this.btnShop = GUIExt.SetDefaultClickSound(goTopBar.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62754)).GetComponent<UnityEngine.UI.Button>());
+        this.goTopBar = goTop.Find(LookupTable.StringTable.GetString(62666));
+        this.txtLevel = goTopBar.Find(LookupTable.StringTable.GetString(62690)).GetComponent<UnityEngine.UI.Text>();
+        this.txtCoins = goTopBar.Find(LookupTable.StringTable.GetString(62704)).GetComponent<UnityEngine.UI.Text>();
+        this.btnShop = GUIExt.SetDefaultClickSound(goTopBar.Find(LookupTable.StringTable.GetString(62754)).GetComponent<UnityEngine.UI.Button>());
 
-        this.goBottomBar = goTop.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62776));
-        this.txtExtraCount = goBottomBar.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62802)).GetComponent<UnityEngine.UI.Text>();
-        this.btnRefresh = goBottomBar.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62822)).GetComponent<UnityEngine.UI.Button>();
-        this.btnHint = goBottomBar.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62846)).GetComponent<UnityEngine.UI.Button>();
-        this.txtHintCost = btnHint.transform.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62868)).GetComponent<UnityEngine.UI.Text>();
-        this.btnSnap = goBottomBar.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62906)).GetComponent<UnityEngine.UI.Button>();
-        this.goHelpTip = goBottomBar.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62930)).gameObject;
-        goHelpTip.GetComponent<UnityEngine.UI.Text>().text = StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62982));
+        this.goBottomBar = goTop.Find(LookupTable.StringTable.GetString(62776));
+        this.txtExtraCount = goBottomBar.Find(LookupTable.StringTable.GetString(62802)).GetComponent<UnityEngine.UI.Text>();
+        this.btnRefresh = goBottomBar.Find(LookupTable.StringTable.GetString(62822)).GetComponent<UnityEngine.UI.Button>();
+        this.btnHint = goBottomBar.Find(LookupTable.StringTable.GetString(62846)).GetComponent<UnityEngine.UI.Button>();
+        this.txtHintCost = btnHint.transform.Find(LookupTable.StringTable.GetString(62868)).GetComponent<UnityEngine.UI.Text>();
+        this.btnSnap = goBottomBar.Find(LookupTable.StringTable.GetString(62906)).GetComponent<UnityEngine.UI.Button>();
+        this.goHelpTip = goBottomBar.Find(LookupTable.StringTable.GetString(62930)).gameObject;
+        goHelpTip.GetComponent<UnityEngine.UI.Text>().text = StringManager.GetString(LookupTable.StringTable.GetString(62982));
         goHelpTip.SetActive(false);
-        this.btnWatchVideo = GUIExt.SetDefaultClickSound(goBottomBar.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63026)).GetComponent<UnityEngine.UI.Button>());
-        this.txtCountdown = btnWatchVideo.transform.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63048)).GetComponent<UnityEngine.UI.Text>();
-        this.btnExtraAnswerList = goBottomBar.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63076)).GetComponent<UnityEngine.UI.Button>();
+        this.btnWatchVideo = GUIExt.SetDefaultClickSound(goBottomBar.Find(LookupTable.StringTable.GetString(63026)).GetComponent<UnityEngine.UI.Button>());
+        this.txtCountdown = btnWatchVideo.transform.Find(LookupTable.StringTable.GetString(63048)).GetComponent<UnityEngine.UI.Text>();
+        this.btnExtraAnswerList = goBottomBar.Find(LookupTable.StringTable.GetString(63076)).GetComponent<UnityEngine.UI.Button>();
 
-        this.goBoardBg = goTop.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63098));
-        this.goSnapshotLogo = goTop.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63118));
+        this.goBoardBg = goTop.Find(LookupTable.StringTable.GetString(63098));
+        this.goSnapshotLogo = goTop.Find(LookupTable.StringTable.GetString(63118));
 
-        rimgBackground = transform.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(57982)).GetComponent<UnityEngine.UI.RawImage>();
+        rimgBackground = transform.Find(LookupTable.StringTable.GetString(57982)).GetComponent<UnityEngine.UI.RawImage>();
 
-        this.GoLine = UnityEngine.Resources.Load<GameObject>(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63142));
-        this.GoCharSlot = UnityEngine.Resources.Load<GameObject>(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63196));
-        this.GoCharIcon = UnityEngine.Resources.Load<GameObject>(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(62170));
+        this.GoLine = UnityEngine.Resources.Load<GameObject>(LookupTable.StringTable.GetString(63142));
+        this.GoCharSlot = UnityEngine.Resources.Load<GameObject>(LookupTable.StringTable.GetString(63196));
+        this.GoCharIcon = UnityEngine.Resources.Load<GameObject>(LookupTable.StringTable.GetString(62170));
 
         dropArea = goDropArea.GetComponent<DropArea>();
         constConfig = ConfigManager.GetConstConfig();
@@ -203,7 +203,7 @@ public class GamingPanel : UIControllerBase
             yield return null;
         }
 
-        ShareKit.Share(ShareType.Snapshot, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(70658)), snapshotPath);
+        ShareKit.Share(ShareType.Snapshot, StringManager.GetString(LookupTable.StringTable.GetString(70658)), snapshotPath);
     }
 
     public override void Show()
@@ -283,7 +283,7 @@ public class GamingPanel : UIControllerBase
 
         this.levelId = MissionManager.GetMission(level, answerList, extraAnswerList);
         ShowLevelBackground();
-        txtLevel.text = string.Format(StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(58402)), string.Concat(LevelManager.GetChapter(levelId), GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(58454), LevelManager.GetFinishLevelInChapter(levelId)));
+        txtLevel.text = string.Format(StringManager.GetString(LookupTable.StringTable.GetString(58402)), string.Concat(LevelManager.GetChapter(levelId), LookupTable.StringTable.GetString(58454), LevelManager.GetFinishLevelInChapter(levelId)));
 
         // Words are sorted shortest first. The layout code reads the last entry as the longest
         // word and relies on this order.
@@ -350,7 +350,7 @@ public class GamingPanel : UIControllerBase
         // Reads the popup component from whatever controller ShowUI just made current, so ShowUI
         // has to open the popup at once.
         RewardPopup2 getGoldPanel = UIManager.Instance.m_currentController.GetComponent<RewardPopup2>();
-        getGoldPanel.GetInfo(StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63238)), adCoins, null, txtCoins.transform.parent.position, false);
+        getGoldPanel.GetInfo(StringManager.GetString(LookupTable.StringTable.GetString(63238)), adCoins, null, txtCoins.transform.parent.position, false);
     }
 
     void ShowLevelBackground()
@@ -424,17 +424,17 @@ public class GamingPanel : UIControllerBase
         for (int i = 0; i < answerList.Count; i++)
         {
             answerList[i] = answerList[i].ToUpper();
-            answers = answers + GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63278) + answerList[i];
+            answers = answers + LookupTable.StringTable.GetString(63278) + answerList[i];
         }
-        Debug.LogError(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63288) + answers);
+        Debug.LogError(LookupTable.StringTable.GetString(63288) + answers);
 
         string extraAnswers = string.Empty;
         for (int i = 0; i < extraAnswerList.Count; i++)
         {
             extraAnswerList[i] = extraAnswerList[i].ToUpper();
-            extraAnswers = extraAnswers + GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(10130) + extraAnswerList[i];
+            extraAnswers = extraAnswers + LookupTable.StringTable.GetString(10130) + extraAnswerList[i];
         }
-        Debug.LogError(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63302) + extraAnswers);
+        Debug.LogError(LookupTable.StringTable.GetString(63302) + extraAnswers);
     }
 
     /// <summary>
@@ -483,7 +483,7 @@ public class GamingPanel : UIControllerBase
             GameObject clone = Instantiate(GoCharIcon);
             Transform cloneTrans = clone.transform;
             cloneTrans.GetComponent<UnityEngine.UI.Image>().enabled = false;
-            UnityEngine.UI.Text cloneText = cloneTrans.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(56984)).GetComponent<UnityEngine.UI.Text>();
+            UnityEngine.UI.Text cloneText = cloneTrans.Find(LookupTable.StringTable.GetString(56984)).GetComponent<UnityEngine.UI.Text>();
             cloneText.text = answer[index].ToString();
             cloneText.color = Utility.UIColor(Palette.White);
             cloneTrans.SetParent(transform, false);
@@ -493,12 +493,12 @@ public class GamingPanel : UIControllerBase
             cloneTrans.DOMove(wordBoard.transform.position, 0.2f, false).OnComplete(delegate()
             {
                 Destroy(cloneTrans.gameObject);
-                UnityEngine.UI.Image emptyImg = wordBoard.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63336)).GetComponent<UnityEngine.UI.Image>();
-                UnityEngine.UI.Image wrapImg = wordBoard.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63316)).GetComponent<UnityEngine.UI.Image>();
+                UnityEngine.UI.Image emptyImg = wordBoard.Find(LookupTable.StringTable.GetString(63336)).GetComponent<UnityEngine.UI.Image>();
+                UnityEngine.UI.Image wrapImg = wordBoard.Find(LookupTable.StringTable.GetString(63316)).GetComponent<UnityEngine.UI.Image>();
                 wrapImg.gameObject.SetActive(true);
                 wrapImg.color = Utility.StringToColor(bgConfig.Color);
                 emptyImg.gameObject.SetActive(false);
-                UnityEngine.UI.Text wrapLetter = wordBoard.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(56984)).GetComponent<UnityEngine.UI.Text>();
+                UnityEngine.UI.Text wrapLetter = wordBoard.Find(LookupTable.StringTable.GetString(56984)).GetComponent<UnityEngine.UI.Text>();
                 wrapLetter.text = answer[index].ToString();
                 wrapLetter.color = Utility.UIColor(Palette.White);
             });
@@ -558,7 +558,7 @@ public class GamingPanel : UIControllerBase
     public void GetExtra(int count, string extraAnswer, List<Vector3> posList)
     {
         AudioManager.PlaySound(AudioManager.Star, false);
-        txtExtraCount.text = GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(59074) + count.ToString();
+        txtExtraCount.text = LookupTable.StringTable.GetString(59074) + count.ToString();
         for (int i = 0; i < extraAnswer.Length; i++)
         {
             int index = i;
@@ -566,7 +566,7 @@ public class GamingPanel : UIControllerBase
             GameObject clone = Instantiate(GoCharIcon);
             Transform cloneTrans = clone.transform;
             cloneTrans.GetComponent<UnityEngine.UI.Image>().enabled = false;
-            UnityEngine.UI.Text cloneText = cloneTrans.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(56984)).GetComponent<UnityEngine.UI.Text>();
+            UnityEngine.UI.Text cloneText = cloneTrans.Find(LookupTable.StringTable.GetString(56984)).GetComponent<UnityEngine.UI.Text>();
             cloneText.text = extraAnswer[index].ToString();
             cloneText.color = Utility.UIColor(Palette.White);
             cloneTrans.SetParent(transform, false);
@@ -596,7 +596,7 @@ public class GamingPanel : UIControllerBase
             // or leave a line tilted.
             charList[i].transform.DOKill(false);
             charList[i].transform.rotation = Quaternion.identity;
-            UnityEngine.UI.Image img = charList[i].transform.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63316)).GetComponent<UnityEngine.UI.Image>();
+            UnityEngine.UI.Image img = charList[i].transform.Find(LookupTable.StringTable.GetString(63316)).GetComponent<UnityEngine.UI.Image>();
             Color color = Color.Lerp(img.color, Utility.UIColor(Palette.White), 0.5f);
             img.DOColor(color, 0.3f).SetLoops(2, LoopType.Yoyo);
             charList[i].transform.DOShakeRotation(0.5f, 30f, 10, 0f);
@@ -695,11 +695,11 @@ public class GamingPanel : UIControllerBase
     void ShowHintLetters(string word, List<GameObject> charList, int lineIndex)
     {
         List<string> vowels = new List<string>();
-        vowels.Add(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(52116));
-        vowels.Add(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(52122));
-        vowels.Add(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(19754));
-        vowels.Add(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(52128));
-        vowels.Add(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(52134));
+        vowels.Add(LookupTable.StringTable.GetString(52116));
+        vowels.Add(LookupTable.StringTable.GetString(52122));
+        vowels.Add(LookupTable.StringTable.GetString(19754));
+        vowels.Add(LookupTable.StringTable.GetString(52128));
+        vowels.Add(LookupTable.StringTable.GetString(52134));
 
         List<int> vowelIndexList = new List<int>();
         // If no vowel lies beyond the prefix, nothing is added and the existing prefix is drawn
@@ -743,8 +743,8 @@ public class GamingPanel : UIControllerBase
         for (int i = 0; i < hintedPrefix.Length; i++)
         {
             Transform slot = charList[i].transform;
-            UnityEngine.UI.Image emptyIcon = slot.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63336)).GetComponent<UnityEngine.UI.Image>();
-            UnityEngine.UI.Image fillIcon = slot.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63316)).GetComponent<UnityEngine.UI.Image>();
+            UnityEngine.UI.Image emptyIcon = slot.Find(LookupTable.StringTable.GetString(63336)).GetComponent<UnityEngine.UI.Image>();
+            UnityEngine.UI.Image fillIcon = slot.Find(LookupTable.StringTable.GetString(63316)).GetComponent<UnityEngine.UI.Image>();
             fillIcon.gameObject.SetActive(true);
             fillIcon.color = new Color(1f, 1f, 1f, 0.5f);
             emptyIcon.gameObject.SetActive(false);
@@ -760,7 +760,7 @@ public class GamingPanel : UIControllerBase
                     fillIcon.color = new Color(1f, 1f, 1f, alpha);
                 }));
             }
-            UnityEngine.UI.Text letter = slot.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(56984)).GetComponent<UnityEngine.UI.Text>();
+            UnityEngine.UI.Text letter = slot.Find(LookupTable.StringTable.GetString(56984)).GetComponent<UnityEngine.UI.Text>();
             letter.text = word[i].ToString();
             letter.color = Utility.UIColor(Palette.Black);
         }
@@ -793,13 +793,13 @@ public class GamingPanel : UIControllerBase
         for (int i = 0; i < answer.Length; i++)
         {
             Transform slot = charList[i].transform;
-            UnityEngine.UI.Image emptyIcon = slot.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63336)).GetComponent<UnityEngine.UI.Image>();
-            UnityEngine.UI.Image fillIcon = slot.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63316)).GetComponent<UnityEngine.UI.Image>();
+            UnityEngine.UI.Image emptyIcon = slot.Find(LookupTable.StringTable.GetString(63336)).GetComponent<UnityEngine.UI.Image>();
+            UnityEngine.UI.Image fillIcon = slot.Find(LookupTable.StringTable.GetString(63316)).GetComponent<UnityEngine.UI.Image>();
             fillIcon.DOKill(false);
             fillIcon.gameObject.SetActive(true);
             fillIcon.color = Utility.StringToColor(bgConfig.Color);
             emptyIcon.gameObject.SetActive(false);
-            UnityEngine.UI.Text letter = slot.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(56984)).GetComponent<UnityEngine.UI.Text>();
+            UnityEngine.UI.Text letter = slot.Find(LookupTable.StringTable.GetString(56984)).GetComponent<UnityEngine.UI.Text>();
             letter.text = answer[i].ToString();
             letter.color = Utility.UIColor(Palette.White);
         }
@@ -1045,7 +1045,7 @@ public class GamingPanel : UIControllerBase
             slot.transform.SetParent(line.transform, false);
             // The font scales with the cell, giving 99 at the 160 cap. A 100-unit cell gives 61.
             int fontSize = (int)(cellSize.x / 160f * 99f);
-            slot.transform.Find(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(56984)).GetComponent<UnityEngine.UI.Text>().fontSize = fontSize;
+            slot.transform.Find(LookupTable.StringTable.GetString(56984)).GetComponent<UnityEngine.UI.Text>().fontSize = fontSize;
             charList.Add(slot);
         }
 
@@ -1146,19 +1146,19 @@ public class GamingPanel : UIControllerBase
     {
         // Until the player ticks the do-not-show option, a confirmation popup comes first and its
         // confirm action performs the balance check.
-        int hintDoNotShowAgain = PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63356), 0);
+        int hintDoNotShowAgain = PlayerPrefs.GetInt(LookupTable.StringTable.GetString(63356), 0);
         if (hintDoNotShowAgain == 0)
         {
             UIManager.ShowUI(UIInfo.HintCostGoldPopup);
             HintCostGoldPopup popup = UIManager.Instance.m_currentController.GetComponent<HintCostGoldPopup>();
-            popup.GetData(StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63384)), OnHintConfirm, OnHintDoNotShowAgain);
+            popup.GetData(StringManager.GetString(LookupTable.StringTable.GetString(63384)), OnHintConfirm, OnHintDoNotShowAgain);
             return;
         }
 
         PlayerInfo playerInfo = PlayerManager.GetPlayerInfo();
         if (playerInfo.gold < constConfig.HintAnswer)
         {
-            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63436)), null, null, ChoosePopupType.Normal);
+            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(LookupTable.StringTable.GetString(63436)), null, null, ChoosePopupType.Normal);
             return;
         }
 
@@ -1180,11 +1180,11 @@ public class GamingPanel : UIControllerBase
 
         if (!watchVideoReady)
         {
-            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(50358)), null, null, ChoosePopupType.Normal);
+            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(LookupTable.StringTable.GetString(50358)), null, null, ChoosePopupType.Normal);
             return;
         }
 
-        int watchVideoDoNotShowAgain = PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63474), 0);
+        int watchVideoDoNotShowAgain = PlayerPrefs.GetInt(LookupTable.StringTable.GetString(63474), 0);
         if (watchVideoDoNotShowAgain != 0)
         {
             StartCoroutine(WatchVideoForCoins());
@@ -1194,7 +1194,7 @@ public class GamingPanel : UIControllerBase
         AudioManager.PlaySound(AudioManager.Popup, false);
         UIManager.ShowUI(UIInfo.WatchVideoHintPopup);
         WatchVideoHintPopup popup = UIManager.Instance.m_currentController.GetComponent<WatchVideoHintPopup>();
-        popup.GetData(StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63504)), OnWatchVideoConfirm, OnWatchVideoDoNotShowAgain);
+        popup.GetData(StringManager.GetString(LookupTable.StringTable.GetString(63504)), OnWatchVideoConfirm, OnWatchVideoDoNotShowAgain);
     }
 
     void OnExtraAnswerListBtnClick()
@@ -1202,7 +1202,7 @@ public class GamingPanel : UIControllerBase
         // Levels already cleared pay no extra-word bonus, so the popup is replaced by a notice.
         if (LevelManager.LevelIdList.Contains(levelId.ToLower()))
         {
-            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63558)), null, null, ChoosePopupType.Normal);
+            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(LookupTable.StringTable.GetString(63558)), null, null, ChoosePopupType.Normal);
             return;
         }
 
@@ -1219,17 +1219,17 @@ public class GamingPanel : UIControllerBase
             }
             else
             {
-                words = words + GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63608) + dropArea.ExtraAnswerList[i];
+                words = words + LookupTable.StringTable.GetString(63608) + dropArea.ExtraAnswerList[i];
             }
         }
 
-        string title = StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63616));
+        string title = StringManager.GetString(LookupTable.StringTable.GetString(63616));
         string content = Utility.ColorText(Palette.Yellow_Text, words);
         // The empty-list text is chosen after content has been built, so content is replaced in
         // gray.
         if (string.IsNullOrEmpty(words))
         {
-            words = StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63662));
+            words = StringManager.GetString(LookupTable.StringTable.GetString(63662));
             content = Utility.ColorText(Palette.Gray, words);
         }
         int coins = dropArea.ExtraAnswerList.Count * (int) constConfig.ExtraAnswer;
@@ -1262,13 +1262,13 @@ public class GamingPanel : UIControllerBase
         }
         else
         {
-            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63436)), null, null, ChoosePopupType.Normal);
+            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(LookupTable.StringTable.GetString(63436)), null, null, ChoosePopupType.Normal);
         }
     }
 
     static void OnHintDoNotShowAgain(bool obj)
     {
-        PlayerPrefs.SetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63356), !obj ? 0 : 1);
+        PlayerPrefs.SetInt(LookupTable.StringTable.GetString(63356), !obj ? 0 : 1);
     }
 
     void OnWatchVideoConfirm()
@@ -1278,6 +1278,6 @@ public class GamingPanel : UIControllerBase
 
     static void OnWatchVideoDoNotShowAgain(bool obj)
     {
-        PlayerPrefs.SetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(63474), !obj ? 0 : 1);
+        PlayerPrefs.SetInt(LookupTable.StringTable.GetString(63474), !obj ? 0 : 1);
     }
 }

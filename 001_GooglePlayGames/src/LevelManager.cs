@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Protocols;
 using Google.Protobuf.Collections;
-using GVe3tOxQWIY1jPrICML;
+using LookupTable;
 using UnityEngine.Events;
 using System.Runtime.CompilerServices;
 public static class LevelManager
@@ -30,14 +30,14 @@ public static class LevelManager
         {
             s_currentLevel = value;
             // Each assignment is written to PlayerPrefs at once, so Init can restore it.
-            PlayerPrefs.SetString(a1xcU7xIeKav46cHAHg.I7eqLQeJpC(58374), value);
+            PlayerPrefs.SetString(StringTable.GetString(58374), value);
         }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Init()
     {
-        s_currentLevel = PlayerPrefs.GetString(a1xcU7xIeKav46cHAHg.I7eqLQeJpC(58374), string.Empty);
+        s_currentLevel = PlayerPrefs.GetString(StringTable.GetString(58374), string.Empty);
         PlayerManager.PlayerInfoEvent playerInfoEvent = PlayerManager.OnPlayerInfoEvent;
         // The delegate is cached so every Init passes the same instance.
         if (s_playerInfoListener == null)
@@ -68,7 +68,7 @@ public static class LevelManager
             // Every newly finished level is stored with a score of 1.
             level.score = 1;
             level.id = vowelless;
-            level.scene = a1xcU7xIeKav46cHAHg.I7eqLQeJpC(57324);
+            level.scene = StringTable.GetString(57324);
             m.levelList.Add(level);
             List<Level> levels = new List<Level>();
             levels.AddRange(m.levelList);
@@ -198,7 +198,7 @@ public static class LevelManager
     [MethodImpl(MethodImplOptions.NoInlining)]
     static LevelManager()
     {
-        CZ4Tbrx8bEurb0MFjSC.ziOBWtxZJXqVvM08yta.JUBygvEzgkseO();
+        LookupTable.StringTable.Init();
         s_levelIdList = new List<string>();
         s_currentLevel = string.Empty;
     }

@@ -84,7 +84,7 @@ public static class PlayerManager
     public static void Init(GameMode mode)
     {
         LoginHelper.OnLoginEvent.AddListener(OnLogin);
-        locationCode = PlayerPrefs.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54108), GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54136));
+        locationCode = PlayerPrefs.GetString(LookupTable.StringTable.GetString(54108), LookupTable.StringTable.GetString(54136));
         gameMode = mode;
     }
 
@@ -108,7 +108,7 @@ public static class PlayerManager
             // The profile is re-read and its item list scanned on every access.
             foreach (var i in GetPlayerInfo().itemList)
             {
-                if (i.id == GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54144))
+                if (i.id == LookupTable.StringTable.GetString(54144))
                 {
                     return true;
                 }
@@ -123,7 +123,7 @@ public static class PlayerManager
     /// </summary>
     public static int HighestScore
     {
-        get { return PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54174), 0); }
+        get { return PlayerPrefs.GetInt(LookupTable.StringTable.GetString(54174), 0); }
     }
 
     /// <summary>
@@ -143,7 +143,7 @@ public static class PlayerManager
     /// <summary>
     /// PlayerPrefs is written only when the value actually changes.
     /// </summary>
-    public static string LocationCode { get { return locationCode; } set { if (locationCode != value) { locationCode = value; PlayerPrefs.SetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54108), value); } } }
+    public static string LocationCode { get { return locationCode; } set { if (locationCode != value) { locationCode = value; PlayerPrefs.SetString(LookupTable.StringTable.GetString(54108), value); } } }
 
     public static void StartGame()
     {
@@ -186,7 +186,7 @@ public static class PlayerManager
             {
                 info.rateNotice = true;
                 SavePlayerInfo(info);
-                UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54202)), OnRateConfirmed, OnRateDeclined, ChoosePopupType.Rate);
+                UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(LookupTable.StringTable.GetString(54202)), OnRateConfirmed, OnRateDeclined, ChoosePopupType.Rate);
                 return;
             }
             else
@@ -201,7 +201,7 @@ public static class PlayerManager
                     {
                         info.shareNotice = true;
                         SavePlayerInfo(info);
-                        UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54232)), OnShareConfirmed, OnShareDeclined, ChoosePopupType.Share);
+                        UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(LookupTable.StringTable.GetString(54232)), OnShareConfirmed, OnShareDeclined, ChoosePopupType.Share);
                         return;
                     }
                 }
@@ -249,20 +249,20 @@ public static class PlayerManager
     {
         BuyPromptContext context = new BuyPromptContext();
         context.callback = callback;
-        UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54264)), context.OpenShopOrBuyAd, context.InvokeCallback, ChoosePopupType.Buy);
+        UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString(LookupTable.StringTable.GetString(54264)), context.OpenShopOrBuyAd, context.InvokeCallback, ChoosePopupType.Buy);
     }
 
     public static void UpLoadScore(int score = 0)
     {
         // 分数
-        int current_score = PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54174), 0);
+        int current_score = PlayerPrefs.GetInt(LookupTable.StringTable.GetString(54174), 0);
         DateTime now = DateTime.UtcNow;
         // The local best only ever increases, and its time is recorded together with it.
         if (score > current_score)
         {
             // 本地提交新高分
-            PlayerPrefs.SetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54174), score);
-            PlayerPrefs.SetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54294), now.ToString());
+            PlayerPrefs.SetInt(LookupTable.StringTable.GetString(54174), score);
+            PlayerPrefs.SetString(LookupTable.StringTable.GetString(54294), now.ToString());
         }
 
         int new_score;
@@ -272,8 +272,8 @@ public static class PlayerManager
         // stamped with the current UTC time.
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
-            new_score = PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54174), 0);
-            score_time = Utility.Timestamp(Convert.ToDateTime(PlayerPrefs.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54294), now.ToString())));
+            new_score = PlayerPrefs.GetInt(LookupTable.StringTable.GetString(54174), 0);
+            score_time = Utility.Timestamp(Convert.ToDateTime(PlayerPrefs.GetString(LookupTable.StringTable.GetString(54294), now.ToString())));
         }
         else
         {
@@ -284,7 +284,7 @@ public static class PlayerManager
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
             // 玩家分数比较高，已在服务器榜单上
-            if (PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54330)) > Leadboard.thresholdScore)
+            if (PlayerPrefs.GetInt(LookupTable.StringTable.GetString(54330)) > Leadboard.thresholdScore)
             {
                 ReqUploadScore reqUpload = new ReqUploadScore();
 
@@ -301,18 +301,18 @@ public static class PlayerManager
         else
         {
             // Offline, the player gets a hint instead of an upload.
-            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54356)), null, null);
+            UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString(LookupTable.StringTable.GetString(54356)), null, null);
         }
     }
 
     private static void OnUploadScoreAck(AckUploadScore ack)
     {
-        Debug.Log(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54480) + ack.errorCode);
+        Debug.Log(LookupTable.StringTable.GetString(54480) + ack.errorCode);
         Protocols.Error error = ack.errorCode;
         if (error == Protocols.Error.NoError)
         {
-            PlayerPrefs.SetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54330), 0);
-            PlayerPrefs.SetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54536), null);
+            PlayerPrefs.SetInt(LookupTable.StringTable.GetString(54330), 0);
+            PlayerPrefs.SetString(LookupTable.StringTable.GetString(54536), null);
             bool globalRank = false;
             bool dailyRank = false;
             // A rank of 0 or more means the score placed on that board, so its list is refreshed.
@@ -350,7 +350,7 @@ public static class PlayerManager
 
     private static void OnShareConfirmed()
     {
-        ShareKit.Share(ShareType.AppLink, StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54446)), string.Empty);
+        ShareKit.Share(ShareType.AppLink, StringManager.GetString(LookupTable.StringTable.GetString(54446)), string.Empty);
         gameResultCallback(gameResult);
     }
 
@@ -380,7 +380,7 @@ public static class PlayerManager
         PlayerInfo info;
 
         // 若本地无信息则初始化，本地最新玩家信息在本地CacheData中
-        if (string.IsNullOrEmpty(PlayerPrefs.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54422))))
+        if (string.IsNullOrEmpty(PlayerPrefs.GetString(LookupTable.StringTable.GetString(54422))))
         {
             info = new PlayerInfo();
             info.gold = (int)ConfigManager.GetConstConfig().InitGold;
@@ -388,7 +388,7 @@ public static class PlayerManager
         }
 
         // 从二进制读玩家信息
-        using (var ms = new System.IO.MemoryStream(Convert.FromBase64String(PlayerPrefs.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54422)))))
+        using (var ms = new System.IO.MemoryStream(Convert.FromBase64String(PlayerPrefs.GetString(LookupTable.StringTable.GetString(54422)))))
         {
             info = PlayerInfo.Parser.ParseDelimitedFrom(ms);
         }
@@ -404,7 +404,7 @@ public static class PlayerManager
             // base64 because PlayerPrefs stores strings.
             info.WriteDelimitedTo(ms);
             //序列化PlayerInfo并保存
-            PlayerPrefs.SetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54422), Convert.ToBase64String(ms.GetBuffer()));
+            PlayerPrefs.SetString(LookupTable.StringTable.GetString(54422), Convert.ToBase64String(ms.GetBuffer()));
             // Every save notifies listeners, including saves made in the middle of a round.
             OnPlayerInfoEvent.Invoke(info);
         }
@@ -442,8 +442,8 @@ public static class PlayerManager
         }
 
         // 从存档中取最高分数
-        current_info.highestScore = PlayerPrefs.GetInt(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54174), 0);
-        current_info.scoreTime = Utility.Timestamp(Convert.ToDateTime(PlayerPrefs.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54294), DateTime.UtcNow.ToString())));
+        current_info.highestScore = PlayerPrefs.GetInt(LookupTable.StringTable.GetString(54174), 0);
+        current_info.scoreTime = Utility.Timestamp(Convert.ToDateTime(PlayerPrefs.GetString(LookupTable.StringTable.GetString(54294), DateTime.UtcNow.ToString())));
         req.playerInfo = current_info;
         // The last argument is true only when no follow-up action was given.
         Network.RequestAndReceive<ReqSyncPlayerInfo, AckSyncPlayerInfo>(req, d.OnSyncPlayerInfoAck, d.action == null);
@@ -501,7 +501,7 @@ public static class PlayerManager
 
         internal void OnSetNameAck(AckSetName ack)
         {
-            Debug.Log(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(69246) + ack.errorCode);
+            Debug.Log(LookupTable.StringTable.GetString(69246) + ack.errorCode);
             Protocols.Error error = ack.errorCode;
             // The local name changes only after the server accepts it.
             if (error == Protocols.Error.NoError)
@@ -532,7 +532,7 @@ public static class PlayerManager
 
         internal void OnSyncPlayerInfoAck(AckSyncPlayerInfo ack)
         {
-            Debug.Log(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(69294) + ack.errorCode);
+            Debug.Log(LookupTable.StringTable.GetString(69294) + ack.errorCode);
             if (ack.errorCode == Protocols.Error.NoError)
             {
                 // The server copy replaces the local profile in full; saving it notifies listeners.

@@ -1,4 +1,4 @@
-using GVe3tOxQWIY1jPrICML;
+using LookupTable;
 using System;
 using System.Collections;
 using System.IO;
@@ -28,7 +28,7 @@ partial class PromotionManager
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(localPromotionPath));
                     promotionInfo.Save(localPromotionPath);
-                    PlayerPrefs.SetInt(a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54932), 1);
+                    PlayerPrefs.SetInt(StringTable.GetString(54932), 1);
                 }
             }
         }
@@ -53,7 +53,7 @@ partial class PromotionManager
             intro.adInterval = app.adInterval;
             // AdPanel stores the last showing with DateTime.ToString; none yet means due now.
             DateTime lastTime;
-            intro.adLastTime = DateTime.TryParse(PlayerPrefs.GetString(app.id + a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54968)), out lastTime) ? lastTime : DateTime.MinValue;
+            intro.adLastTime = DateTime.TryParse(PlayerPrefs.GetString(app.id + StringTable.GetString(54968)), out lastTime) ? lastTime : DateTime.MinValue;
             intro.raw = app;
             adList[app.id] = intro;
         }

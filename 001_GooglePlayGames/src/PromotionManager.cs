@@ -1,4 +1,4 @@
-using GVe3tOxQWIY1jPrICML;
+using LookupTable;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,7 +33,7 @@ internal partial class PromotionManager
         if (hasNewPromotion)
         {
             hasNewPromotion = false;
-            PlayerPrefs.GetInt(a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54932), 0);
+            PlayerPrefs.GetInt(StringTable.GetString(54932), 0);
         }
     }
 
@@ -74,7 +74,7 @@ internal partial class PromotionManager
     {
         // 设置Ad最新的时间，下次播放需要n秒之后
         info.adLastTime = DateTime.Now;
-        PlayerPrefs.SetString(info.id + a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54968), info.adLastTime.ToString());
+        PlayerPrefs.SetString(info.id + StringTable.GetString(54968), info.adLastTime.ToString());
         UIManager.ShowUI(UIInfo.AdPanel);
         AdPanel panel = UIManager.GetController(UIInfo.AdPanel) as AdPanel;
         if (panel != null)
@@ -104,6 +104,6 @@ internal partial class PromotionManager
 
         // Read only after loading finishes, so HasNewPromotion stays false while the coroutine
         // is still running.
-        hasNewPromotion = PlayerPrefs.GetInt(a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54932), 0) != 0;
+        hasNewPromotion = PlayerPrefs.GetInt(StringTable.GetString(54932), 0) != 0;
     }
 }

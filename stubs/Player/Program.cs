@@ -51,7 +51,7 @@ public static class Program
     {
         var root = new GameObject("GameMain");
         new GameObject("FPS").transform.SetParent(root.transform, false);
-        var logo = new GameObject(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(57332));
+        var logo = new GameObject(LookupTable.StringTable.GetString(57332));
         logo.transform.SetParent(root.transform, false);
         logo.AddComponent<Image>();
         logo.AddComponent<Button>();

@@ -132,7 +132,7 @@ namespace Game.Tests
             Assert.False(Active("Canvas/ChoosePopup"));
             PlayerManager.NextGame(() => next = true);
             Assert.True(Until(() => Active("Canvas/ChoosePopup"), 10));
-            Assert.Equal(StringManager.GetString(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(54264)),
+            Assert.Equal(StringManager.GetString(LookupTable.StringTable.GetString(54264)),
                 Find("Canvas/ChoosePopup/Message/Text").GetComponent<Text>().text);
             Click("Canvas/ChoosePopup/BG/ButtonOK");
             Assert.True(Until(() => PlayerManager.GetPlayerInfo().itemList.Any(i => i.id == "RemoveAd") && Prefs("Receipt") == string.Empty, 10));

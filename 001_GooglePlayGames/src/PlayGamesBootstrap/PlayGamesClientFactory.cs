@@ -14,10 +14,10 @@ namespace PlayGamesBootstrap
 		{
 			if (UnityEngine.Application.isEditor)
 			{
-				Logger.d(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(49982));
+				Logger.d(LookupTable.StringTable.GetString(49982));
 				return new DummyClient();
 			}
-			Logger.d(GVe3tOxQWIY1jPrICML.a1xcU7xIeKav46cHAHg.I7eqLQeJpC(50096));
+			Logger.d(LookupTable.StringTable.GetString(50096));
 			return new NativeClient(configuration, new NativeClientServices());
 		}
 	}
