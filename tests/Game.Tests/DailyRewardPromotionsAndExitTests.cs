@@ -10,7 +10,7 @@ namespace Game.Tests
 {
     // Daily login reward, promotions and their video ad, exit and the debug overlay's buttons, as a new user meets them.
     [Collection("Player")]
-    public class Job18Tests
+    public class DailyRewardPromotionsAndExitTests
     {
         const string RewardStamp = "promotion_daily_reward";
         const string AdStamp = "com.example.wordhunt54968";
