@@ -167,7 +167,7 @@ public static class AdManager
     /// <summary>
     /// 关闭Banner
     /// </summary>
-    public static void DestoryBanner()
+    public static void DestroyBanner()
     {
     }
 

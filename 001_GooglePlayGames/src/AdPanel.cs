@@ -42,8 +42,7 @@ public class AdPanel : UIControllerBase
     /// </summary>
     private IEnumerator CountDownClose()
     {
-        var buttonCloseDesc = textButtonClose.text;
-        var lastButtonCloseText = buttonCloseDesc;
+        var lastButtonCloseText = textButtonClose.text;
         var countDown = 5;
         while (countDown > 0)
         {

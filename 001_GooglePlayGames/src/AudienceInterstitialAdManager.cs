@@ -83,7 +83,7 @@ public class AudienceInterstitialAdManager : MonoBehaviour
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public bool ShowInterstitial()
     {
-        var previousValue = isLoaded;
+        var wasLoaded = isLoaded;
         if (isLoaded)
         {
             interstitialAd.Show();
@@ -97,7 +97,7 @@ public class AudienceInterstitialAdManager : MonoBehaviour
         // Cleared whether or not Show ran, so a loaded ad is shown once; the return value tells
         // the caller if anything was shown.
         isLoaded = false;
-        return previousValue;
+        return wasLoaded;
     }
 
     // Destroy ad when the object is destroyed
@@ -113,7 +113,7 @@ public class AudienceInterstitialAdManager : MonoBehaviour
 
     private IEnumerator TryLoadAfterCooldown()
     {
-        yield return new WaitForSeconds(30);
+        yield return new WaitForSeconds(adLoadCooldown);
         LoadInterstitial();
     }
 

@@ -12,14 +12,14 @@ public static class TimeStat
     /// <summary>
     /// Holds the previous checkpoint, so the first call reports the time since startup.
     /// </summary>
-    static float TimeBlog;
+    static float lastStatTime;
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Stat(string name)
     {
         // Each call logs the time elapsed since the previous call to Stat, whatever its name.
-        float deltaTime = Time.realtimeSinceStartup - TimeBlog;
+        float deltaTime = Time.realtimeSinceStartup - lastStatTime;
         Debug.LogFormat("[耗时统计][{0}]{1}", name, deltaTime);
-        TimeBlog = Time.realtimeSinceStartup;
+        lastStatTime = Time.realtimeSinceStartup;
     }
 }
 public class DebugMgr : MonoBehaviour
@@ -28,8 +28,8 @@ public class DebugMgr : MonoBehaviour
 
     Transform _DebugModal;
     Transform _DebugStrsTxt;
-    Button _debugBtn;
-    Button _JumpBtn;
+    Button _jumpLevelBtn;
+    Button _bonusGoldBtn;
 
     float curY = 0;
     float width;
@@ -62,14 +62,14 @@ public class DebugMgr : MonoBehaviour
         _DebugStrsTxt = transform.Find("DebugModal/Scroll View/Viewport/Content");
         _DebugModal.gameObject.SetActive(false);
         width = _DebugStrsTxt.GetComponent<RectTransform>().rect.width;
-        _debugBtn = transform.Find("Image").GetComponent<Button>();
-        _JumpBtn = transform.Find("Panel/DebugBtn").GetComponent<Button>();
+        _jumpLevelBtn = transform.Find("Image").GetComponent<Button>();
+        _bonusGoldBtn = transform.Find("Panel/DebugBtn").GetComponent<Button>();
         // The log hook is added here as well as in OnEnable; the flag keeps the handler from being
         // attached twice when OnEnable runs right after Awake.
         Application.logMessageReceived += DealWithLog;
         isAdded = true;
-        _debugBtn.onClick.AddListener(JumpLevelBase);
-        _JumpBtn.onClick.AddListener(BonusGold);
+        _jumpLevelBtn.onClick.AddListener(JumpLevelBase);
+        _bonusGoldBtn.onClick.AddListener(BonusGold);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -106,7 +106,7 @@ public class DebugMgr : MonoBehaviour
     {
         // Estimates how many rows the message wraps to: characters times font size over panel
         // width. For example, 200 characters at size 20 in a 400-wide panel gives 10 rows.
-        float colliuCount = msg.Length * _DebugStrsTxt.GetComponent<Text>().fontSize / width;
+        float rowCount = msg.Length * _DebugStrsTxt.GetComponent<Text>().fontSize / width;
         // Once the current text block passes 10000 characters, a fresh empty copy is cloned under
         // the same parent and becomes the target, so later messages go into a new Text rather than
         // one ever-growing string.
@@ -118,9 +118,9 @@ public class DebugMgr : MonoBehaviour
             _DebugStrsTxt = go.transform;
         }
         // An empty message gives zero rows, so it still reserves one 40-unit row.
-        if (colliuCount > 0)
+        if (rowCount > 0)
         {
-            curY += colliuCount * 40;
+            curY += rowCount * 40;
         }
         else
         {

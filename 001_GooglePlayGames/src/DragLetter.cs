@@ -8,9 +8,9 @@ using System.Runtime.CompilerServices;
 
 public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, IPointerUpHandler, IPointerDownHandler
 {
-    private GameObject obj;
-    private Dictionary<int, GameObject> dicObj = new Dictionary<int, GameObject>();
-    private string tex;
+    private GameObject dragCopyPrefab;
+    private Dictionary<int, GameObject> dragCopies = new Dictionary<int, GameObject>();
+    private string letter;
     private GamingPanel gp;
     private DropArea da;
     private bool canPlayAnim; //是否可以播放动画
@@ -22,8 +22,8 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
     void Awake()
     {
         // The prefab is loaded once per tile; each drag instantiates a fresh copy of it.
-        obj = Resources.Load<GameObject>("CS/Prefab/ImportantPlayAnim");
-        tex = transform.Find("Letter").GetComponent<Text>().text;
+        dragCopyPrefab = Resources.Load<GameObject>("CS/Prefab/ImportantPlayAnim");
+        letter = transform.Find("Letter").GetComponent<Text>().text;
 
         gp = Utility.FindInParents<GamingPanel>(gameObject);
         da = gp.transform.GetComponentInChildren<DropArea>();
@@ -46,10 +46,10 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
         Canvas canvas = Utility.FindInParents<Canvas>(gameObject);
         // Copies are keyed by pointerId so each touch drags its own copy. A new drag with the same
         // pointer overwrites the entry.
-        dicObj[eventData.pointerId] = GameObject.Instantiate(obj);
+        dragCopies[eventData.pointerId] = GameObject.Instantiate(dragCopyPrefab);
         // Passing false keeps the prefab's local layout values instead of its world position.
-        dicObj[eventData.pointerId].transform.SetParent(canvas.transform, false);
-        dicObj[eventData.pointerId].transform.Find("Letter").GetComponent<Text>().text = tex;
+        dragCopies[eventData.pointerId].transform.SetParent(canvas.transform, false);
+        dragCopies[eventData.pointerId].transform.Find("Letter").GetComponent<Text>().text = letter;
         SetDraggedObjPos(eventData);
         da.IsExit = false;
         canPlayAnim = true;
@@ -66,7 +66,7 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
     {
         // The copy's animation is started before DropArea handles the drop for this pointer.
         ResetDragLetter(eventData);
-        da.DestoyItem(eventData);
+        da.DestroyItem(eventData);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -76,14 +76,14 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    void SetDraggedObjPos(PointerEventData a)
+    void SetDraggedObjPos(PointerEventData eventData)
     {
         Vector3 globalMousePos;
         // The pointer is projected onto the plane of the grandparent rect. If the projection
         // fails, the copy stays at its last position.
-        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(transform.parent.parent.GetComponent<RectTransform>(), a.position, a.pressEventCamera, out globalMousePos))
+        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(transform.parent.parent.GetComponent<RectTransform>(), eventData.position, eventData.pressEventCamera, out globalMousePos))
         {
-            dicObj[a.pointerId].transform.position = globalMousePos;
+            dragCopies[eventData.pointerId].transform.position = globalMousePos;
         }
     }
 
@@ -95,13 +95,13 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
     //被拖拽的字母的动画 由拖拽、飞点匹配两者得出
     [MethodImpl(MethodImplOptions.NoInlining)]
-    void ResetDragLetter(PointerEventData a)
+    void ResetDragLetter(PointerEventData eventData)
     {
         // The entry is never removed, so after Destroy it refers to a destroyed object until the
         // same pointer drags again.
-        if (dicObj.ContainsKey(a.pointerId) && dicObj[a.pointerId] != null)
+        if (dragCopies.ContainsKey(eventData.pointerId) && dragCopies[eventData.pointerId] != null)
         {
-            GameObject go = dicObj[a.pointerId];
+            GameObject go = dragCopies[eventData.pointerId];
             // Either flag selects the animated path: over 0.3 s the size goes 160 to 80 and alpha
             // 1 to 0, then the copy is destroyed. Otherwise it disappears at once.
             if (da.IsExit || canPlayAnim)
@@ -148,12 +148,12 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return tex;
+            return letter;
         }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    void HandleTex(string wordStr)
+    void PlayLetterSound(string wordStr)
     {
         // Matching is exact and case-sensitive; any other string plays no sound.
         switch (wordStr)

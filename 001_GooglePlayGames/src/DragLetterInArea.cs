@@ -109,7 +109,7 @@ public class DragLetterInArea : MonoBehaviour, IBeginDragHandler, IDragHandler, 
         delayCrt = StartCoroutine(Blink());
 
         CheckRemoveReplaceObj(eventData);
-        dropArea.DestoyItem(eventData);
+        dropArea.DestroyItem(eventData);
     }
     #endregion
 

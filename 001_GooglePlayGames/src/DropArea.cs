@@ -12,7 +12,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
     GameObject TempItem;
     GameObject LetterPrefab;
     Transform AngelTemp;
-    float LetterScale = 1;
+    float LetterSpacing = 1;
     List<Vector2> LetterPoint = new List<Vector2>();
     List<Vector3> PositionPoint = new List<Vector3>();
 
@@ -20,7 +20,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
     bool JustFollow/* 跟随鼠标 */, Dragging;
     int SelectIndex = -1, CacheIndex;
     List<GameObject> LetterList = new List<GameObject>();
-    List<string> voicelist = new List<string>();
+    List<string> answerlist = new List<string>();
     List<string> extralist = new List<string>();
     List<string> curranswerlist = new List<string>();
     List<string> extraanswerlist = new List<string>();
@@ -41,13 +41,13 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
         wrongCount = 0;
 		game.ShowHelpTip(false);
 		if (!inLevel) {
-            voicelist.Clear();
+            answerlist.Clear();
             extralist.Clear();
             extraanswerlist.Clear();
             curranswerlist.Clear();
             for (int i = 0; i < word.Count; i++)
             {
-                voicelist.Add(word[i]);
+                answerlist.Add(word[i]);
             }
             for (int i = 0; i < extra.Count; i++)
             {
@@ -113,9 +113,8 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
         Transform children = null;
         while (count < transform.childCount)
         {
-            int index = count;
-            transform.GetChild(index).rotation = Quaternion.identity;
-            children = transform.GetChild(index);
+            transform.GetChild(count).rotation = Quaternion.identity;
+            children = transform.GetChild(count);
             children.DOShakeRotation(0.5f, 30, 10, 0f);
             count++;
         }
@@ -138,8 +137,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
         int count = 0;
         while (count < transform.childCount)
         {
-            int index = count;
-            Destroy(transform.GetChild(index).gameObject);
+            Destroy(transform.GetChild(count).gameObject);
             count++;
         }
         if (coroutineVowellessCheckfail != null) {
@@ -169,7 +167,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
 
         // A word in neither list is a miss. The waits let the player keep rearranging before the
         // shake, and each drop restarts this coroutine, which cancels a pending miss.
-        if (!voicelist.Contains(word) && !extralist.Contains(word))
+        if (!answerlist.Contains(word) && !extralist.Contains(word))
         {
             yield return new WaitForSeconds(2f);
             yield return WaitRelease();
@@ -209,7 +207,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
         DestroyAllLetters();
         yield return new WaitForEndOfFrame();
 
-        if (voicelist.Contains(word) && !curranswerlist.Contains(word))
+        if (answerlist.Contains(word) && !curranswerlist.Contains(word))
         {
             curranswerlist.Add(word);
             int score = game.GetAnswer(word, pos);
@@ -223,8 +221,8 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
         }
         // The tray is respawned only while standard answers remain. inLevel keeps the answer lists
         // and skips the start sound.
-        if (voicelist.Count != curranswerlist.Count)
-            GetVowelless(CurrentVowelless, voicelist, extralist, true);
+        if (answerlist.Count != curranswerlist.Count)
+            GetVowelless(CurrentVowelless, answerlist, extralist, true);
 
         // Extra words are credited after the respawn. extraanswerlist has already been checked
         // above, so a word is added at most once.
@@ -291,22 +289,20 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
     {
         // This reads the last entry of each list as the longest word, so it relies on both lists
         // being ordered by length.
-        if (voicelist.Count > 0)
+        if (answerlist.Count > 0)
         {
             int listcount;
             int extracount;
             if (extralist.Count > 0)
             {
-                listcount = voicelist[voicelist.Count - 1].Length;
+                listcount = answerlist[answerlist.Count - 1].Length;
                 extracount = extralist[extralist.Count - 1].Length;
             }
             else {
-                return voicelist[voicelist.Count - 1].Length;
+                return answerlist[answerlist.Count - 1].Length;
             }
 
-            int score = 0;
-            score = Mathf.Max(listcount, extracount);
-            return score;
+            return Mathf.Max(listcount, extracount);
         }
         return 0;
     }
@@ -325,8 +321,8 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
 
         // Each tile takes an equal share of the usable width, capped at 160. With count zero the
         // division is by zero and the width becomes infinity, so the cap then yields 160.
-        float usableWidth = parentWidth - (LetterScale * count - 1) - parentRect.offsetMax.x * 2f;
-        float childWidth = usableWidth / (count * 1.0f);
+        float usableWidth = parentWidth - (LetterSpacing * count - 1) - parentRect.offsetMax.x * 2f;
+        float childWidth = usableWidth / count;
         if (childWidth > 160)
         {
             childWidth = 160;
@@ -335,13 +331,13 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
 
         // The row is centred in the parent. Example: width 800, 4 tiles of 160 and spacing 1 gives
         // total 643, so the left edge is 78.5 and the first centre is at 158.5.
-        float totalWidth = childWidth * count + LetterScale * (count - 1);
+        float totalWidth = childWidth * count + LetterSpacing * (count - 1);
         float left = (parentWidth - totalWidth) / 2f;
         float LetterCenterX = left + childWidth / 2;
         for (int i = 0; i < count; i++)
         {
             Utility.SetRectTransformSize(transform.GetChild(i).GetComponent<RectTransform>(), ItemSize);
-            LetterPoint.Add(new Vector2(LetterCenterX + (childWidth + LetterScale) * i, anchorPos.y));
+            LetterPoint.Add(new Vector2(LetterCenterX + (childWidth + LetterSpacing) * i, anchorPos.y));
             // A throwaway tile is placed at each anchored slot only to read that slot's world
             // position. It is destroyed straight after, so PositionPoint holds world positions
             // that DOMove can use directly.
@@ -394,9 +390,9 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
     {
         foreach (Transform child in transform)
         {
-            CanvasGroup session = child.GetComponent<CanvasGroup>();
-            if (!session) continue;
-            session.blocksRaycasts = blocksRaycasts;
+            CanvasGroup canvasGroup = child.GetComponent<CanvasGroup>();
+            if (!canvasGroup) continue;
+            canvasGroup.blocksRaycasts = blocksRaycasts;
         }
     }
     void ContactTempLetterAnimation(bool skipSelected = true)
@@ -572,7 +568,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
         set { Dragging = value; }
     }
     public List<string> ExtraAnswerList { get { return extraanswerlist; } }
-    public void DestoyItem(PointerEventData eventData)
+    public void DestroyItem(PointerEventData eventData)
     {
         // A tile is thrown away only if the pointer left the tray. Releasing it inside is handled
         // by OnDrop.

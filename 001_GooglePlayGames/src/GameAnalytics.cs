@@ -22,15 +22,15 @@ public class GameAnalytics
     /// <summary>
     /// 游戏支付统计
     /// </summary>
-    /// <param name="crash">支付法币，单位为元</param>
+    /// <param name="cash">支付法币，单位为元</param>
     /// <param name="count">购买的虚拟币数量</param>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void Pay(int crash, double count)
+    public static void Pay(int cash, double count)
     {
         // Every payment is reported with the Google Play source, whatever the real store.
         var source = Umeng.GA.PaySource.GooglePlay;
 
-        Umeng.GA.Pay(crash, source, count);
+        Umeng.GA.Pay(cash, source, count);
     }
 
     /// <summary>

@@ -96,21 +96,21 @@ public class GameMain : MonoBehaviour
     }
 
 
-    static string LoadConfigText(object a)
+    static string LoadConfigText(object path)
     {
         // The Replace branch runs only when the match is found past index zero; a match at index
         // zero falls through and loads the path unchanged.
-        if (((string)a).IndexOf(LookupTable.StringTable.GetString(57384)) > 0)
+        if (((string)path).IndexOf(LookupTable.StringTable.GetString(57384)) > 0)
         {
-            a = ((string)a).Replace(LookupTable.StringTable.GetString(57400), string.Empty);
+            path = ((string)path).Replace(LookupTable.StringTable.GetString(57400), string.Empty);
             // Resources.Load gives null for a missing asset, and the cast keeps it null, so
             // reading text then throws.
-            TextAsset tmp = Resources.Load((string)a) as TextAsset;
+            TextAsset tmp = Resources.Load((string)path) as TextAsset;
             return tmp.text;
         }
         else
         {
-            TextAsset tmp = Resources.Load((string)a) as TextAsset;
+            TextAsset tmp = Resources.Load((string)path) as TextAsset;
             return tmp.text;
         }
     }

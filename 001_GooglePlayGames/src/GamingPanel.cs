@@ -444,7 +444,7 @@ public class GamingPanel : UIControllerBase
     /// </summary>
     public int GetAnswer(string answer, List<Vector3> posList)
     {
-        var char_index = -1;
+        var lineNumber = -1;
         for (int i = 0; i < lineCharList.Count; i++)
         {
             var count = lineCharList[i].Count;
@@ -459,11 +459,11 @@ public class GamingPanel : UIControllerBase
                 // Add throws if the same answer is already recorded, so each answer must reach
                 // this point only once.
                 solvedLineMap.Add(answer, lineCharList[i]);
-                char_index = i + 1;
+                lineNumber = i + 1;
                 break;
             }
         }
-        return char_index;
+        return lineNumber;
     }
 
     void FlyAnswer(string answer, List<GameObject> charList, List<Vector3> posList)
@@ -933,12 +933,12 @@ public class GamingPanel : UIControllerBase
         float boardHeight = goSingleColumn.parent.GetComponent<RectTransform>().rect.height;
         // Fits rowLength cells, their gaps and a 40-unit margin into the board width. For example,
         // a width of 1000, 6 letters and spacing 0 give (1000 - 40) / 6 = 160.
-        float size = (boardWidth - ((rowLength - 1) * cellSpacing + 40)) / (rowLength * 1f);
+        float size = (boardWidth - ((rowLength - 1) * cellSpacing + 40)) / rowLength;
         // With exactly five single-column lines, the cell is sized from the board height with
         // 10-unit gaps instead. The cap below still applies.
         if (layoutState == LayoutState.SingleColumn && wordLengthList.Count == 5)
         {
-            size = (boardHeight - (wordLengthList.Count - 1) * 10) / wordLengthList.Count * 1f;
+            size = (boardHeight - (wordLengthList.Count - 1) * 10) / wordLengthList.Count;
         }
         // The 160 cap is the same reference size that the font scaling in CreateAnswerLine uses.
         if (size > 160f)
@@ -1059,7 +1059,7 @@ public class GamingPanel : UIControllerBase
         }
     }
 
-    void SetTopConatinerSize(float size)
+    void SetTopContainerSize(float size)
     {
         RectTransform rect = goTop.GetComponent<RectTransform>();
         rect.offsetMax = new Vector2(rect.offsetMax.x, size);
@@ -1266,9 +1266,9 @@ public class GamingPanel : UIControllerBase
         }
     }
 
-    static void OnHintDoNotShowAgain(bool obj)
+    static void OnHintDoNotShowAgain(bool doNotShowAgain)
     {
-        PlayerPrefs.SetInt(LookupTable.StringTable.GetString(63356), !obj ? 0 : 1);
+        PlayerPrefs.SetInt(LookupTable.StringTable.GetString(63356), doNotShowAgain ? 1 : 0);
     }
 
     void OnWatchVideoConfirm()
@@ -1276,8 +1276,8 @@ public class GamingPanel : UIControllerBase
         StartCoroutine(WatchVideoForCoins());
     }
 
-    static void OnWatchVideoDoNotShowAgain(bool obj)
+    static void OnWatchVideoDoNotShowAgain(bool doNotShowAgain)
     {
-        PlayerPrefs.SetInt(LookupTable.StringTable.GetString(63474), !obj ? 0 : 1);
+        PlayerPrefs.SetInt(LookupTable.StringTable.GetString(63474), doNotShowAgain ? 1 : 0);
     }
 }
