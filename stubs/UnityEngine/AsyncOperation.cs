@@ -9,10 +9,5 @@ namespace UnityEngine
         {
             get { return m_isDone; }
         }
-
-        public float progress
-        {
-            get { return isDone ? 1f : 0f; }
-        }
     }
 }

@@ -19,10 +19,6 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public Color(float r, float g, float b) : this(r, g, b, 1)
-        {
-        }
-
         public static Color white
         {
             get { return new Color(1, 1, 1, 1); }

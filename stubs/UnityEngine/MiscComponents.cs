@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         private float m_Alpha = 1f;
         private bool m_BlocksRaycasts = true;
-        private bool m_Interactable = true;
 
         public float alpha
         {
@@ -21,12 +20,6 @@ namespace UnityEngine
         {
             get { return m_BlocksRaycasts; }
             set { m_BlocksRaycasts = value; }
-        }
-
-        public bool interactable
-        {
-            get { return m_Interactable; }
-            set { m_Interactable = value; }
         }
     }
 

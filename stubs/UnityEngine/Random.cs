@@ -10,10 +10,5 @@ namespace UnityEngine
         {
             return max <= min ? min : s_random.Next(min, max);
         }
-
-        public static float Range(float min, float max)
-        {
-            return min + (float)s_random.NextDouble() * (max - min);
-        }
     }
 }

@@ -98,9 +98,7 @@ namespace UnityEngine
                 texture.name = name;
                 if (typeof(Sprite).IsAssignableFrom(wanted))
                 {
-                    Sprite sprite = new Sprite();
-                    sprite.m_texture = texture;
-                    asset = sprite;
+                    asset = new Sprite();
                 }
                 else
                 {

@@ -3,16 +3,5 @@ namespace UnityEngine
 {
     public class Sprite : Object
     {
-        internal Texture2D m_texture;
-
-        public Texture2D texture
-        {
-            get { return m_texture; }
-        }
-
-        public Rect rect
-        {
-            get { return new Rect(0, 0, m_texture.width, m_texture.height); }
-        }
     }
 }

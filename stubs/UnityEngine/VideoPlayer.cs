@@ -23,8 +23,6 @@ namespace UnityEngine.Video
 
         // The frame from which the player counts as prepared; -1 when not preparing.
         private int m_PreparedFrame = -1;
-        private bool m_Playing;
-        private float m_PlayStart;
 
         public VideoSource source { get; set; }
 
@@ -55,14 +53,6 @@ namespace UnityEngine.Video
             get { return m_PreparedFrame >= 0 && Time.frameCount >= m_PreparedFrame; }
         }
 
-        /// <summary>
-        /// True after Play until Stop or the end of the clip.
-        /// </summary>
-        public bool isPlaying
-        {
-            get { return m_Playing && Time.time - m_PlayStart < ClipFrames / ClipFrameRate; }
-        }
-
         public void SetTargetAudioSource(ushort trackIndex, AudioSource source)
         {
         }
@@ -81,8 +71,6 @@ namespace UnityEngine.Video
             {
                 m_PreparedFrame = Time.frameCount;
             }
-            m_Playing = true;
-            m_PlayStart = Time.time;
         }
 
         /// <summary>
@@ -90,7 +78,6 @@ namespace UnityEngine.Video
         /// </summary>
         public void Stop()
         {
-            m_Playing = false;
             m_PreparedFrame = -1;
         }
     }
