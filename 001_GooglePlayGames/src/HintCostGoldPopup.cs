@@ -49,13 +49,13 @@ public class HintCostGoldPopup : UIControllerBase
 	/// <summary>
 	/// 获取数据
 	/// </summary>
-	/// <param name="str"></param>
-	/// <param name="action1"></param>
-	public void GetData(string str, Action action1, Action<bool> action2)
+	/// <param name="text"></param>
+	/// <param name="sureAction"></param>
+	public void GetData(string text, Action sureAction, Action<bool> toggleAction)
 	{
 		// Both callbacks are replaced on each call; the toggle's current state is not reset here.
-		textCondition.text = str;
-		this.sureAction = action1;
-		this.toggleAction = action2;
+		textCondition.text = text;
+		this.sureAction = sureAction;
+		this.toggleAction = toggleAction;
 	}
 }

@@ -6,14 +6,14 @@ using UnityEngine.UI;
 /// </summary>
 public class HintPopup : MonoBehaviour
 {
-	private GameObject golden_0;
+	private GameObject goldTipsPrefab;
 	private Tween tween;
 	private float Delay = 0;
 	private float Duration = 0.5f;
 	void Awake()
 	{
 		// The prefab is loaded once and cloned per message in Hint.
-		golden_0 = Resources.Load("GoldTips") as GameObject;
+		goldTipsPrefab = Resources.Load("GoldTips") as GameObject;
 	}
 	/// <summary>
 	/// 获取提示文字
@@ -23,7 +23,7 @@ public class HintPopup : MonoBehaviour
 	{
 		GameObject go;
 		// Each call makes its own copy, so overlapping messages fade independently.
-		go = Instantiate(golden_0);
+		go = Instantiate(goldTipsPrefab);
 		go.transform.SetParent(transform, false);
 		go.transform.Find("Text").GetComponent<Text>().text = text;
 		go.GetComponent<CanvasGroup>().DORestart(false);

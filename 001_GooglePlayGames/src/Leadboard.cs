@@ -68,16 +68,16 @@ public static class Leadboard
     /// <summary>
     /// 向服务器请求排行榜信息
     /// </summary>
-    /// <param name="cycle">排行榜周期，日榜，周榜，月榜，年榜，总榜</param>
-    /// <param name="ignorePpdateInterval">是否忽略两次请求的间隔，如果此值为true，则可以随意多次请求</param>
-    public static void ReqRankList(ScoreCycle scoreCycle, bool ignorePpdateInterval = false)
+    /// <param name="scoreCycle">排行榜周期，日榜，周榜，月榜，年榜，总榜</param>
+    /// <param name="ignoreUpdateInterval">是否忽略两次请求的间隔，如果此值为true，则可以随意多次请求</param>
+    public static void ReqRankList(ScoreCycle scoreCycle, bool ignoreUpdateInterval = false)
     {
         // The first request for a cycle is always sent.
         if (sScheduleUpdateDic.TryGetValue(scoreCycle, out var lastUpdateTime))                                  
         {
             // 600 seconds of Time.time, which is scaled game time.
             var intervalTime = 60 * 10;
-            if (!ignorePpdateInterval && Time.time - lastUpdateTime < intervalTime)
+            if (!ignoreUpdateInterval && Time.time - lastUpdateTime < intervalTime)
                 return;
         }
         // Stamped before the reply arrives, so a failed or unanswered request still blocks another
@@ -90,8 +90,7 @@ public static class Leadboard
         Network.RequestAndReceive<ReqGetTopRank, AckGetTopRank>(req,ack =>
         {
             Debug.Log("ReackGetTopRankak msg error"+ack.errorCode);
-            var error = ack.errorCode;
-            switch (error)
+            switch (ack.errorCode)
             {
                 case Error.NoError:
                     // Replaces that cycle's earlier list. Other error codes leave it unchanged.

@@ -21,7 +21,7 @@ public static class LevelManager
         set { s_levelIdList = value; }
     }
 
-    public static string CurrrentLevel
+    public static string CurrentLevel
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         get { return s_currentLevel; }
@@ -38,28 +38,27 @@ public static class LevelManager
     public static void Init()
     {
         s_currentLevel = PlayerPrefs.GetString(StringTable.GetString(58374), string.Empty);
-        PlayerManager.PlayerInfoEvent playerInfoEvent = PlayerManager.OnPlayerInfoEvent;
         // The delegate is cached so every Init passes the same instance.
         if (s_playerInfoListener == null)
             s_playerInfoListener = new UnityAction<PlayerInfo>(OnPlayerInfoChanged);
-        playerInfoEvent.AddListener(s_playerInfoListener);
+        PlayerManager.OnPlayerInfoEvent.AddListener(s_playerInfoListener);
         // The cached ids are rebuilt from the profile and kept in step by OnPlayerInfoChanged.
         LevelIdList.Clear();
-        PlayerInfo m = PlayerManager.GetPlayerInfo();
-        for (int N = 0; N < m.levelList.Count; N++)
-            LevelIdList.Add(m.levelList[N].id);
+        PlayerInfo playerInfo = PlayerManager.GetPlayerInfo();
+        for (int i = 0; i < playerInfo.levelList.Count; i++)
+            LevelIdList.Add(playerInfo.levelList[i].id);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
-    static void OnPlayerInfoChanged(PlayerInfo m)
+    static void OnPlayerInfoChanged(PlayerInfo playerInfo)
     {
         LevelIdList.Clear();
-        for (int N = 0; N < m.levelList.Count; N++)
-            LevelIdList.Add(m.levelList[N].id);
+        for (int i = 0; i < playerInfo.levelList.Count; i++)
+            LevelIdList.Add(playerInfo.levelList[i].id);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void SaveLevel(string vowelless)
     {
-        PlayerInfo m = PlayerManager.GetPlayerInfo();
+        PlayerInfo playerInfo = PlayerManager.GetPlayerInfo();
         // A level already finished is not added or saved again, but the current level still moves
         // to the next one.
         if (!LevelIdList.Contains(vowelless))
@@ -69,9 +68,9 @@ public static class LevelManager
             level.score = 1;
             level.id = vowelless;
             level.scene = StringTable.GetString(57324);
-            m.levelList.Add(level);
+            playerInfo.levelList.Add(level);
             List<Level> levels = new List<Level>();
-            levels.AddRange(m.levelList);
+            levels.AddRange(playerInfo.levelList);
             Sort(levels);
             // Levels are ordered by mission index, so the new level is last only when it is the
             // furthest one finished; only then is the analytics user level raised, 1-based.
@@ -79,9 +78,9 @@ public static class LevelManager
                 GameAnalytics.SetUserLevel(MissionManager.GetMission(vowelless) + 1);
             // The profile's list is rewritten in sorted order, so GetFinishHighestLevel can scan
             // from the end.
-            m.levelList.Clear();
-            m.levelList.Add(levels);
-            PlayerManager.SavePlayerInfo(m);
+            playerInfo.levelList.Clear();
+            playerInfo.levelList.Add(levels);
+            PlayerManager.SavePlayerInfo(playerInfo);
             LevelIdList.Add(vowelless);
         }
         int index = MissionManager.GetMission(vowelless);
@@ -89,7 +88,7 @@ public static class LevelManager
         // After the last mission the next level wraps to the first.
         if (index >= MissionManager.MissionKey.Count)
             index = 0;
-        CurrrentLevel = MissionManager.GetVowelless(index);
+        CurrentLevel = MissionManager.GetVowelless(index);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     static void Sort(List<Level> levels)
@@ -101,8 +100,8 @@ public static class LevelManager
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static int GetFinishHighestLevel()
     {
-        PlayerInfo m = PlayerManager.GetPlayerInfo();
-        RepeatedField<Level> levels = m.levelList;
+        PlayerInfo playerInfo = PlayerManager.GetPlayerInfo();
+        RepeatedField<Level> levels = playerInfo.levelList;
         int highest = -1;
         // Scans from the end and skips ids with no mission (-1). Returns -1 when no finished level
         // maps to a mission.
@@ -120,7 +119,7 @@ public static class LevelManager
         int index = 0;
         if (vowelless == string.Empty)
         {
-            index = MissionManager.GetMission(CurrrentLevel);
+            index = MissionManager.GetMission(CurrentLevel);
             // When the stored current level is unknown, play resumes after the highest finished
             // level. With none finished, -1 + 1 gives 0.
             if (index == -1)
@@ -131,23 +130,23 @@ public static class LevelManager
                 if (index >= MissionManager.MissionKey.Count)
                 {
                     index = MissionManager.MissionKey.Count - 1;
-                    CurrrentLevel = MissionManager.GetVowelless(index);
+                    CurrentLevel = MissionManager.GetVowelless(index);
                 }
             }
             if (index >= MissionManager.MissionKey.Count)
             {
                 index = 0;
-                CurrrentLevel = MissionManager.GetVowelless(index);
+                CurrentLevel = MissionManager.GetVowelless(index);
             }
         }
         else
         {
             index = MissionManager.GetMission(vowelless);
-            CurrrentLevel = vowelless;
+            CurrentLevel = vowelless;
         }
         UIManager.ShowUI(UIInfo.GamingPanel);
         // This relies on ShowUI having made the gaming panel the current controller.
-        GamingPanel gamingPanel = ((Component)UIManager.Instance.m_currentController).GetComponent<GamingPanel>();
+        GamingPanel gamingPanel = UIManager.Instance.m_currentController.GetComponent<GamingPanel>();
         gamingPanel.GetData(index);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -198,7 +197,7 @@ public static class LevelManager
     [MethodImpl(MethodImplOptions.NoInlining)]
     static LevelManager()
     {
-        LookupTable.StringTable.Init();
+        StringTable.Init();
         s_levelIdList = new List<string>();
         s_currentLevel = string.Empty;
     }

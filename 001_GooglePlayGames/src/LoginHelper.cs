@@ -22,7 +22,7 @@ public static class LoginHelper
     {
     }
 
-    private static bool menu = false;
+    private static bool loggedIn = false;
 
     public static LoginEvent OnLoginEvent = new LoginEvent();
 
@@ -97,7 +97,7 @@ public static class LoginHelper
         {
             yield return new WaitForSeconds(interval);
 
-            if (!LoginHelper.menu && Application.internetReachability != NetworkReachability.NotReachable)
+            if (!LoginHelper.loggedIn && Application.internetReachability != NetworkReachability.NotReachable)
             {
                 Login();
             }
@@ -165,7 +165,7 @@ public static class LoginHelper
                 if (!FB.IsInitialized)
                 {
                     UIManager.ShowUI(UIInfo.UILockPanel);
-                    FB.Init(OnInitComplt, null);
+                    FB.Init(OnFacebookInitForLogin, null);
                 }
                 else
                 {
@@ -253,21 +253,21 @@ public static class LoginHelper
 
                     Network.RequestAndReceive<ReqLogin, AckLogin>(
                         reqLogin,
-                        (a) =>
+                        (ackLogin) =>
                         {
-                            UnityEngine.Debug.Log("Network Login error " + a.errorCode);
+                            UnityEngine.Debug.Log("Network Login error " + ackLogin.errorCode);
 
-                            if (a.errorCode == Error.NoError)
+                            if (ackLogin.errorCode == Error.NoError)
                             {
                                 UnityEngine.Debug.Log("Network login success");
 
-                                GameAnalytics.Login(a.id);
+                                GameAnalytics.Login(ackLogin.id);
 
-                                menu = true;
+                                loggedIn = true;
 
-                                m_Id = a.id;
+                                m_Id = ackLogin.id;
 
-                                m_Token = a.token;
+                                m_Token = ackLogin.token;
 
                                 Network.SessionToken = m_Token;
                                 PlayerManager.PlayerId = m_Id;
@@ -296,13 +296,13 @@ public static class LoginHelper
                                     m_LoginAction.Invoke();
                             }
 
-                            OnLoginEvent.Invoke(a.errorCode);
+                            OnLoginEvent.Invoke(ackLogin.errorCode);
                         }, false);
                 });
             }, false);
     }
 
-    private static void OnInitComplt()
+    private static void OnFacebookInitForLogin()
     {
         if (!FB.IsInitialized)
         {
@@ -356,7 +356,7 @@ public static class LoginHelper
     private static void OnAccountSwitched()
     {
         UIManager.ShowPopup(PopupType.HintPopup, StringManager.GetString("id_hint_text_2"), null);
-        LevelManager.CurrrentLevel = string.Empty;
+        LevelManager.CurrentLevel = string.Empty;
     }
 
     public static void AccountUpgrade(AccountType accountType, bool asyncInfo = false)
@@ -421,7 +421,7 @@ public static class LoginHelper
                 if (!FB.IsInitialized)
                 {
                     UIManager.ShowUI(UIInfo.UILockPanel);
-                    FB.Init(OnInitComplt2, null);
+                    FB.Init(OnFacebookInitForUpgrade, null);
                 }
                 else
                 {
@@ -542,13 +542,13 @@ public static class LoginHelper
 
     private static string GetLoginDigest(string password, long timestamp, string salt)
     {
-        string hs = BCrypt.Net.BCrypt.HashPassword(password, salt);
+        string passwordHash = BCrypt.Net.BCrypt.HashPassword(password, salt);
 
-        return BCrypt.Net.BCrypt.HashPassword(hs + timestamp);
+        return BCrypt.Net.BCrypt.HashPassword(passwordHash + timestamp);
     }
 
     #region Delegate
-    private static void OnInitComplt2()
+    private static void OnFacebookInitForUpgrade()
     {
         if (!FB.IsInitialized)
         {
@@ -598,9 +598,7 @@ public static class LoginHelper
         {
             var dict = (Json.Deserialize(unityWebRequest.downloadHandler.text) as Dictionary<string, object>);
 
-            var name = dict["name"] as string;
-
-            CurrentAccountName = name;
+            CurrentAccountName = dict["name"] as string;
         }
 
         OnAccountTypeChanged.Invoke(AccountType.Facebook);

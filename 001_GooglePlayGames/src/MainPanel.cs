@@ -52,7 +52,7 @@ public class MainPanel : UIControllerBase
 
     private void AddEvents()
     {
-        btnPromotion.onClick.AddListener(OnShop);
+        btnPromotion.onClick.AddListener(OnPromotion);
         btnRank.onClick.AddListener(OnRank);
         btnStore.onClick.AddListener(OnStore);
         btnSetting.onClick.AddListener(OnSetting);
@@ -98,14 +98,13 @@ public class MainPanel : UIControllerBase
     
     private void UpdateGameInfo()
     {
-        string currruntMission;
+        string currentMission;
         int currentMissionIndex;
         string currentMissionKey;
         int currentConfigChapter;
-        string currentChapter;
 
-        currruntMission = LevelManager.CurrrentLevel;
-        currentMissionIndex = MissionManager.GetMission(currruntMission);
+        currentMission = LevelManager.CurrentLevel;
+        currentMissionIndex = MissionManager.GetMission(currentMission);
 
         // -1 means the stored level is not a known mission. Play falls back to the level after the
         // highest finished one, clamped to the last index. With 10 missions and 9 as the highest
@@ -117,13 +116,12 @@ public class MainPanel : UIControllerBase
             if (currentMissionIndex >= MissionManager.MissionKey.Count)
                 currentMissionIndex = MissionManager.MissionKey.Count - 1;
 
-            LevelManager.CurrrentLevel = MissionManager.GetVowelless(currentMissionIndex);
+            LevelManager.CurrentLevel = MissionManager.GetVowelless(currentMissionIndex);
         }
 
         currentMissionKey = MissionManager.GetVowelless(currentMissionIndex);
         currentConfigChapter = LevelManager.GetChapter(currentMissionKey);
-        currentChapter = string.Format(StringManager.GetString("str_puzzle_number"), currentConfigChapter + "-" + LevelManager.GetFinishLevelInChapter(currentMissionKey));
-        textChapter.text = currentChapter;
+        textChapter.text = string.Format(StringManager.GetString("str_puzzle_number"), currentConfigChapter + "-" + LevelManager.GetFinishLevelInChapter(currentMissionKey));
     }
 
     private void PlayAnimationAppear()
@@ -143,20 +141,20 @@ public class MainPanel : UIControllerBase
         // On the very first run there is no stamp yet, so one is stored and no reward is given;
         // a stamp that does not read as a date is replaced the same way. The stamp is written and
         // read in the invariant culture, so a change of the device's culture keeps it readable.
-        DateTime b;
-        if (string.IsNullOrEmpty(lastPlayTime) || !DateTime.TryParse(lastPlayTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out b))
+        DateTime lastRewardTime;
+        if (string.IsNullOrEmpty(lastPlayTime) || !DateTime.TryParse(lastPlayTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out lastRewardTime))
         {
             PlayerPrefs.SetString(LastLoginRewardKey, DateTime.Now.ToString(CultureInfo.InvariantCulture));
             yield break;
         }
 
-        DateTime a = DateTime.Now;
-        TimeSpan ts1 = a - b;
+        DateTime now = DateTime.Now;
+        TimeSpan elapsed = now - lastRewardTime;
 
         // Reward only when the stored stamp is in the past and on an earlier calendar date, so a
         // clock set back never pays out. Crossing midnight is enough: 23:50 then 00:10 the next
         // day grants the reward after 20 minutes.
-        if (ts1.TotalMilliseconds > 0 && a.Date > b.Date)
+        if (elapsed.TotalMilliseconds > 0 && now.Date > lastRewardTime.Date)
         {
             PromotionReward();
         }
@@ -186,7 +184,7 @@ public class MainPanel : UIControllerBase
         PlayerPrefs.SetString(LastLoginRewardKey, DateTime.Now.ToString(CultureInfo.InvariantCulture));
     }
 
-    private static void OnShop()
+    private static void OnPromotion()
     {
         UIManager.ShowUI(UIInfo.PromotionPanel);
     }

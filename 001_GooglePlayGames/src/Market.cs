@@ -54,8 +54,8 @@ public static class Market
             AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent", new object[]{});
             intent.Call<AndroidJavaObject>("setAction", iClz.GetStatic<string>("ACTION_VIEW"));
             AndroidJavaClass clz = new AndroidJavaClass("android.net.Uri");
-            AndroidJavaObject some = clz.CallStatic<AndroidJavaObject>("parse", "https://play.google.com/store/apps/details?id=" + id);
-            intent.Call<AndroidJavaObject>("setData", some);
+            AndroidJavaObject uri = clz.CallStatic<AndroidJavaObject>("parse", "https://play.google.com/store/apps/details?id=" + id);
+            intent.Call<AndroidJavaObject>("setData", uri);
             intent.Call<AndroidJavaObject>("setPackage", url);
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject uniactivity = unity.GetStatic<AndroidJavaObject>("currentActivity");

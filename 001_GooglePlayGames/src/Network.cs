@@ -75,13 +75,13 @@ public static class Network
     /// Does nothing when the device reports no network, so the request is not queued and is
     /// dropped.
     /// </summary>
-    private static void Connect(object a)
+    private static void Connect(Action onConnected)
     {
         // 先尝试一次，如果没网不需要等待
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
             // Every request made before the connection is up is queued here and sent once it is.
-            s_connectedCallback += (Action) a;
+            s_connectedCallback += onConnected;
             s_client.Connect(s_ip, s_port, 3, 3);
         }
     }

@@ -193,11 +193,11 @@ public static class PlayerManager
             {
                 if (!info.shareNotice)
                 {
-                    DateTime beTime = Utility.StampToDateTime(info.joinTime);
+                    DateTime joinTime = Utility.StampToDateTime(info.joinTime);
                     DateTime now = DateTime.Now;
                     // Shown only on the calendar day after joinTime, and only once the hour
                     // reaches 9 or later.
-                    if ((now.Date - beTime.Date).Days == 1 && now.Hour > 8)
+                    if ((now.Date - joinTime.Date).Days == 1 && now.Hour > 8)
                     {
                         info.shareNotice = true;
                         SavePlayerInfo(info);
@@ -361,13 +361,13 @@ public static class PlayerManager
 
     public static void SetName(string name)
     {
-        SetNameContext c = new SetNameContext();
-        c.reqSetName = new ReqSetName();
-        c.reqSetName.playerId = playerId;
-        c.reqSetName.sessionToken = Network.SessionToken;
-        c.name = name;
-        c.reqSetName.name = c.name;
-        Network.RequestAndReceive<ReqSetName, AckSetName>(c.reqSetName, c.OnSetNameAck, true);
+        SetNameContext context = new SetNameContext();
+        context.reqSetName = new ReqSetName();
+        context.reqSetName.playerId = playerId;
+        context.reqSetName.sessionToken = Network.SessionToken;
+        context.name = name;
+        context.reqSetName.name = context.name;
+        Network.RequestAndReceive<ReqSetName, AckSetName>(context.reqSetName, context.OnSetNameAck, true);
     }
 
     /// <summary>
@@ -412,8 +412,8 @@ public static class PlayerManager
 
     public static void ReqPlayerInfo(Action action = null)
     {
-        SyncPlayerInfoContext d = new SyncPlayerInfoContext();
-        d.action = action;
+        SyncPlayerInfoContext context = new SyncPlayerInfoContext();
+        context.action = action;
 
         // 向服务器请求最新的玩家信息
         ReqSyncPlayerInfo req = new ReqSyncPlayerInfo();
@@ -446,7 +446,7 @@ public static class PlayerManager
         current_info.scoreTime = Utility.Timestamp(Convert.ToDateTime(PlayerPrefs.GetString(LookupTable.StringTable.GetString(54294), DateTime.UtcNow.ToString())));
         req.playerInfo = current_info;
         // The last argument is true only when no follow-up action was given.
-        Network.RequestAndReceive<ReqSyncPlayerInfo, AckSyncPlayerInfo>(req, d.OnSyncPlayerInfoAck, d.action == null);
+        Network.RequestAndReceive<ReqSyncPlayerInfo, AckSyncPlayerInfo>(req, context.OnSyncPlayerInfoAck, context.action == null);
     }
 
     private sealed class AdRewardContext

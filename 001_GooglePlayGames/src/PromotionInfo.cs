@@ -52,14 +52,13 @@ public class PromotionApp {
     /// Entries are pairs laid out as language code then text, so the length must be even and
     /// non-zero. Lookup falls back to the "zh-cn" entry, then to the first pair's text.
     /// </summary>
-    private static string GetLanguageString(object array, object language) {
+    private static string GetLanguageString(string[] items, string language) {
         // An odd length is rejected because the last code would have no text after it, and
         // items[i+1] would run past the end.
-        if (array == null || ((Array)array).Length == 0 || ((Array)array).Length % 2 != 0) {
-            Debug.LogError("PromotionApp:GetLanguageString invalid length "+(array == null ? 0 : ((Array)array).Length));
+        if (items == null || items.Length == 0 || items.Length % 2 != 0) {
+            Debug.LogError("PromotionApp:GetLanguageString invalid length "+(items == null ? 0 : items.Length));
             return string.Empty;
         }
-        var items = (string[])array;
         // A single null or empty entry rejects the whole array, so a gap in one pair hides the
         // name in every language.
         foreach (var item in items) {
@@ -69,7 +68,7 @@ public class PromotionApp {
             }
         }
         for (var i = 0; i < items.Length; i += 2) {
-            if (items[i] == (string)language) {
+            if (items[i] == language) {
                 return items[i+1]; 
             }
         }

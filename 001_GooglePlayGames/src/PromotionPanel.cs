@@ -25,7 +25,7 @@ public class PromotionPanel : UIControllerBase
         base.Create();
 
         // The close button also gets the default click sound.
-        closeBtn =(((Transform)transform.Find("move/close")).GetComponent<Button>()).SetDefaultClickSound();
+        closeBtn = transform.Find("move/close").GetComponent<Button>().SetDefaultClickSound();
         intoBtnTransform = transform.Find("move/mask");
         closeBtn.onClick.AddListener(OnCloseBtnClicked);
         intoBtnPrefab = Resources.Load<GameObject>("UI/IntoBtn");

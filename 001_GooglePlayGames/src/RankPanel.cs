@@ -204,14 +204,14 @@ public class RankPanel : UIControllerBase
     /// <summary>
     /// 全區排名
     /// </summary>
-    /// <param name="boolean"></param>
-    private void EntireButtonEvent(bool boolean)
+    /// <param name="isOn"></param>
+    private void EntireButtonEvent(bool isOn)
     {
         Text text = EntireBtn.transform.Find("排名 (文字)").GetComponent<Text>();
         Image image = EntireBtn.GetComponent<Image>();
         // The selected tab is white text on black and requests its ranking. The deselected tab
         // only turns gray on white without a request.
-        if (boolean)
+        if (isOn)
         {
             text.color = Utility.UIColor(Palette.White);
             image.color = Utility.UIColor(Palette.Black);
@@ -225,11 +225,11 @@ public class RankPanel : UIControllerBase
     }
 
     //好友排名    
-    private void FriendButtonEvent(bool boolean)
+    private void FriendButtonEvent(bool isOn)
     {
         Text text = FriendBtn.transform.Find("排名 (文字)").GetComponent<Text>();
         Image image = FriendBtn.GetComponent<Image>();
-        if (boolean)
+        if (isOn)
         {
             text.color = Utility.UIColor(Palette.White);
             image.color = Utility.UIColor(Palette.Black);

@@ -14,17 +14,17 @@ public class ResultPanel : UIControllerBase
     private Slider Slider_Bar;
     private CanvasGroup m_group;
 
-    private Transform T_Ling;
+    private Transform T_Right;
     private Vector3 ChestPos;
     public override void Create()
     {
         base.Create();
         this.BG = base.transform.Find("Mask/BG");
         this.btn_Back = base.transform.GetComponent<Button>();
-        this.T_Ling = base.transform.Find("Mask/T_Right");
-        this.Txt_ChapterName = this.T_Ling.Find("Txt_ChapterName").GetComponent<Text>();
-        this.Txt_Percent = this.T_Ling.Find("Txt_Percent").GetComponent<Text>();
-        this.Slider_Bar = this.T_Ling.Find("Slider_Bar").GetComponent<Slider>();
+        this.T_Right = base.transform.Find("Mask/T_Right");
+        this.Txt_ChapterName = this.T_Right.Find("Txt_ChapterName").GetComponent<Text>();
+        this.Txt_Percent = this.T_Right.Find("Txt_Percent").GetComponent<Text>();
+        this.Slider_Bar = this.T_Right.Find("Slider_Bar").GetComponent<Slider>();
         this.m_group = base.transform.GetComponent<CanvasGroup>();
         this.ChestPos = base.transform.Find("Title/ImgFrame/ImgMonsterFlag").position;
         this.InitBtn();
@@ -118,13 +118,13 @@ public class ResultPanel : UIControllerBase
         {
             if (!this.exist)
             {
-                int index2;
-                int index;
-                LevelManager.GetStartAndEndIndex(this.vowelless, out index, out index2);
+                int endIndex;
+                int startIndex;
+                LevelManager.GetStartAndEndIndex(this.vowelless, out startIndex, out endIndex);
                 int missionIndex = MissionManager.GetMission(this.vowelless);
                 // The reward is granted only when the current mission equals the chapter's end
                 // index and exist is false.
-                if (missionIndex == index2)
+                if (missionIndex == endIndex)
                 {
                     AudioManager.PlaySound(AudioManager.ChapterClear, false);
                     UIManager.ShowUI(UIInfo.RewardPopup2);
@@ -134,7 +134,7 @@ public class ResultPanel : UIControllerBase
                     // Both bounds are inclusive; each mission string in the chapter adds its
                     // length times the ChapterReward constant, so two missions of 4 and 5 letters
                     // with a constant of 10 give 90.
-                    for (int i = index; i <= index2; i++)
+                    for (int i = startIndex; i <= endIndex; i++)
                     {
                         List<string> missions = new List<string>();
                         List<string> others = new List<string>();

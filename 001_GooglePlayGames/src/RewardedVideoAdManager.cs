@@ -13,7 +13,7 @@ public class RewardedVideoAdManager : MonoBehaviour
 
     private bool adClosed;
 
-    private float nextAdTime;
+    private float lastLoadTime;
     private float retryInterval = 15f;
 
     
@@ -35,14 +35,14 @@ public class RewardedVideoAdManager : MonoBehaviour
                     Debug.Log("RewardedVideo ad ready.");
                     // A successful load restarts the Update timer, so the next reload comes
                     // retryInterval seconds later.
-                    nextAdTime = Time.realtimeSinceStartup;
+                    lastLoadTime = Time.realtimeSinceStartup;
 				};
         rewardedVideoAd.RewardedVideoAdDidFailWithError = delegate (string error) {
 					Debug.Log("RewardedVideo ad failed to load: " + error);
                     Debug.Log("RewardedVideo ad reload scheduled.");
                     // After a failed load a new load starts 30 seconds later; Update may start its
                     // own load before then.
-                    StartCoroutine(delayedTime());
+                    StartCoroutine(ReloadAfterDelay());
 				};
         rewardedVideoAd.RewardedVideoAdDidClose = delegate () {
             // Close disposes the shown ad and loads a new one right away.
@@ -95,7 +95,7 @@ public class RewardedVideoAdManager : MonoBehaviour
 
     }
 
-    IEnumerator delayedTime()
+    IEnumerator ReloadAfterDelay()
     {
         yield return new WaitForSeconds(30f);
         LoadRewardedVideo();
@@ -124,9 +124,9 @@ public class RewardedVideoAdManager : MonoBehaviour
     {
         // Reloads whenever more than 15 seconds pass since the last load or reload, unless an ad
         // is loaded or on screen.
-        if(!isLoaded && !isShowing && Time.realtimeSinceStartup - nextAdTime > retryInterval)
+        if(!isLoaded && !isShowing && Time.realtimeSinceStartup - lastLoadTime > retryInterval)
         {
-            nextAdTime = Time.realtimeSinceStartup;
+            lastLoadTime = Time.realtimeSinceStartup;
             LoadRewardedVideo();
         }
     }

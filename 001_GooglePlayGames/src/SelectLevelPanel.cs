@@ -92,8 +92,8 @@ public class SelectLevelPanel : UIControllerBase
 	{
 		levelGroupIndex = 0;
 		levelBtnIndex = 0;
-		memoryLevel = LevelManager.CurrrentLevel;
-		int nextGroup = LevelManager.GetFinishHighestLevel();
+		memoryLevel = LevelManager.CurrentLevel;
+		int highestFinished = LevelManager.GetFinishHighestLevel();
 
 		List<string> levelList = MissionManager.MissionKey;
 
@@ -110,20 +110,20 @@ public class SelectLevelPanel : UIControllerBase
 			{
 				continue;
 			}
-			// Rows ending more than ten levels past nextGroup get only a locked header. With
-			// nextGroup 23, the row ending at i 39 (16 ahead) is locked.
-			if (i > nextGroup)
+			// Rows ending more than ten levels past highestFinished get only a locked header. With
+			// highestFinished 23, the row ending at i 39 (16 ahead) is locked.
+			if (i > highestFinished)
 			{
-				if (i - nextGroup > 10)
+				if (i - highestFinished > 10)
 				{
 					ShowLockedLevelGroup((i + 1) / 10);
 				}
 				else
 				{
-					// The row holds the next level. With nextGroup 23, the row ending at i 29 gets
+					// The row holds the next level. With highestFinished 23, the row ending at i 29 gets
 					// 10 - 6 = 4, so levels 20 to 23 show their names and slot 4 is the playable
 					// one.
-					PopulateLevelGroup(temp, (i + 1) / 10, 10 - (i - nextGroup));
+					PopulateLevelGroup(temp, (i + 1) / 10, 10 - (i - highestFinished));
 					temp.Clear();
 				}
 			}
@@ -141,17 +141,17 @@ public class SelectLevelPanel : UIControllerBase
 			{
 				temp.Add(levelList[i]);
 			}
-			// The short last row is locked unless nextGroup has reached the end of the last full
+			// The short last row is locked unless highestFinished has reached the end of the last full
 			// row (index Count - btnCount - 1).
-			if (nextGroup < levelList.Count - btnCount - 1)
+			if (highestFinished < levelList.Count - btnCount - 1)
 			{
 				ShowLockedLevelGroup(levelList.Count / 10 + 1);
 			}
 			else
 			{
-				// This is the short last row. With 45 levels and nextGroup 41, it unlocks 5 - (44
+				// This is the short last row. With 45 levels and highestFinished 41, it unlocks 5 - (44
 				// - 41) = 2 slots.
-				PopulateLevelGroup(temp, levelList.Count / 10 + 1, btnCount - (levelList.Count - 1 - nextGroup));
+				PopulateLevelGroup(temp, levelList.Count / 10 + 1, btnCount - (levelList.Count - 1 - highestFinished));
 			}
 		}
 
@@ -231,23 +231,23 @@ public class SelectLevelPanel : UIControllerBase
 				PlayerManager.StartGame();
 			});
 			Text lb_btnName = button.transform.Find("Text").GetComponent<Text>();
-			Image rect = button.transform.Find("img_levelLock").GetComponent<Image>();
-			Image rect1 = button.transform.Find("img_levelLockKGun").GetComponent<Image>();
+			Image lockIcon = button.transform.Find("img_levelLock").GetComponent<Image>();
+			Image nextLockIcon = button.transform.Find("img_levelLockKGun").GetComponent<Image>();
 
 			Image img_button = button.GetComponent<Image>();
 
 			if (index < unlocked)
 			{
 				lb_btnName.text = levelsList[index].ToUpper();
-				rect.gameObject.SetActive(false);
-				rect1.gameObject.SetActive(false);
+				lockIcon.gameObject.SetActive(false);
+				nextLockIcon.gameObject.SetActive(false);
 				img_button.color = Utility.UIColor(Palette.LevelBg_Yellow);
 			}
 			else if (index == unlocked)
 			{
 				lb_btnName.text = "";
-				rect.gameObject.SetActive(false);
-				rect1.gameObject.SetActive(true);
+				lockIcon.gameObject.SetActive(false);
+				nextLockIcon.gameObject.SetActive(true);
 				if (string.IsNullOrEmpty(memoryLevel))
 				{
 					img_button.color = Utility.UIColor(Palette.LevelPlayBg_Blue);
@@ -259,8 +259,8 @@ public class SelectLevelPanel : UIControllerBase
 			}
 			else
 			{
-				rect.gameObject.SetActive(true);
-				rect1.gameObject.SetActive(false);
+				lockIcon.gameObject.SetActive(true);
+				nextLockIcon.gameObject.SetActive(false);
 				btn.onClick.RemoveAllListeners();
 				lb_btnName.text = "";
 				img_button.color = Utility.UIColor(Palette.White);

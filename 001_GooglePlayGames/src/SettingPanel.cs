@@ -238,7 +238,7 @@ public partial class SettingPanel : UIControllerBase
             _languageButton.onClick.RemoveAllListeners();
             _languageButton.onClick.AddListener(() => 
             {
-                void ExitTheGame()
+                void ApplyLevelsLanguage()
                 {
                     string langMsg = "";
                     switch (index)
@@ -260,7 +260,7 @@ public partial class SettingPanel : UIControllerBase
                 // for confirmation, then stores it and reloads Startup.
                 if (index != MissionManager.LevelsLanguage)
                 {
-                    UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString("Text.LevelTranslationTip"), ExitTheGame, null, ChoosePopupType.Normal);
+                    UIManager.ShowPopup(PopupType.ChoosePopup, StringManager.GetString("Text.LevelTranslationTip"), ApplyLevelsLanguage, null, ChoosePopupType.Normal);
                 }
             });
         }

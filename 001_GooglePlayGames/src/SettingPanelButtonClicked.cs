@@ -62,8 +62,7 @@ public partial class SettingPanel
     /// </summary>
     private static void OpenPrivacyPolicyWeb()
     {
-        LanguageConfig luaguageConfig = ConfigManager.GetLanguageConfig(StringManager.Language);
-        Application.OpenURL(luaguageConfig.PrivacyPolicy);
+        Application.OpenURL(ConfigManager.GetLanguageConfig(StringManager.Language).PrivacyPolicy);
     }
     private static void PostRatingClicked()
     {

@@ -22,7 +22,7 @@ public class ShopPanel : UIControllerBase
     private List<GameObject> shopItemList = new List<GameObject>();
     private GameObject itemPrefab = null;
     private ShopConfig currentItem;
-    private GameObject buyCoinItem;
+    private GameObject removeAdItem;
     private ShopConfig adConfig;
     private Action removeAdCallback;
     public override void Create()
@@ -155,14 +155,13 @@ public class ShopPanel : UIControllerBase
         {
             var shopConfig = shopConfigList[n];
             var item = shopItemList[n];
-            // Before the store is ready, cells are built without prices. AddPurcharseListeners
+            // Before the store is ready, cells are built without prices. AddPurchaseListeners
             // fills the prices in later.
             if (shopConfig.Type == REMOVE_AD_TYPE)
             {
-                buyCoinItem = item;
+                removeAdItem = item;
                 adConfig = shopConfig;
-                string price = string.Empty;
-                InitItemCell(item, 0f, string.Empty, shopConfig, price, false);
+                InitItemCell(item, 0f, string.Empty, shopConfig, string.Empty, false);
             }
             else if (shopConfig.Type == COIN_TYPE)
             {
@@ -180,7 +179,7 @@ public class ShopPanel : UIControllerBase
     {
         // Runs on every store initialization and after RemoveAd succeeds. The restore button gets
         // its IAPButton only once, and the early return stops it being added twice.
-        AddPurcharseListeners();
+        AddPurchaseListeners();
         var iapButton = btnRestore.GetComponent<IAPButton>();
         if (iapButton != null)
         {
@@ -194,7 +193,7 @@ public class ShopPanel : UIControllerBase
         iapButton.buttonType = IAPButton.ButtonType.Restore;
     }
 
-    void AddPurcharseListeners()
+    void AddPurchaseListeners()
     {
         string discountText = string.Empty;
         float coinNum = 0f;
@@ -228,7 +227,7 @@ public class ShopPanel : UIControllerBase
 
             if (shopConfig.Type == REMOVE_AD_TYPE)
             {
-                buyCoinItem = item;
+                removeAdItem = item;
                 adConfig = shopConfig;
                 // products.all is indexed by the shop list index i. This only holds while the
                 // store catalog is in the same order as ConfigManager.GetShopIds() and no config
@@ -334,14 +333,14 @@ public class ShopPanel : UIControllerBase
     public void BuyRemoveAd(Action action)
     {
         removeAdCallback = action;
-        if (buyCoinItem != null)
+        if (removeAdItem != null)
         {
-            OnPurchase(buyCoinItem, adConfig, false);
+            OnPurchase(removeAdItem, adConfig, false);
             UnityEngine.Debug.Log("buy remove add");
         }
     }
 
-    private void OnPurchase(GameObject go, ShopConfig shopConfig, bool restrore)
+    private void OnPurchase(GameObject go, ShopConfig shopConfig, bool restore)
     {
         if (go.GetComponent<IAPButton>() == null)
         {
@@ -364,7 +363,7 @@ public class ShopPanel : UIControllerBase
         {
             sessionToken = Network.SessionToken,
             itemId = shopConfig.ID,
-            restore = restrore,
+            restore = restore,
             playerId = PlayerManager.PlayerId
         };
         UnityEngine.Debug.LogError("submitOrder:" + shopConfig.ItemID);
@@ -384,7 +383,7 @@ public class ShopPanel : UIControllerBase
             {
                 LoginHelper.Login(delegate
                 {
-                    OnPurchase(go, shopConfig, restrore);
+                    OnPurchase(go, shopConfig, restore);
                 });
                 return;
             }
@@ -392,7 +391,7 @@ public class ShopPanel : UIControllerBase
             // order ID is saved so that OnPurchaseComplete and ValidateReceipt can send it back.
             if (ack.orderState == OrderState.NewOrder)
             {
-                if (restrore)
+                if (restore)
                 {
                     go.GetComponent<IAPButton>().Restore();
                 }
@@ -610,15 +609,15 @@ public class ShopPanel : UIControllerBase
         UIManager.CloseUI(UIInfo.UILockPanel);
     }
 
-    private void OnPurchaseFailed(Product product, PurchaseFailureReason reasion)
+    private void OnPurchaseFailed(Product product, PurchaseFailureReason reason)
     {
-        UIManager.ShowPopup(PopupType.ErrorPopup, StringManager.GetString("PurchaseError" + reasion.ToString()), () =>
+        UIManager.ShowPopup(PopupType.ErrorPopup, StringManager.GetString("PurchaseError" + reason.ToString()), () =>
         {
             UIManager.CloseUI(UIInfo.ErrorPopup);
         });
         UIManager.CloseUI(UIInfo.UILockPanel);
-        UnityEngine.Debug.LogError("IAP Error Product ID:" + product.receipt + ";FailedReason:" + reasion.ToString());
+        UnityEngine.Debug.LogError("IAP Error Product ID:" + product.receipt + ";FailedReason:" + reason.ToString());
         // A null receipt is sent as an empty string.
-        ValidateReceipt(product.receipt != null ? product.receipt : string.Empty, false, reasion.ToString());
+        ValidateReceipt(product.receipt != null ? product.receipt : string.Empty, false, reason.ToString());
     }
 }

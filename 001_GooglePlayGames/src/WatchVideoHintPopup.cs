@@ -72,10 +72,10 @@ public class WatchVideoHintPopup : UIControllerBase
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void HintFunc(bool a)
+    private void HintFunc(bool isOn)
     {
         // No null check here, so GetData must have supplied tipsFunc before the toggle can change.
-        tipsFunc(a);
+        tipsFunc(isOn);
     }
 
 }
