@@ -11,7 +11,6 @@ public class AdmobInterstitialAdManager : MonoBehaviour
     private float lastAdRequestTime = 0;
     private float adValidTime = AdManager.ADInterstitialValidTime;
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void RequestInterstitial()
     {
         Debug.Log("Admob Interstitial Ad Request");
@@ -60,7 +59,6 @@ public class AdmobInterstitialAdManager : MonoBehaviour
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="args"></param>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void HandleOnAdLoaded(object sender, EventArgs args)
     {
         // 广告请求完成后，记录请求完成的时间
@@ -74,7 +72,6 @@ public class AdmobInterstitialAdManager : MonoBehaviour
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="args"></param>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void HandleOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
         Debug.Log("Admob Interstitial Ad failed, message:" + args.Message);
@@ -90,7 +87,6 @@ public class AdmobInterstitialAdManager : MonoBehaviour
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="args"></param>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void HandleOnAdOpened(object sender, EventArgs args)
     {
         Debug.Log("Admob Interstitial Ad Opened");
@@ -101,7 +97,6 @@ public class AdmobInterstitialAdManager : MonoBehaviour
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="args"></param>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void HandleOnAdClosed(object sender, EventArgs args)
     {
         Debug.Log("Admob Interstitial Ad Closed");
@@ -114,7 +109,6 @@ public class AdmobInterstitialAdManager : MonoBehaviour
         RequestInterstitial();
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void HandleOnAdLeavingApplication(object sender, EventArgs args)
     {
         Debug.Log("Admob Interstitial Ad Leaving Application");
@@ -123,7 +117,6 @@ public class AdmobInterstitialAdManager : MonoBehaviour
     #endregion
 
     // 如果广告已经加载，展示广告
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public bool ShowInterstitial()
     {
 
@@ -140,14 +133,12 @@ public class AdmobInterstitialAdManager : MonoBehaviour
     }
 
     // 广告加载失败后，3秒后重新请求广告
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     IEnumerator RefreshAdCoroutine()
     {
         yield return new WaitForSeconds(3f);
         RequestInterstitial();
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     void Update()
     {
         // 插屏广告时间控制
@@ -161,7 +152,6 @@ public class AdmobInterstitialAdManager : MonoBehaviour
         }
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void CheckNetworkReachability()
     {
         if (Application.internetReachability == NetworkReachability.NotReachable)

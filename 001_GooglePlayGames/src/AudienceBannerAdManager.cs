@@ -16,7 +16,6 @@ public class AudienceBannerAdManager : MonoBehaviour
     private float lastAdRequestTime = 0;
     private float adValidTime = AdManager.ADBannerValidTime;
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void LoadBanner()
     {
         // 已有广告视图时，先销毁旧的广告视图
@@ -38,7 +37,6 @@ public class AudienceBannerAdManager : MonoBehaviour
         bannerAd.LoadAd();
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public bool ShowBanner()
     {
         bool result = isLoaded;
@@ -57,7 +55,6 @@ public class AudienceBannerAdManager : MonoBehaviour
         return result;
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Dispose()
     {
         if (bannerAd != null)
@@ -69,19 +66,16 @@ public class AudienceBannerAdManager : MonoBehaviour
     }
 
 	//banner加载失败后，设置一个定时器，3秒后重新发送请求加载banner
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	IEnumerator RefreshAdCoroutine()
     {
 		yield return new WaitForSeconds(3f);
 		LoadBanner();
 	}
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     void Update()
     {
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void AdViewDidLoad()
     {
         Debug.Log("Admob Banner Ad Loaded");
@@ -90,7 +84,6 @@ public class AudienceBannerAdManager : MonoBehaviour
         ShowBanner();
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void AdViewDidFailWithError(string error)
     {
         Debug.Log("Admob Banner Ad failed, message:" + error);
@@ -98,13 +91,11 @@ public class AudienceBannerAdManager : MonoBehaviour
         StartCoroutine(RefreshAdCoroutine());
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private static void AdViewWillLogImpression()
     {
         Debug.Log("Admob Banner Ad logged impression.");
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void AdViewDidClick()
     {
         Debug.Log("Admob Banner Ad clicked.");

@@ -15,7 +15,6 @@ public class AudienceInterstitialAdManager : MonoBehaviour
     private float lastAdLoadedTime;
     private float adLoadCooldown = 30.0f;
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void LoadInterstitial()
     {
         // The ad this one replaces is disposed first, so no old ad object or its callbacks stay
@@ -80,7 +79,6 @@ public class AudienceInterstitialAdManager : MonoBehaviour
     }
 
     // Show the ad when it has loaded
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public bool ShowInterstitial()
     {
         var wasLoaded = isLoaded;
@@ -101,7 +99,6 @@ public class AudienceInterstitialAdManager : MonoBehaviour
     }
 
     // Destroy ad when the object is destroyed
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     void OnDestroy()
     {
         if (this.interstitialAd != null)
@@ -117,7 +114,6 @@ public class AudienceInterstitialAdManager : MonoBehaviour
         LoadInterstitial();
     }
 
-     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     void Update()
     {
         // Reloads once adLoadCooldown (30 s) has passed since the last load or reload, unless an
@@ -131,7 +127,6 @@ public class AudienceInterstitialAdManager : MonoBehaviour
         }
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     void RetryLoading()
     {
         if (Application.internetReachability == NetworkReachability.NotReachable)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngineExt;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using static LookupTable.StringTable;
 
 //音频播放控制
@@ -38,7 +37,6 @@ public static class AudioManager
     #endregion
 
     //初始化
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Init()
     {
         // Must run before any other member here is used; every method dereferences the pool or the
@@ -54,21 +52,18 @@ public static class AudioManager
     }
 
     //播放音效
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static int PlaySound(string soundPath, bool loop = false)
     {
         return m_SoundPool.Play(soundPath, loop);
     }
 
     //根据ID结束音效（由PlaySound返回值获得）
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void StopSound(int id, float fadetime = 0)
     {
         m_SoundPool.Stop(id,fadetime);
     }
 
     //播放背景音乐
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void PlayBackgroundMusic(string soundPath, bool loop = false)
     {
         // Each call starts its own coroutine; overlapping calls are not cancelled, so two switches
@@ -77,7 +72,6 @@ public static class AudioManager
     }
 
     //加载背景音乐，淡出当前音乐后切换
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private static IEnumerator SwitchBackgroundMusic(string soundPath, bool loop)
     {
         // The new clip loads while the old track keeps playing; the fade only starts once loading
@@ -118,10 +112,8 @@ public static class AudioManager
     //背景音乐音量
     public static float BackgroundMusicVolume
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get { return m_BGMSource.volume; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
             // Clamped to 0..1 before it is applied and saved, so a stored value of 1.5 can never
@@ -135,10 +127,8 @@ public static class AudioManager
     //音效音量
     public static float SoundEffectVolume
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get { return AudioListener.volume; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
             // Same clamp as the music volume; the saved key is read back in Init on the next

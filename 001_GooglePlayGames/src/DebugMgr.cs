@@ -5,7 +5,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using System.Runtime.CompilerServices;
 
 public static class TimeStat
 {
@@ -13,7 +12,6 @@ public static class TimeStat
     /// Holds the previous checkpoint, so the first call reports the time since startup.
     /// </summary>
     static float lastStatTime;
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Stat(string name)
     {
         // Each call logs the time elapsed since the previous call to Stat, whatever its name.
@@ -54,7 +52,6 @@ public class DebugMgr : MonoBehaviour
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     void Awake()
     {
         Instance = this;
@@ -72,7 +69,6 @@ public class DebugMgr : MonoBehaviour
         _bonusGoldBtn.onClick.AddListener(BonusGold);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     void OnEnable()
     {
         if (!isAdded)
@@ -82,14 +78,12 @@ public class DebugMgr : MonoBehaviour
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     void OnDisable()
     {
         // Unhooking on disable stops log messages from writing into a panel that is not active.
         Application.logMessageReceived -= DealWithLog;
         isAdded = false;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     void Update()
     {
         if (Input.GetKeyDown(KeyCode.F1))
@@ -101,7 +95,6 @@ public class DebugMgr : MonoBehaviour
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     void DealWithLog(string msg, string stackTrace, LogType type)
     {
         // Estimates how many rows the message wraps to: characters times font size over panel
@@ -157,13 +150,11 @@ public class DebugMgr : MonoBehaviour
         _DebugStrsTxt.GetComponent<RectTransform>().sizeDelta = new Vector2(0, curY);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public void ClickShowDebug()
     {
         _DebugModal.gameObject.SetActive(!_DebugModal.gameObject.activeSelf);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public void ClearDebug()
     {
         // Assumes a child named "Text" exists as the original block; every other clone under the
@@ -180,7 +171,6 @@ public class DebugMgr : MonoBehaviour
         _DebugStrsTxt.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 0);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     void JumpLevelBase()
     {
         // Takes the last mission key as the latest level and throws if the list is empty.
@@ -198,7 +188,6 @@ public class DebugMgr : MonoBehaviour
         PlayerManager.SavePlayerInfo(player);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     void BonusGold()
     {
         var player = PlayerManager.GetPlayerInfo();

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using static LookupTable.StringTable;
 
@@ -18,7 +17,6 @@ public class DeepLink : MonoBehaviour
     /// <summary>
     /// 应用启动时会调用
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void Start()
     {
     }
@@ -28,7 +26,6 @@ public class DeepLink : MonoBehaviour
     /// <summary>
     /// 获取AppLink链接
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static Uri AppLink()
     {
         // Builds a new Uri on every call from a fixed string; the static fields above are never

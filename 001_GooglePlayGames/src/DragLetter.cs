@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine.EventSystems;
 using DG.Tweening;
 using System.Collections;
-using System.Runtime.CompilerServices;
 
 public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, IPointerUpHandler, IPointerDownHandler
 {
@@ -18,7 +17,6 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
     private CanvasGroup group;
     private Coroutine animCoroutine;
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     void Awake()
     {
         // The prefab is loaded once per tile; each drag instantiates a fresh copy of it.
@@ -40,7 +38,6 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
         animCoroutine = null;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnBeginDrag(PointerEventData eventData)
     {
         Canvas canvas = Utility.FindInParents<Canvas>(gameObject);
@@ -55,13 +52,11 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
         canPlayAnim = true;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnDrag(PointerEventData eventData)
     {
         SetDraggedObjPos(eventData);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnEndDrag(PointerEventData eventData)
     {
         // The copy's animation is started before DropArea handles the drop for this pointer.
@@ -69,13 +64,11 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
         da.DestroyItem(eventData);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnPointerUp(PointerEventData eventData)
     {
 
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     void SetDraggedObjPos(PointerEventData eventData)
     {
         Vector3 globalMousePos;
@@ -87,14 +80,12 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnPointerDown(PointerEventData eventData)
     {
 
     }
 
     //被拖拽的字母的动画 由拖拽、飞点匹配两者得出
-    [MethodImpl(MethodImplOptions.NoInlining)]
     void ResetDragLetter(PointerEventData eventData)
     {
         // The entry is never removed, so after Destroy it refers to a destroyed object until the
@@ -127,7 +118,6 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     IEnumerator GoWithAnim()
     {
         // Only waits 0.3 s; animCoroutine holds it so Awake can stop it.
@@ -136,7 +126,6 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
     public bool IsPlayAnim
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
             canPlayAnim = value;
@@ -145,14 +134,12 @@ public class DragLetter : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
     public string Letter
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
             return letter;
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     void PlayLetterSound(string wordStr)
     {
         // Matching is exact and case-sensitive; any other string plays no sound.

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -8,7 +7,6 @@ public static class GUIExt
     /// <summary>
     /// 让按钮拥有默认的播放点击音效的方法
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static Button SetDefaultClickSound(this Button button)
     {
         // Adds a listener each call, so calling twice on one button plays the sound twice per
@@ -20,7 +18,6 @@ public static class GUIExt
     /// <summary>
     /// 让按钮拥有点击后播放对应的声音
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static Button SetClickSound(this Button button, string soundPath)
     {
         button.onClick.AddListener(() => AudioManager.PlaySound(soundPath));
@@ -30,7 +27,6 @@ public static class GUIExt
     /// <summary>
     /// 让Toggle有默认声音设置
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static Toggle SetDefaultToggleSound(this Toggle toggle)
     {
         // Plays on every value change, both switching on and switching off.

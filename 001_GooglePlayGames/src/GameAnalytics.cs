@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using static LookupTable.StringTable;
 
 /// <summary>
@@ -7,7 +6,6 @@ using static LookupTable.StringTable;
 public class GameAnalytics
 {
     #region Umeng事件
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Init(string channel)
     {
         // Init must run before any other call, since every event here needs the started session;
@@ -24,7 +22,6 @@ public class GameAnalytics
     /// </summary>
     /// <param name="cash">支付法币，单位为元</param>
     /// <param name="count">购买的虚拟币数量</param>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Pay(int cash, double count)
     {
         // Every payment is reported with the Google Play source, whatever the real store.
@@ -38,7 +35,6 @@ public class GameAnalytics
     /// </summary>
     /// <param name="cash">该玩家购买该商品花钱的金额</param>
     /// <param name="item">道具名为非必填参数,但是强烈建议根据关卡填写不同的交易,便于后期统计道具交易情况.</param>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Pay(double cash, string item)
     {
         var source = Umeng.GA.PaySource.GooglePlay;
@@ -51,7 +47,6 @@ public class GameAnalytics
     /// 玩家登陆统计
     /// </summary>
     /// <param name="id">玩家ID</param>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Login(long id)
     {
         // Signs in and signs off straight away, so only the login is recorded and no profile stays
@@ -64,7 +59,6 @@ public class GameAnalytics
     /// 设置当前玩家等级
     /// </summary>
     /// <param name="Level">等级</param>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void SetUserLevel(int Level)
     {
         Umeng.GA.SetUserLevel(Level);
@@ -77,7 +71,6 @@ public class GameAnalytics
     /// <summary>
     /// 分享截图
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void ShareScreen()
     {
         Umeng.Analytics.Event(GetString(52512));
@@ -86,7 +79,6 @@ public class GameAnalytics
     /// <summary>
     /// 分享游戏
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void ShareGame()
     {
         Umeng.Analytics.Event(GetString(52538));
@@ -99,7 +91,6 @@ public class GameAnalytics
     /// <param name="count">赠送数量</param>
     /// <param name="price">价格（一般为0）</param>
     /// <param name="source">赠送来源</param>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Bonus(string itemID, int count, double price, Umeng.GA.BonusSource source)
     {
         Umeng.GA.Bonus(itemID, count, price, source);
@@ -110,7 +101,6 @@ public class GameAnalytics
     /// </summary>
     /// <param name="coin">赠送数量</param>
     /// <param name="source">赠送来源</param>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Bonus(int coin, Umeng.GA.BonusSource source)
     {
         Umeng.GA.Bonus(coin, source);
@@ -120,7 +110,6 @@ public class GameAnalytics
     /// 游戏关卡计数统计 标记玩家开始某一关卡开始
     /// </summary>
     /// <param name="campaign">关卡名</param>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void StartLevel(string campaign)
     {
         Umeng.GA.StartLevel(campaign);
@@ -131,7 +120,6 @@ public class GameAnalytics
     /// </summary>
     /// <param name="campaign">关卡名</param>
     /// <param name="isFinish">状态：true完成false失败</param>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void FinishLevel(string campaign, bool isFinish)
     {
         // A failure is reported through its own call instead of being marked as unfinished, so a

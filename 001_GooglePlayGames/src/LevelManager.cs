@@ -4,7 +4,6 @@ using Protocols;
 using Google.Protobuf.Collections;
 using LookupTable;
 using UnityEngine.Events;
-using System.Runtime.CompilerServices;
 public static class LevelManager
 {
     static List<string> s_levelIdList;
@@ -15,17 +14,13 @@ public static class LevelManager
 
     public static List<string> LevelIdList
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get { return s_levelIdList; }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set { s_levelIdList = value; }
     }
 
     public static string CurrentLevel
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get { return s_currentLevel; }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
             s_currentLevel = value;
@@ -34,7 +29,6 @@ public static class LevelManager
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Init()
     {
         s_currentLevel = PlayerPrefs.GetString(StringTable.GetString(58374), string.Empty);
@@ -48,14 +42,12 @@ public static class LevelManager
         for (int i = 0; i < playerInfo.levelList.Count; i++)
             LevelIdList.Add(playerInfo.levelList[i].id);
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     static void OnPlayerInfoChanged(PlayerInfo playerInfo)
     {
         LevelIdList.Clear();
         for (int i = 0; i < playerInfo.levelList.Count; i++)
             LevelIdList.Add(playerInfo.levelList[i].id);
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void SaveLevel(string vowelless)
     {
         PlayerInfo playerInfo = PlayerManager.GetPlayerInfo();
@@ -90,14 +82,12 @@ public static class LevelManager
             index = 0;
         CurrentLevel = MissionManager.GetVowelless(index);
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     static void Sort(List<Level> levels)
     {
         if (s_levelComparison == null)
             s_levelComparison = new System.Comparison<Level>(CompareLevels);
         levels.Sort(s_levelComparison);
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static int GetFinishHighestLevel()
     {
         PlayerInfo playerInfo = PlayerManager.GetPlayerInfo();
@@ -113,7 +103,6 @@ public static class LevelManager
         }
         return highest;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void LoadLevel(string vowelless = "")
     {
         int index = 0;
@@ -149,7 +138,6 @@ public static class LevelManager
         GamingPanel gamingPanel = UIManager.Instance.m_currentController.GetComponent<GamingPanel>();
         gamingPanel.GetData(index);
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static int GetChapter(string vowelless)
     {
         int index = MissionManager.GetMission(vowelless);
@@ -158,7 +146,6 @@ public static class LevelManager
         int chapter = index / 10 + 1;
         return chapter;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static int GetFinishLevelInChapter(string vowelless)
     {
         int startIndex, endIndex;
@@ -167,14 +154,12 @@ public static class LevelManager
         // This is the 1-based position within the chapter. Mission 23 gives 4.
         return mission - startIndex + 1;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static int GetLevelCountInChapter(string vowelless)
     {
         int startIndex, endIndex;
         GetStartAndEndIndex(vowelless, out startIndex, out endIndex);
         return endIndex - startIndex + 1;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void GetStartAndEndIndex(string vowelless, out int startIndex, out int endIndex)
     {
         int index = MissionManager.GetMission(vowelless);
@@ -194,14 +179,12 @@ public static class LevelManager
             startIndex = previousChapter * 10;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     static LevelManager()
     {
         StringTable.Init();
         s_levelIdList = new List<string>();
         s_currentLevel = string.Empty;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     static int CompareLevels(Level a, Level b)
     {
         // Sorts in ascending mission order, so ids with no mission (-1) come first.

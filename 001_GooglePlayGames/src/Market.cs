@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using Configs;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
-using System.Runtime.CompilerServices;
 
 public static class Market
 {
     private static string s_channel;
     private static string s_language;
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Init()
     {
         #if UNITY_ANDROID && !UNITY_EDITOR
@@ -32,7 +30,6 @@ public static class Market
     }
 
     //跳转应用市场
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void GotoDownload(string id)
     {
         #if UNITY_ANDROID && !UNITY_EDITOR
@@ -65,7 +62,6 @@ public static class Market
     }
 
     //跳转应用市场，评价游戏
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void GotoReview()
     {
         #if UNITY_ANDROID && !UNITY_EDITOR

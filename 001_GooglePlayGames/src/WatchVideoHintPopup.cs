@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using System.Runtime.CompilerServices;
 
 public class WatchVideoHintPopup : UIControllerBase
 {
@@ -14,10 +13,8 @@ public class WatchVideoHintPopup : UIControllerBase
     Action okFunc;
     Action<bool> tipsFunc;
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public WatchVideoHintPopup() : base() { }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public override void Create()
     {
         base.Create();
@@ -33,7 +30,6 @@ public class WatchVideoHintPopup : UIControllerBase
         RegisterBnClickEvent();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void RegisterBnClickEvent()
     {
         okBn.onClick.AddListener(OkFunc);
@@ -45,7 +41,6 @@ public class WatchVideoHintPopup : UIControllerBase
     /// Must run after Create, because it writes to desText. Each call replaces the earlier
     /// callbacks.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public void GetData(string str, Action action1, Action<bool> action2)
     {
         desText.text = str;
@@ -53,7 +48,6 @@ public class WatchVideoHintPopup : UIControllerBase
         tipsFunc = action2;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void OkFunc()
     {
         // The popup closes before okFunc runs, so the callback can open another UI. A null okFunc
@@ -65,13 +59,11 @@ public class WatchVideoHintPopup : UIControllerBase
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void CancelFunc()
     {
         UIManager.CloseUI(panelInfo);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void HintFunc(bool isOn)
     {
         // No null check here, so GetData must have supplied tipsFunc before the toggle can change.
