@@ -44,10 +44,10 @@ public class ResultPanel : UIControllerBase
         this.Txt_ChapterName.text = string.Format(StringManager.GetString("ChapterTitleFormat"), LevelManager.GetChapter(vowelless));
         this.Txt_Percent.text = state.finishCount + "/" + maxValue;
         state.vowelless = vowelless;
-        this.Slider_Bar.maxValue = (float)maxValue;
+        this.Slider_Bar.maxValue = maxValue;
         // The bar starts one level short of the finished count so the tween after the scale-in
         // animates the newest level being added; with 3 of 10 done it runs from 2 to 3.
-        this.Slider_Bar.value = (float)(state.finishCount - 1);
+        this.Slider_Bar.value = state.finishCount - 1;
         AudioManager.PlaySound(AudioManager.Result, false);
         this.BG.localScale = Vector3.one * 1.1f;
         // Taps stay disabled until the progress tween and any chapter reward have run, so the
@@ -93,7 +93,6 @@ public class ResultPanel : UIControllerBase
     {
         LevelManager.LoadLevel(string.Empty);
         PlayerManager.StartGame();
-        return;
     }
     #endregion
 
@@ -108,11 +107,11 @@ public class ResultPanel : UIControllerBase
             AudioManager.PlaySound(AudioManager.Progress, false);
             // A bar sitting exactly at zero gets a small head start before the tween, so with no
             // earlier level finished it moves from 0.4 to 1 instead of from an empty bar.
-            if (this.owner.Slider_Bar.value == (float)0)
+            if (this.owner.Slider_Bar.value == 0f)
             {
                 this.owner.Slider_Bar.value += 0.4f;
             }
-            this.owner.Slider_Bar.DOValue((float)this.finishCount, 1f, false).OnComplete(new TweenCallback(this.OnProgressComplete));
+            this.owner.Slider_Bar.DOValue(this.finishCount, 1f, false).OnComplete(new TweenCallback(this.OnProgressComplete));
         }
         internal void OnProgressComplete()
         {

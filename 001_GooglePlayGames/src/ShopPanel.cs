@@ -562,7 +562,7 @@ public class ShopPanel : UIControllerBase
         }
         else if (shopConfig.Type == REMOVE_AD_TYPE)
         {
-            GameAnalytics.Pay((double)int.Parse(shopConfig.Price.Substring(1)), shopConfig.ItemID);
+            GameAnalytics.Pay(int.Parse(shopConfig.Price.Substring(1)), shopConfig.ItemID);
         }
     }
 
