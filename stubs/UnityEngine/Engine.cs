@@ -80,8 +80,7 @@ namespace UnityEngine
                 if (!mb.m_started && IsRunning(mb))
                 {
                     mb.m_started = true;
-                    object result = Send(mb, "Start");
-                    IEnumerator routine = result as IEnumerator;
+                    IEnumerator routine = Send(mb, "Start") as IEnumerator;
                     if (routine != null)
                     {
                         StartCoroutine(mb, routine);
@@ -394,9 +393,8 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                else if (obj is Component)
+                else if (obj is Component c)
                 {
-                    Component c = (Component)obj;
                     DestroyComponent(c);
                     c.m_gameObject.m_components.Remove(c);
                 }
@@ -529,39 +527,39 @@ namespace UnityEngine
                     }
                     continue;
                 }
-                object y = top.Current;
-                if (y is IEnumerator)
+                object yielded = top.Current;
+                if (yielded is IEnumerator nested)
                 {
-                    co.m_stack.Push((IEnumerator)y);
+                    co.m_stack.Push(nested);
                     continue;
                 }
-                if (y is Coroutine)
+                if (yielded is Coroutine coroutine)
                 {
-                    if (((Coroutine)y).m_done)
+                    if (coroutine.m_done)
                     {
                         continue;
                     }
-                    co.m_waitCoroutine = (Coroutine)y;
+                    co.m_waitCoroutine = coroutine;
                     return;
                 }
-                if (y is AsyncOperation)
+                if (yielded is AsyncOperation operation)
                 {
-                    if (((AsyncOperation)y).isDone)
+                    if (operation.isDone)
                     {
                         continue;
                     }
-                    co.m_waitOperation = (AsyncOperation)y;
+                    co.m_waitOperation = operation;
                     return;
                 }
-                if (y is WaitForEndOfFrame)
+                if (yielded is WaitForEndOfFrame)
                 {
                     co.m_endOfFrame = s_inEndOfFrame || s_frameCount == 0 ? s_frameCount + 1 : s_frameCount;
                     return;
                 }
                 co.m_minFrame = s_frameCount + 1;
-                if (y is WaitForSeconds)
+                if (yielded is WaitForSeconds wait)
                 {
-                    co.m_resumeTime = s_time + ((WaitForSeconds)y).m_seconds;
+                    co.m_resumeTime = s_time + wait.m_seconds;
                 }
                 return;
             }

@@ -8,7 +8,7 @@ namespace Game.Tests
     [Collection("Player")]
     public class LeaderboardTests
     {
-        const string Rank = "click Canvas/MainPanel/Back/ButtonGameModes/BtnRank";
+        const string OpenRank = "click Canvas/MainPanel/Back/ButtonGameModes/BtnRank";
         const string Rows = "Canvas/RankPanel/RankListRoot/Scroll View/Viewport/Content/RankInfo(Clone)/";
         const string Bar = "Canvas/RankPanel/RankListRoot/RankInfo/";
         const string Popup = "Canvas/ChangeNamePopup/";
@@ -27,7 +27,7 @@ namespace Game.Tests
                 File.WriteAllText(Path.Combine(b, "PlayerPrefs.txt"), "54174\tint\t500\n54294\tstring\t01/01/2020 00:00:00\n");
                 string idA = Id(s.Play(a, null, "wait 12"));
 
-                var parts = Shows(s.Play(b, null, "wait 12", Rank, "show", "wait 3", "show",
+                var parts = Shows(s.Play(b, null, "wait 12", OpenRank, "show", "wait 3", "show",
                     "click Canvas/RankPanel/Toggles/好友排名", "wait 3", "show",
                     // The global tab off and on again within ten minutes: no second request.
                     "click Canvas/RankPanel/Toggles/全區排名", "click Canvas/RankPanel/Toggles/全區排名", "wait 3",
@@ -58,7 +58,7 @@ namespace Game.Tests
                 Assert.DoesNotContain("ChangeNameButton/NameText", parts[6]);
 
                 // Next start: the board carries the new name and the rename button no longer opens the popup.
-                parts = Shows(s.Play(b, null, "wait 12", Rank, "wait 3",
+                parts = Shows(s.Play(b, null, "wait 12", OpenRank, "wait 3",
                     "click Canvas/RankPanel/NameEditRoot/ChangeNameButton", "wait 1", "show"));
                 Assert.Contains(Rows + "Player_Name \"Bob\"", parts[1]);
                 Assert.Contains(Bar + "Player_Name \"Bob\"", parts[1]);
@@ -67,8 +67,8 @@ namespace Game.Tests
                 // Both boards asked for before the connection is up are requested; the board is asked for again when the
                 // panel, left on the global tab, opens after the ten-minute interval.
                 int before = Regex.Matches(s.ServerLog.ToString(), "ReqGetTopRank -> NoError").Count;
-                s.Play(a, null, "wait 15", Rank, "click Canvas/RankPanel/Toggles/好友排名", "wait 3",
-                    "click Canvas/RankPanel/Title/ExitButton", "wait 601", Rank, "wait 3");
+                s.Play(a, null, "wait 15", OpenRank, "click Canvas/RankPanel/Toggles/好友排名", "wait 3",
+                    "click Canvas/RankPanel/Title/ExitButton", "wait 601", OpenRank, "wait 3");
                 Assert.Equal(before + 3, Regex.Matches(s.ServerLog.ToString(), "ReqGetTopRank -> NoError").Count);
             }
         }
@@ -81,7 +81,7 @@ namespace Game.Tests
         // The output split at each "show": part 0 is before the first.
         static string[] Shows(string output)
         {
-            return output.Replace("\r", string.Empty).Split("> show\n").ToArray();
+            return output.Replace("\r", string.Empty).Split("> show\n");
         }
     }
 }

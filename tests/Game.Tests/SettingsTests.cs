@@ -9,7 +9,7 @@ namespace Game.Tests
     [Collection("Player")]
     public class SettingsTests
     {
-        const string Open = "click Canvas/MainPanel/Back/ButtonGameModes/BtnNormal";
+        const string OpenSettings = "click Canvas/MainPanel/Back/ButtonGameModes/BtnNormal";
         const string Panel = "Canvas/SettingPanel/";
         const string Music = Panel + "model/Setting/Music/Background";
         const string Effects = Panel + "model/Setting/Music/Effects";
@@ -35,10 +35,10 @@ namespace Game.Tests
         {
             using (var s = new PlayerSession())
             {
-                s.Play(null, null, "wait 12", Open, "wait 1", "click " + Music, "click " + Effects,
+                s.Play(null, null, "wait 12", OpenSettings, "wait 1", "click " + Music, "click " + Effects,
                     "click " + Language, "click " + LanguageItem + "1", "wait 1", Ok, "wait 12");
 
-                var after = s.Play(null, null, new[] { "wait 12", Open, "wait 1", "show", "click " + Account, "click " + BindGoogle }
+                var after = s.Play(null, null, new[] { "wait 12", OpenSettings, "wait 1", "show", "click " + Account, "click " + BindGoogle }
                     .Concat(Watch(16)).ToArray());
                 Assert.Contains(Music + "/Value \"关\"", after);
                 Assert.Contains(Effects + "/Value \"关\"", after);
@@ -58,7 +58,7 @@ namespace Game.Tests
         {
             using (var s = new PlayerSession())
             {
-                var output = s.Play(null, null, "wait 12", Open, "wait 1", "show", "click " + Music, "click " + Effects, "show",
+                var output = s.Play(null, null, "wait 12", OpenSettings, "wait 1", "show", "click " + Music, "click " + Effects, "show",
                     "click " + Music, "show", "click " + Language, "click " + LanguageItem + "0", "wait 1", "show");
                 var shows = output.Split("> show").Skip(1).ToArray();
                 Assert.Contains(Music + "/Value \"On\"", shows[0]);
@@ -73,7 +73,7 @@ namespace Game.Tests
                 Assert.DoesNotContain("\nlanguage\t", prefs);
                 Assert.Contains("login_state\tint\t0", prefs);
 
-                var ios = s.Play(null, "IPhonePlayer", new[] { "wait 12", Open, "wait 1", "click " + Account,
+                var ios = s.Play(null, "IPhonePlayer", new[] { "wait 12", OpenSettings, "wait 1", "click " + Account,
                     "click " + Panel + "SettingsBody/Binding/Apple" }.Concat(Watch(16)).ToArray());
                 Assert.Contains("[GameServer] ReqAccountUpgrade -> NoError", s.ServerLog.ToString());
                 Assert.Contains("GoldTips(Clone)/Text \"Account linked.\"", ios);
@@ -86,11 +86,11 @@ namespace Game.Tests
         {
             using (var s = new PlayerSession())
             {
-                s.Play(null, null, "wait 12", Open, "wait 1", "click " + Account, "click " + BindGoogle, "wait 6");
+                s.Play(null, null, "wait 12", OpenSettings, "wait 1", "click " + Account, "click " + BindGoogle, "wait 6");
                 Assert.Contains("login_state\tint\t1", Prefs(s.Persistent));
 
                 var second = Path.Combine(s.Persistent, "second");
-                var output = s.Play(second, null, new[] { "wait 12", Open, "wait 1", "click " + Account, "click " + BindGoogle,
+                var output = s.Play(second, null, new[] { "wait 12", OpenSettings, "wait 1", "click " + Account, "click " + BindGoogle,
                     "wait 3", "show", Ok }.Concat(Watch(24)).ToArray());
                 Assert.Contains("Canvas/ChoosePopup/Message/Text \"This GooglePlay account is already registered. Switch to it?\"", output);
                 Assert.Contains("[GameServer] ReqPreAccountUpgrade -> AccountExist", s.ServerLog.ToString());
@@ -103,7 +103,7 @@ namespace Game.Tests
 
                 // After a restart the bound account logs in by itself; its login button logs out, then in again, which the
                 // hint confirms.
-                var again = s.Play(second, null, new[] { "wait 12", Open, "wait 1", "show", "click " + Account + "/LoginButton", "show",
+                var again = s.Play(second, null, new[] { "wait 12", OpenSettings, "wait 1", "show", "click " + Account + "/LoginButton", "show",
                     "click " + Account + "/LoginButton" }.Concat(Watch(24)).ToArray());
                 var shows = again.Split("> show").Skip(1).ToArray();
                 Assert.Contains("账户信息 local-user-1--GooglePlay", again);
