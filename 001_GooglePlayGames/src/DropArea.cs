@@ -11,7 +11,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
     GameObject ConsonantPrefab;
     GameObject TempItem;
     GameObject LetterPrefab;
-    Transform AngelTemp;
+    Transform inputBlocker;
     float LetterSpacing = 1;
     List<Vector2> LetterPoint = new List<Vector2>();
     List<Vector3> PositionPoint = new List<Vector3>();
@@ -33,7 +33,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
     {
         game = Utility.FindInParents<GamingPanel>(gameObject);
         noviceGuide = Utility.FindInParents<NoviceGuide>(gameObject);
-        AngelTemp = transform.parent.parent.Find("XgVlqLk6OkmZtxcv3cHaEA==");
+        inputBlocker = transform.parent.parent.Find("XgVlqLk6OkmZtxcv3cHaEA==");
         ConsonantPrefab = Resources.Load<GameObject>("zfkyE6Y15E+37X8BWTmg6Q==");
         LetterPrefab = Resources.Load<GameObject>("i6h4RWfSIEOPe2Yhmd+8Ag==");
     }
@@ -74,12 +74,12 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
         {
             LetterList[i].transform.position = PositionPoint[i];
         }
-        SetAngel();
+        PlayTilesDropIn();
     }
-    void SetAngel() {
+    void PlayTilesDropIn() {
         Vector3 EndPos;
         float y;
-        CanvasGroup canvas = AngelTemp.GetComponent<CanvasGroup>();
+        CanvasGroup canvas = inputBlocker.GetComponent<CanvasGroup>();
         canvas.blocksRaycasts = true;
         for (int i = 0; i < LetterList.Count; i++)
         {
@@ -94,7 +94,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
             Vector3 jumpPos = EndPos;
             LetterList[index].transform.DOMoveY(y, 0.2f + (index * 0.1f)).SetEase(Ease.InSine).From().OnComplete(()=> {
                 LetterList[index].transform.DOLocalJump(jumpPos, 30, 1, 0.3f).OnComplete(()=> {
-                    // Only the last tile's landing re-enables input through AngelTemp and starts
+                    // Only the last tile's landing re-enables input through inputBlocker and starts
                     // the guide step. If the tiles arrive out of order, the guide can fire before
                     // the others have landed.
                     if (index != LetterList.Count - 1) return;
@@ -441,7 +441,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
         }
         if (JustFollow && TempItem != null)
         {
-            TempItem.transform.position = Utility.WordToUIWordPoint(Input.mousePosition);
+            TempItem.transform.position = Utility.ScreenToUIWorldPoint(Input.mousePosition);
         }
     }
     /// <summary>
@@ -543,7 +543,7 @@ public class DropArea : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
         TempItem = Instantiate(ConsonantPrefab);
         TempItem.transform.SetParent(transform, false);
         TempItem.transform.Find("MEM3Z3c4hki8gFYQUHrP/A==").GetComponent<Text>().text = LetterHover.Letter;
-        TempItem.transform.position = Utility.WordToUIWordPoint(Input.mousePosition);
+        TempItem.transform.position = Utility.ScreenToUIWorldPoint(Input.mousePosition);
         TempItem.gameObject.SetActive(false);
         StartCoroutine(CalculateLayout());
         JustFollow = true;

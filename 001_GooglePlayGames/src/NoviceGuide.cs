@@ -49,8 +49,8 @@ public class NoviceGuide : MonoBehaviour
 
     public void GetCurrentLevel(int level)
     {
-        string targetVowel = MissionManager.GetVowelless(level);
-        if (level == 0 && !LevelManager.LevelIdList.Contains(targetVowel))
+        string vowelless = MissionManager.GetVowelless(level);
+        if (level == 0 && !LevelManager.LevelIdList.Contains(vowelless))
         {
             _target.gameObject.SetActive(true);
             _isShow = true;

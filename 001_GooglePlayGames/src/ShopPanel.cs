@@ -555,10 +555,10 @@ public class ShopPanel : UIControllerBase
         }
         if (shopConfig.Type == COIN_TYPE)
         {
-            string flag = shopConfig.ItemID.Substring(shopConfig.ItemID.IndexOf('_') + 1);
+            string coinCount = shopConfig.ItemID.Substring(shopConfig.ItemID.IndexOf('_') + 1);
             // Price.Substring(1) drops the leading currency letter and expects the rest to be a
             // whole number.
-            GameAnalytics.Pay(int.Parse(shopConfig.Price.Substring(1)), double.Parse(flag));
+            GameAnalytics.Pay(int.Parse(shopConfig.Price.Substring(1)), double.Parse(coinCount));
         }
         else if (shopConfig.Type == REMOVE_AD_TYPE)
         {

@@ -102,7 +102,7 @@ public static class Utility
     /// A screen point (such as Input.mousePosition) as a world position on the UI canvas: the
     /// canvas covers the screen with its centre at the screen centre, one unit per pixel.
     /// </summary>
-    public static Vector3 WordToUIWordPoint(Vector3 screenPos)
+    public static Vector3 ScreenToUIWorldPoint(Vector3 screenPos)
     {
         Vector3 centre = GameObject.Find("Canvas").transform.position;
         return new Vector3(centre.x + screenPos.x - Screen.width / 2f, centre.y + screenPos.y - Screen.height / 2f, centre.z);
