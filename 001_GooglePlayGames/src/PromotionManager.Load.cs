@@ -51,7 +51,7 @@ partial class PromotionManager
             intro.icon = Resources.Load(app.icon) as Texture;
             intro.video = app.IsVideoValid() ? app.video : null;
             intro.adInterval = app.adInterval;
-            // AdPanel stores the last showing with DateTime.ToString; none yet means due now.
+            // ShowAdPanel stores the last showing with DateTime.ToString; none yet means due now.
             DateTime lastTime;
             intro.adLastTime = DateTime.TryParse(PlayerPrefs.GetString(app.id + StringTable.GetString(54968)), out lastTime) ? lastTime : DateTime.MinValue;
             intro.raw = app;

@@ -94,15 +94,13 @@ namespace UnityEngine
             }
             else if (Array.IndexOf(s_imageExtensions, ext) >= 0)
             {
-                Texture2D texture = new Texture2D(256, 256);
-                texture.name = name;
                 if (typeof(Sprite).IsAssignableFrom(wanted))
                 {
                     asset = new Sprite();
                 }
                 else
                 {
-                    asset = texture;
+                    asset = new Texture2D(256, 256);
                 }
             }
             else
